@@ -1,0 +1,1028 @@
+internal partial class Module1 {
+
+	/// <summary>
+	/// Fans a seek out to all four playback positions. Each position's record is 1044 bytes,
+	/// starting at offset 2064, and is skipped unless yv accepts that position.
+	/// </summary>
+	internal unsafe static void zm(CMultiPlaybackViewer* pThis, long nUtcTime) {
+		int nPos = 0;
+		while (nPos < 4) {
+			if (yv(pThis, nPos)) {
+				aph(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcTime);
+			}
+			nPos = nPos + 1;
+		}
+	}
+
+	/// <summary>
+	/// Forwards an export request only for a position that yv accepts. A rejected position is
+	/// ignored silently, with no error returned.
+	/// </summary>
+	internal unsafe static void zn(CMultiPlaybackViewer* pThis, int nPos, long nUtcStartTime, long nUtcStopTime, sbyte* pFileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportDetectionBoxes, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportTimestamp, int nQuality, int nResolution) {
+		if (yv(pThis, nPos)) {
+			apm(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcStartTime, nUtcStopTime, pFileName, bExportDetectionBoxes, bExportTimestamp, nQuality, nResolution);
+		}
+	}
+
+	/// <summary>
+	/// Forwards to the same per-position handle as the seek and export calls, again only when yv
+	/// accepts the position.
+	/// </summary>
+	internal unsafe static void zo(CMultiPlaybackViewer* pThis, int nPos) {
+		if (yv(pThis, nPos)) {
+			apn(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4));
+		}
+	}
+
+	/// <summary>
+	/// Destroys the callback object. Bit 0 of nFlags also frees its memory. The pointer is returned
+	/// either way, so it must not be used after a call with bit 0 set.
+	/// </summary>
+	internal unsafe static void* zr(CVideoCallback* pThis, uint nFlags) {
+		aau(pThis);
+		if ((nFlags & 1) != 0u) {
+			delete((void*)pThis);
+		}
+		void* pResult = (void*)pThis;
+		return pResult;
+	}
+
+	/// <summary>
+	/// Queues a connect request on every non-null server slot. The wait is infinite, so this blocks
+	/// until the shared semaphore is free.
+	/// </summary>
+	internal unsafe static void zx(CNotifMultiServerInstance* pThis) {
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
+			int nServer = 0;
+			while (nServer < *(int*)((nint)pThis + 4)) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
+					aaj((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+				}
+				nServer = nServer + 1;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+	}
+
+	/// <summary>
+	/// Queues a disconnect request on every server slot, holding the lock just as the connect path
+	/// does.
+	/// </summary>
+	internal unsafe static void zy(CNotifMultiServerInstance* pThis) {
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
+			int nServer = 0;
+			while (nServer < *(int*)((nint)pThis + 4)) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
+					aak((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+				}
+				nServer = nServer + 1;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool zz(CNotifMultiServerInstance* pThis, int* nServerNo, int* nState) {
+		int nServer, nCurrentState;
+		bool bChanged = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
+			nServer = 0;
+			while (nServer < *(int*)((nint)pThis + 4)) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
+					nCurrentState = aao((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+					// The state cached in the slot's second word is updated before returning, so
+					// the same change is not reported twice.
+					if (*(int*)((nint)pThis + 8 + nServer * 8 + 4) != nCurrentState) {
+						*(int*)((nint)pThis + 8 + nServer * 8 + 4) = nCurrentState;
+						*nState = nCurrentState;
+						*nServerNo = nServer;
+						bChanged = true;
+						break;
+					}
+				}
+				nServer = nServer + 1;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		bool bResult = bChanged;
+		return bResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aaa(CNotifMultiServerInstance* pThis, int* nConnectedCount, int* nServerCount) {
+		int nServer, nConnected;
+		bool bChanged = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
+			nConnected = 0;
+			nServer = 0;
+			while (nServer < *(int*)((nint)pThis + 4)) {
+				// A server counts as connected only when its state is exactly 1.
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && aao((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8)) == 1) {
+					nConnected = nConnected + 1;
+				}
+				nServer = nServer + 1;
+			}
+			if (nConnected != *(int*)((nint)pThis + 2056) || *(int*)((nint)pThis + 4) != *(int*)((nint)pThis + 2060)) {
+				*(int*)((nint)pThis + 2056) = nConnected;
+				*nConnectedCount = nConnected;
+				*(int*)((nint)pThis + 2060) = *(int*)((nint)pThis + 4);
+				*nServerCount = *(int*)((nint)pThis + 4);
+				bChanged = true;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		bool bResult = bChanged;
+		return bResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aab(CNotifMultiServerInstance* pThis, int* nServerNo, stNotificationEvent* pNotificationEvent) {
+		int nServer;
+		bool bFound = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
+			nServer = 0;
+			while (nServer < *(int*)((nint)pThis + 4)) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && aap((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8), pNotificationEvent)) {
+					*nServerNo = nServer;
+					bFound = true;
+					break;
+				}
+				nServer = nServer + 1;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		bool bResult = bFound;
+		return bResult;
+	}
+
+	internal unsafe static int aac(CNotifMultiServerInstance* pThis) {
+		int nCount = 0;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
+			nCount = *(int*)((nint)pThis + 4);
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		int nResult = nCount;
+		return nResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aad(CNotifMultiServerInstance* pThis, int nServerNo, sbyte* pServerName, int nDim) {
+		bool bOk = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
+			*pServerName = 0;
+			if (nServerNo < *(int*)((nint)pThis + 4) && *(int*)((nint)pThis + 8 + nServerNo * 8) != 0) {
+				bOk = aaq((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pServerName, nDim);
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		bool bResult = bOk;
+		return bResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aae(CNotifMultiServerInstance* pThis, int nServerNo, stConnectionInfo* pConnInfo) {
+		bool bOk = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
+			if (nServerNo < *(int*)((nint)pThis + 4) && *(int*)((nint)pThis + 8 + nServerNo * 8) != 0) {
+				bOk = aar((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pConnInfo);
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
+		}
+		bool bResult = bOk;
+		return bResult;
+	}
+
+	/// <summary>
+	/// Sets the connect request and clears any pending disconnect, so the worker thread acts on the
+	/// latest request only.
+	/// </summary>
+	internal unsafe static void aaj(CNotifSingleServerInstance* pThis) {
+		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+			*(sbyte*)((nint)pThis + 4) = 1;
+			*(sbyte*)((nint)pThis + 5) = 0;
+			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+		}
+	}
+
+	internal unsafe static void aak(CNotifSingleServerInstance* pThis) {
+		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+			*(sbyte*)((nint)pThis + 4) = 0;
+			*(sbyte*)((nint)pThis + 5) = 1;
+			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+		}
+	}
+
+	/// <summary>
+	/// The state is reset to 0 even when there is no connection handle, so the state never reports
+	/// connected without one.
+	/// </summary>
+	internal unsafe static void aam(CNotifSingleServerInstance* pThis) {
+		*(int*)((nint)pThis + 1492) = 0;
+		if (*(int*)((nint)pThis + 1488) == 0) {
+			return;
+		}
+		apx(*(int*)((nint)pThis + 1488));
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aan(CNotifSingleServerInstance* pThis) {
+		bool bAlive = false;
+		if (*(int*)((nint)pThis + 1488) != 0) {
+			bAlive = apy(*(int*)((nint)pThis + 1488));
+		}
+		if (!bAlive) {
+			*(int*)((nint)pThis + 1492) = 0;
+		}
+		bool bResult = bAlive;
+		return bResult;
+	}
+
+	internal unsafe static int aao(CNotifSingleServerInstance* pThis) {
+		int nState = *(int*)((nint)pThis + 1492);
+		return nState;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aap(CNotifSingleServerInstance* pThis, stNotificationEvent* pNotificationEvent) {
+		bool bGot = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 0u) == 0u) {
+			if (*(int*)((nint)pThis + 1488) != 0 && *(int*)((nint)pThis + 1492) == 1 && aqr(*(int*)((nint)pThis + 1488), pNotificationEvent)) {
+				bGot = true;
+			}
+			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+		}
+		bool bResult = bGot;
+		return bResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aaq(CNotifSingleServerInstance* pThis, sbyte* pServerName, int nDim) {
+		bool bOk = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+			// strcpy_s bounds the copy by nDim. The name lives inline at offset 6.
+			@strcpy_s(pServerName, (uint)nDim, (sbyte*)((nint)pThis + 6));
+			bOk = true;
+			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+		}
+		bool bResult = bOk;
+		return bResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool aar(CNotifSingleServerInstance* pThis, stConnectionInfo* pConnInfo) {
+		bool bOk = false;
+		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+			// Copies the connection block at offset 264 as a fixed 776 bytes.
+			memcpy((void*)pConnInfo, (void*)((nint)pThis + 264), 776u);
+			bOk = true;
+			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+		}
+		bool bResult = bOk;
+		return bResult;
+	}
+
+	/// <summary>
+	/// Worker thread: it runs until the event at 1504 is signalled, polling every 100 ms. While a
+	/// connection is wanted it checks liveness roughly every 5000 ms, which is 50 sleeps, and
+	/// reconnects when the link is dead.
+	/// </summary>
+	internal unsafe static void aas(void* param) {
+		CNotifSingleServerInstance* pThis = (CNotifSingleServerInstance*)param;
+		uint nElapsed = 0u;
+		bool bConnectWanted = false;
+		uint nSleepMs = 100u;
+		while (WaitForSingleObject(*(int*)((nint)pThis + 1504), 0u) != 0u) {
+			// The flags are read without the lock as a cheap test. They are re-read under the lock
+			// before acting.
+			if (*(byte*)((nint)pThis + 4) != 0 || *(byte*)((nint)pThis + 5) != 0) {
+				if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+					if (*(byte*)((nint)pThis + 4) != 0) {
+						aal(pThis);
+						*(sbyte*)((nint)pThis + 4) = 0;
+						bConnectWanted = true;
+						nElapsed = 0u;
+					}
+					// Checked after the connect flag, so if both are set in one pass the
+					// disconnect wins and bConnectWanted ends false.
+					if (*(byte*)((nint)pThis + 5) != 0) {
+						aam(pThis);
+						*(sbyte*)((nint)pThis + 5) = 0;
+						bConnectWanted = false;
+						nElapsed = 0u;
+					}
+					ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+				}
+
+			} else if (bConnectWanted) {
+				if (nElapsed >= 5000u) {
+					if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
+						if (!aan(pThis)) {
+							aal(pThis);
+						}
+						nElapsed = 0u;
+						ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
+					}
+				} else {
+					// nElapsed counts only sleep time, so the real interval is somewhat longer
+					// than 5000 ms.
+					nElapsed = nElapsed + nSleepMs;
+				}
+			}
+			Sleep(nSleepMs);
+		}
+		// Signals the event at 1508 so a waiting owner knows the thread has left its loop and the
+		// instance may be torn down.
+		SetEvent(*(int*)((nint)pThis + 1508));
+	}
+
+	/// <summary>
+	/// Frees the wrapper that holds the form's GCHandle, if there is one.
+	/// </summary>
+	internal unsafe static void aau(CVideoCallback* pThis) {
+		dv* pHandle = (dv*)*(int*)pThis;
+		void* pDeleted;
+		if (pHandle != null) {
+			pDeleted = aav(pHandle, 1u);
+		} else {
+			pDeleted = null;
+		}
+	}
+
+	internal unsafe static void* aav(dv* pThis, uint nFlags) {
+		aba(pThis);
+		if ((nFlags & 1) != 0u) {
+			delete((void*)pThis);
+		}
+		void* pResult = (void*)pThis;
+		return pResult;
+	}
+
+	/// <summary>
+	/// Native export and playback frame callback. pContext must be the CVideoCallback whose handle
+	/// target was set by abb. A null target makes the call throw NullReferenceException.
+	/// </summary>
+	internal unsafe static void aax(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, int nFrameFlags, int nExportStatus, long nExportFileSize, long nUtcTime, stObjectElement* pObjectArray, int nObjectCount) {
+		VeldeLia.NotificationForm pNotificationForm = (VeldeLia.NotificationForm)null;
+		CVideoCallback* pCbClass = (CVideoCallback*)pContext;
+		pNotificationForm = abc((dv*)*(int*)pCbClass);
+		pNotificationForm.OnVideoCallback(nPos, pBuffer, nWidth, nHeight, nFrameFlags, nExportStatus, nExportFileSize, nUtcTime, pObjectArray, nObjectCount);
+	}
+
+	/// <summary>
+	/// Native live-frame callback, with the same context rule as the export variant.
+	/// </summary>
+	internal unsafe static void aay(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount) {
+		VeldeLia.NotificationForm pNotificationForm = (VeldeLia.NotificationForm)null;
+		CVideoCallback* pCbClass = (CVideoCallback*)pContext;
+		pNotificationForm = abc((dv*)*(int*)pCbClass);
+		pNotificationForm.OnVideoCallback(nPos, pBuffer, nWidth, nHeight, bBlackFrame, pObjectArray, nObjectCount);
+	}
+
+	[System.Diagnostics.DebuggerStepThrough]
+	internal unsafe static dv* aaz(dv* pThis) {
+		System.IntPtr pHandle = (nint)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+		*(int*)pThis = (int)pHandle.ToPointer();
+		return pThis;
+	}
+
+	[System.Diagnostics.DebuggerStepThrough]
+	internal unsafe static void aba(dv* pThis) {
+		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;
+		handle.Free();
+		*(int*)pThis = 0;
+	}
+
+	[System.Diagnostics.DebuggerStepThrough]
+	internal unsafe static dv* abb(dv* pThis, VeldeLia.NotificationForm t) {
+		dv* pResult;
+		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;
+		handle.Target = (object)t;
+		pResult = pThis;
+		return pResult;
+	}
+
+	internal unsafe static VeldeLia.NotificationForm abc(dv* pThis) {
+		VeldeLia.NotificationForm pNotificationForm;
+		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;
+		pNotificationForm = (VeldeLia.NotificationForm)handle.Target;
+		return pNotificationForm;
+	}
+
+	/// <summary>
+	/// Windows Forms needs a single-threaded apartment on the UI thread.
+	/// </summary>
+	[System.STAThread]
+	internal static int main(string[] args) {
+		int nResult = 0;
+		System.Windows.Forms.Application.EnableVisualStyles();
+		System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+		System.Windows.Forms.Application.Run((System.Windows.Forms.Form)new VeldeLia.NotificationForm());
+		nResult = 0;
+		return nResult;
+	}
+	/// <summary>
+	/// Placement form: no memory is allocated, and _Where is returned as is.
+	/// </summary>
+	internal unsafe static void* @new(uint nSize, void* _Where) {
+		void* pResult = _Where;
+		return pResult;
+	}
+
+	internal unsafe static void delete(void* pMemory, void* pPlace) {
+	}
+
+	internal unsafe static std._Aux_cont* abd(std._Aux_cont* pThis, std._Container_base_aux* _Pcont) {
+		*(int*)pThis = (int)_Pcont;
+		return pThis;
+	}
+
+	internal unsafe static std._Container_base_aux* abe(std._Aux_cont* pThis) {
+		std._Container_base_aux* pCont = (std._Container_base_aux*)*(int*)pThis;
+		return pCont;
+	}
+
+	internal unsafe static std._Container_base_aux* vj(std._Container_base_aux* pThis) {
+		return pThis;
+	}
+
+	internal unsafe static void abf(std._Container_base_aux* pThis) {
+	}
+
+	internal unsafe static std._Iterator_base_aux* abg(std._Iterator_base_aux* pThis) {
+		*(int*)pThis = 0;
+		return pThis;
+	}
+
+	internal unsafe static void abh(std._Iterator_base_aux* pThis, std._Container_base_aux* _Pcont) {
+		*(int*)pThis = *(int*)_Pcont;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool abj(std._Iterator_base_aux* pThis, std._Iterator_base_aux* _Other) {
+		int nSame = 0;
+		if (*(int*)pThis == *(int*)_Other) {
+			nSame = 1;
+		} else {
+			nSame = 0;
+		}
+		return nSame != 0;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool abk(std._Iterator_base_aux* pThis) {
+		int nValid = 0;
+		if (*(int*)pThis != 0) {
+			nValid = 1;
+		} else {
+			nValid = 0;
+		}
+		return nValid != 0;
+	}
+
+	internal unsafe static void abr(CLinkedList* pThis, int nNodeSize) {
+		*(int*)((nint)pThis + 4) = nNodeSize;
+	}
+
+	internal unsafe static int abt(CLinkedList* pThis) {
+		int nCount = (int)acd((std.dw*)((nint)pThis + 12));
+		return nCount;
+	}
+
+	internal unsafe static std.dw.dy* acb(std.dw* pThis, std.dw.dy* pIterator) {
+		ach(pIterator, (std.eh._Node*)*(int*)aco((std.eh._Node*)*(int*)((nint)pThis + 20)), pThis);
+		std.dw.dy* pResult = pIterator;
+		return pResult;
+	}
+
+	internal unsafe static std.dw.dy* acc(std.dw* pThis, std.dw.dy* pIterator) {
+		ach(pIterator, (std.eh._Node*)*(int*)((nint)pThis + 20), pThis);
+		std.dw.dy* pResult = pIterator;
+		return pResult;
+	}
+
+	internal unsafe static uint acd(std.dw* pThis) {
+		uint nSize = (uint)(*(int*)((nint)pThis + 24));
+		return nSize;
+	}
+
+	/// <summary>
+	/// The head is relinked to itself and the size zeroed before the nodes are freed. The list is
+	/// therefore already valid and empty while the loop walks the detached chain. The next pointer
+	/// is saved before each node is freed.
+	/// </summary>
+	internal unsafe static void acg(std.dw* pThis) {
+		std.eh._Node* pHead = (std.eh._Node*)*(int*)((nint)pThis + 20);
+		std.eh._Node* pNode = (std.eh._Node*)*(int*)aco(pHead);
+		*(int*)aco(pHead) = *(int*)((nint)pThis + 20);
+		*(int*)acp(pHead) = *(int*)((nint)pThis + 20);
+		*(int*)((nint)pThis + 24) = 0;
+		while (!((nint)pNode == *(int*)((nint)pThis + 20))) {
+			std.eh._Node* pNext = (std.eh._Node*)*(int*)aco(pNode);
+			acy((std.ej*)((nint)pThis + 8), pNode);
+			acx((std.ej*)((nint)pThis + 8), pNode, 1u);
+			pNode = pNext;
+		}
+	}
+
+	internal unsafe static std.dw.dy* ach(std.dw.dy* pThis) {
+		acz((std.dw.dx*)pThis);
+		return pThis;
+	}
+
+	internal unsafe static void** aci(std.dw.dy* pThis) {
+		void** pValue = ada((std.dw.dx*)pThis);
+		return pValue;
+	}
+
+	internal unsafe static std.dw.dy* acj(std.dw.dy* pThis) {
+		adb((std.dw.dx*)pThis);
+		std.dw.dy* pResult = pThis;
+		return pResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool ack(std.dw.dx* pThis, std.dw.dx* _Right) {
+		int nDifferent = 0;
+		if (!adc(pThis, _Right)) {
+			nDifferent = 1;
+		} else {
+			nDifferent = 0;
+		}
+		return nDifferent != 0;
+	}
+
+	internal unsafe static void acl(std.ef* pThis) {
+		acm((std.eg*)pThis);
+	}
+
+	internal unsafe static void acm(std.eg* pThis) {
+		acn((std.eh*)pThis);
+	}
+
+	internal unsafe static void acn(std.eh* pThis) {
+		acv((std.ei*)pThis);
+	}
+
+	internal unsafe static std.eh._Node** aco(std.eh._Node* _Pnode) {
+		std.eh._Node** pNext = (std.eh._Node**)_Pnode;
+		return pNext;
+	}
+
+	internal unsafe static std.eh._Node** acp(std.eh._Node* _Pnode) {
+		std.eh._Node** pPrev = (std.eh._Node**)((nint)_Pnode + 4);
+		return pPrev;
+	}
+
+	/// <summary>
+	/// Clears the list, then frees the head sentinel and nulls its pointer. The list is unusable
+	/// after this.
+	/// </summary>
+	internal unsafe static void act(std.dw* pThis) {
+		acg(pThis);
+		adn((std.en*)((nint)pThis + 12), aco((std.eh._Node*)*(int*)((nint)pThis + 20)));
+		adn((std.en*)((nint)pThis + 12), acp((std.eh._Node*)*(int*)((nint)pThis + 20)));
+		acx((std.ej*)((nint)pThis + 8), (std.eh._Node*)*(int*)((nint)pThis + 20), 1u);
+		*(int*)((nint)pThis + 20) = 0;
+	}
+
+	internal unsafe static std.ea* acw(std.ea* pThis) {
+		return pThis;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	internal unsafe static std.ea* acw(std.ea* pThis, std.ea* pOther) {
+		return pThis;
+	}
+
+	internal unsafe static void acx(std.ej* pThis, std.eh._Node* _Ptr, uint nCount) {
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static void acy(std.ej* pThis, std.eh._Node* _Ptr) {
+		adv(_Ptr);
+	}
+
+	internal unsafe static std.dw.dy* ach(std.dw.dy* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
+		acz((std.dw.dx*)pThis, _Pnode, _Plist);
+		return pThis;
+	}
+
+	internal unsafe static std.dw.dx* acz(std.dw.dx* pThis) {
+		adf((std.ek*)pThis);
+		*(int*)((nint)pThis + 4) = 0;
+		return pThis;
+	}
+
+	/// <summary>
+	/// Dereferencing fails through _invalid_parameter_noinfo for an iterator with no container, or
+	/// one positioned on the head sentinel, which is end().
+	/// </summary>
+	internal unsafe static void** ada(std.dw.dx* pThis) {
+		if (!abk((std._Iterator_base_aux*)pThis)) {
+			_invalid_parameter_noinfo();
+		}
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+			_invalid_parameter_noinfo();
+		}
+		void** pValue = adh((std.eh._Node*)*(int*)((nint)pThis + 4));
+		return pValue;
+	}
+
+	/// <summary>
+	/// Incrementing past end() is rejected in the same way.
+	/// </summary>
+	internal unsafe static std.dw.dx* adb(std.dw.dx* pThis) {
+		if (!abk((std._Iterator_base_aux*)pThis)) {
+			_invalid_parameter_noinfo();
+		}
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+			_invalid_parameter_noinfo();
+		}
+		*(int*)((nint)pThis + 4) = *(int*)aco((std.eh._Node*)*(int*)((nint)pThis + 4));
+		std.dw.dx* pResult = pThis;
+		return pResult;
+	}
+
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
+	internal unsafe static bool adc(std.dw.dx* pThis, std.dw.dx* _Right) {
+		// Comparing iterators from different containers is rejected.
+		if (!abk((std._Iterator_base_aux*)pThis) || !abj((std._Iterator_base_aux*)pThis, (std._Iterator_base_aux*)_Right)) {
+			_invalid_parameter_noinfo();
+		}
+		int nSame = 0;
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)_Right + 4)) {
+			nSame = 1;
+		} else {
+			nSame = 0;
+		}
+		return nSame != 0;
+	}
+
+	internal unsafe static std.eh._Node* ade(std.dw.dx* pThis) {
+		std.eh._Node* pNode = (std.eh._Node*)*(int*)((nint)pThis + 4);
+		return pNode;
+	}
+
+	internal unsafe static std.ek* adf(std.ek* pThis) {
+		adg((std.el*)pThis);
+		return pThis;
+	}
+
+	internal unsafe static std.el* adg(std.el* pThis) {
+		abg((std._Iterator_base_aux*)pThis);
+		return pThis;
+	}
+
+	/// <summary>
+	/// The node value sits after the next and prev pointers, at offset 8.
+	/// </summary>
+	internal unsafe static void** adh(std.eh._Node* _Pnode) {
+		void** pValue = (void**)((nint)_Pnode + 8);
+		return pValue;
+	}
+
+	internal unsafe static void adk(std.em* pThis, std._Aux_cont* _Ptr, uint nCount) {
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static std.eh._Node* adl(std.ej* pThis, uint _Count) {
+		std.eh._Node* pNode = adx(_Count, 0);
+		return pNode;
+	}
+
+	internal unsafe static void adm(std.en* pThis, std.eh._Node** _Ptr, std.eh._Node** _Val) {
+		ady(_Ptr, _Val);
+	}
+
+	internal unsafe static void adn(std.en* pThis, std.eh._Node** _Ptr) {
+		adz(_Ptr);
+	}
+
+	internal unsafe static std.dw.dx* acz(std.dw.dx* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
+		adf((std.ek*)pThis);
+		*(int*)((nint)pThis + 4) = (int)_Pnode;
+		if (_Plist == null) {
+			_invalid_parameter_noinfo();
+		}
+		abh((std._Iterator_base_aux*)pThis, (std._Container_base_aux*)_Plist);
+		return pThis;
+	}
+
+	internal unsafe static uint ado(std.dw* pThis) {
+		uint nMax = ads((std.ea*)((nint)pThis + 16));
+		return nMax;
+	}
+
+	internal unsafe static void adq(std.ea* pThis, void** _Ptr, void** _Val) {
+		aeb(_Ptr, _Val);
+	}
+
+	/// <summary>
+	/// The maximum element count is fixed at 1073741823.
+	/// </summary>
+	internal unsafe static uint ads(std.ea* pThis) {
+		uint nCount = 1073741823u;
+		uint nResult = 0;
+		if (0u < nCount) {
+			nResult = nCount;
+		} else {
+			nResult = 1u;
+		}
+		return nResult;
+	}
+
+	internal unsafe static std._Aux_cont* adt(std.em* pThis, uint _Count) {
+		std._Aux_cont* pResult = aed(_Count, 0);
+		return pResult;
+	}
+
+	internal unsafe static void adv(std.eh._Node* _Ptr) {
+	}
+
+	internal unsafe static std.en* adw(std.en* pThis, std.ea* pOther) {
+		return pThis;
+	}
+
+	internal unsafe static void ady(std.eh._Node** _Ptr, std.eh._Node** _Val) {
+		std.eh._Node** pNew, pResult;
+		void* pWhere = (void*)_Ptr;
+		pNew = (std.eh._Node**)@new(4u, pWhere);
+		if (pNew != null) {
+			*(int*)pNew = *(int*)_Val;
+			pResult = pNew;
+		} else {
+			pResult = null;
+		}
+	}
+
+	internal unsafe static void adz(std.eh._Node** _Ptr) {
+	}
+
+	internal unsafe static std.ej* aea(std.ej* pThis, std.ea* pOther) {
+		return pThis;
+	}
+
+	internal unsafe static void aeb(void** _Ptr, void** _Val) {
+		void** pNew, pResult;
+		void* pWhere = (void*)_Ptr;
+		pNew = (void**)@new(4u, pWhere);
+		if (pNew != null) {
+			*(int*)pNew = *(int*)_Val;
+			pResult = pNew;
+		} else {
+			pResult = null;
+		}
+	}
+
+	internal unsafe static std.em* aec(std.em* pThis, std.ea* pOther) {
+		return pThis;
+	}
+
+	internal unsafe static std.bidirectional_iterator_tag* aee(std.bidirectional_iterator_tag* pThis, std.dw.dy* pIterator) {
+		std.bidirectional_iterator_tag* pResult = pThis;
+		return pResult;
+	}
+
+	/// <summary>
+	/// Steps one node at a time, so the cost is proportional to |_Off|.
+	/// </summary>
+	internal unsafe static void aef(std.dw.dy* _Where, int _Off, std.bidirectional_iterator_tag tag) {
+		while (0 < _Off) {
+			acj(_Where);
+			_Off = _Off - 1;
+		}
+		while (_Off < 0) {
+			aeg(_Where);
+			_Off = _Off + 1;
+		}
+	}
+
+	internal unsafe static std.dw.dy* aeg(std.dw.dy* pThis) {
+		aeh((std.dw.dx*)pThis);
+		std.dw.dy* pResult = pThis;
+		return pResult;
+	}
+
+	/// <summary>
+	/// Decrementing onto the head sentinel, which would move before begin(), is rejected.
+	/// </summary>
+	internal unsafe static std.dw.dx* aeh(std.dw.dx* pThis) {
+		if (!abk((std._Iterator_base_aux*)pThis)) {
+			_invalid_parameter_noinfo();
+		}
+		*(int*)((nint)pThis + 4) = *(int*)acp((std.eh._Node*)*(int*)((nint)pThis + 4));
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+			_invalid_parameter_noinfo();
+		}
+		std.dw.dx* pResult = pThis;
+		return pResult;
+	}
+
+	/// <summary>
+	/// Rounds half away from zero: 2.5 gives 3, and -2.5 gives -3.
+	/// </summary>
+	internal static int RoundToInt(double d) {
+		int nResult;
+		if (d < 0.0) {
+			nResult = (int)(d - 0.5);
+		} else {
+			nResult = (int)(d + 0.5);
+		}
+		return nResult;
+	}
+
+	/// <summary>
+	/// Truncates toward zero to a multiple of precision. For example, 7.38 with precision 0.1 gives
+	/// 73 steps, so about 7.3.
+	/// </summary>
+	internal static double TruncateDouble(double x, double precision) {
+		double dResult;
+		int nSteps;
+		double dTruncated;
+		nSteps = (int)(x / precision);
+		dTruncated = (double)nSteps * precision;
+		dResult = dTruncated;
+		return dResult;
+	}
+
+	/// <summary>
+	/// 15 percent of 250 is 37.5, which rounds to 38.
+	/// </summary>
+	internal static int GetPercentageOf(int nValue, int nPercent) {
+		int nResult;
+		double dValue = (double)nValue * (double)nPercent / 100.0;
+		nResult = RoundToInt(dValue);
+		return nResult;
+	}
+
+	internal static int MinValue(int val1, int val2) {
+		int nResult;
+		if (val1 <= val2) {
+			nResult = val1;
+		} else {
+			nResult = val2;
+		}
+		return nResult;
+	}
+
+	internal static float MinValue(float val1, float val2) {
+		float fResult;
+		if (val1 <= val2) {
+			fResult = val1;
+		} else {
+			fResult = val2;
+		}
+		return fResult;
+	}
+
+	internal static int MaxValue(int val1, int val2) {
+		int nResult;
+		if (val1 >= val2) {
+			nResult = val1;
+		} else {
+			nResult = val2;
+		}
+		return nResult;
+	}
+
+	internal static float MaxValue(float val1, float val2) {
+		float fResult;
+		if (val1 >= val2) {
+			fResult = val1;
+		} else {
+			fResult = val2;
+		}
+		return fResult;
+	}
+
+	/// <summary>
+	/// x1 + (x2 - x1) / 2 avoids overflowing x1 + x2. For 10 and 20 the center is 15.
+	/// </summary>
+	internal unsafe static void GetRectCenter(int x1, int y1, int x2, int y2, int* xCenter, int* yCenter) {
+		*xCenter = x1 + (x2 - x1) / 2;
+		*yCenter = y1 + (y2 - y1) / 2;
+	}
+
+	/// <summary>
+	/// Fits a 4:3 picture inside the window and removes the letterbox offset. For an 800 x 500
+	/// window, the height 800*480/640 = 600 exceeds 500, so the picture is 666 x 500 with an X
+	/// offset of 67.
+	/// </summary>
+	internal unsafe static void WindowToVideoPointNoClamp(int nWndX1, int nWndY1, int nWndWidth, int nWndHeight, int* nVideoX1, int* nVideoY1, int* nVideoWidth, int* nVideoHeight) {
+		int nVideoDisplayHeight;
+		int nVideoDisplayWidth;
+		int nOffY;
+		int nOffX;
+		nOffY = 0;
+		int nWndWidth1;
+		int nWndHeight1;
+		nWndHeight1 = nWndHeight;
+		nWndWidth1 = nWndWidth;
+		nVideoDisplayWidth = nWndWidth1;
+		nVideoDisplayHeight = 0;
+		if (640 > 0) {
+			nVideoDisplayHeight = (nWndWidth1 * 480) / 640;
+		} else {
+			nVideoDisplayHeight = 0;
+		}
+		if (nVideoDisplayHeight > nWndHeight1) {
+			nVideoDisplayHeight = nWndHeight1;
+			if (480 > 0) {
+				nVideoDisplayWidth = (nWndHeight1 * 640) / 480;
+			} else {
+				nVideoDisplayWidth = 0;
+			}
+		}
+		nOffY = (nWndHeight1 - nVideoDisplayHeight) / 2;
+		if (nOffY < 0) {
+			nOffY = 0;
+		}
+		nOffX = (nWndWidth1 - nVideoDisplayWidth) / 2;
+		if (nOffX < 0) {
+			nOffX = 0;
+		}
+		*nVideoX1 = nWndX1 - nOffX;
+		*nVideoY1 = nWndY1 - nOffY;
+		*nVideoWidth = nVideoDisplayWidth;
+		*nVideoHeight = nVideoDisplayHeight;
+	}
+
+	/// <summary>
+	/// Removes bit nBitNo and shifts the higher bits down one place. For 11 (1011) and bit 1, the
+	/// result is 5 (101).
+	/// </summary>
+	internal static uint EatBit(uint nVal, sbyte nBitNo) {
+		uint nTemp1, nVal1;
+		nTemp1 = nVal;
+		nVal1 = nVal;
+		nTemp1 = nTemp1 >> (nBitNo + 1);
+		nTemp1 = nTemp1 << nBitNo;
+		nVal1 = nVal1 & (uint)(exp(2, nBitNo) - 1);
+		uint nResult = nVal1 | nTemp1;
+		return nResult;
+	}
+
+	/// <summary>
+	/// nBeforeBitNo is one-based and must be at least 1. The new bit lands at index nBeforeBitNo -
+	/// 1, and the higher bits shift up. For 5 (101), position 2 and on, the result is 11 (1011).
+	/// </summary>
+	internal static uint InsertBit(uint nVal, sbyte nBeforeBitNo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bOn) {
+		uint nTemp1, nVal1, nResult;
+		nTemp1 = nVal;
+		nVal1 = nVal;
+		nTemp1 = nTemp1 >> (nBeforeBitNo - 1);
+		nTemp1 = nTemp1 << 1;
+		if (bOn) {
+			nTemp1 = nTemp1 + 1;
+		}
+		nTemp1 = nTemp1 << (nBeforeBitNo - 1);
+		nVal1 = nVal1 & (uint)(exp(2, nBeforeBitNo - 1) - 1);
+		nResult = nVal1 | nTemp1;
+		return nResult;
+	}
+
+	/// <summary>
+	/// An exponent of zero or less returns 1. There is no overflow check.
+	/// </summary>
+	internal static int exp(int nBase, int nExponent) {
+		int nPower, nResult;
+		nPower = 1;
+		while (nExponent > 0) {
+			nPower = nPower * nBase;
+			nExponent = nExponent - 1;
+		}
+		nResult = nPower;
+		return nResult;
+	}
+
+	/// <summary>
+	/// Clamps to the range min to max. It assumes min is not greater than max, otherwise min wins.
+	/// </summary>
+	internal unsafe static void aei(int* nValue, int* nMin, int* nMax) {
+		if (*nValue < *nMin) {
+			*nValue = *nMin;
+		} else if (*nValue > *nMax) {
+			*nValue = *nMax;
+		}
+	}
+
+	/// <summary>
+	/// Clamps to the range 0 to max.
+	/// </summary>
+	internal unsafe static void aej(int* nValue, int* nMax) {
+		if (*nValue < 0) {
+			*nValue = 0;
+		} else if (*nValue > *nMax) {
+			*nValue = *nMax;
+		}
+	}
+
+	internal unsafe static void aen(CUserPermissionManager* pThis) {
+		*(int*)((nint)pThis + 4) = 0;
+		memset((void*)((nint)pThis + 8), 0, 128u);
+		memset((void*)((nint)pThis + 136), 0, 32u);
+	}
+}
