@@ -601,7 +601,7 @@ namespace ClientInterface
 
         private void InitializeComponent()
         {
-            this.ListBox1 = new GalraRo.DorrezoListBoxV01();
+            this.ListBox1 = new GalraRo.VstListBoxV01();
             this.SuspendLayout();
             // 
             // ListBox1
@@ -676,7 +676,7 @@ namespace ClientInterface
         private const long MAX_CAM = 16; // max 16 cams
         private long m_nCamNo = 1;
 
-        private CDorrezoLogFile m_oDorrezoLogFile = new CDorrezoLogFile();
+        private CVstLogFile m_oDorrezoLogFile = new CVstLogFile();
         private SolreNor.CIniFileTools m_oIniFile = new SolreNor.CIniFileTools();
 
         /// <summary>
@@ -715,6 +715,6 @@ namespace ClientInterface
         private bool m_bSkipNextSync;
 
         private System.ComponentModel.IContainer components = null;
-        private GalraRo.DorrezoListBoxV01 ListBox1;
+        private GalraRo.VstListBoxV01 ListBox1;
     }
 }

@@ -16,7 +16,7 @@ namespace GalraRo
 		#region Component Designer generated code
 		private void InitializeComponent()
 		{
-			this.btnTemplate = new GalraRo.DorrezoButtonV02();
+			this.btnTemplate = new GalraRo.VstButtonV02();
 			this.SuspendLayout();
 			// 
 			// btnTemplate
@@ -51,6 +51,6 @@ namespace GalraRo
 		}
 		#endregion
 
-		private DorrezoButtonV02 btnTemplate;
+		private VstButtonV02 btnTemplate;
 	}
 }

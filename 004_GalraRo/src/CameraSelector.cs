@@ -58,12 +58,12 @@ namespace GalraRo
 
 			public Int32 CreateNew()
 			{
-				DorrezoButtonV02 btn = new DorrezoButtonV02();
+				VstButtonV02 btn = new VstButtonV02();
 				List.Add(btn);
 				// Set after the add, so Count already includes this button and the first button
 				// gets Tag 1.
 				btn.Tag = this.Count;
-				btn.ButtonClick += new DorrezoButtonV02.ButtonClickHandler(SingleButtonClickHandler);
+				btn.ButtonClick += new VstButtonV02.ButtonClickHandler(SingleButtonClickHandler);
 
 				return Count - 1;
 			}
@@ -71,7 +71,7 @@ namespace GalraRo
 			private void SingleButtonClickHandler(object sender, GarneNix.ButtonEventArgs e)
 			{
 				// retrieve camera index (in control array)
-				Int32 nIndex = (Int32)((DorrezoButtonV02)sender).Tag;
+				Int32 nIndex = (Int32)((VstButtonV02)sender).Tag;
 				// Tag is 1-based, so the first button is reported as index 0.
 				GarneNix.ButtonEventArgs ev_args = new GarneNix.ButtonEventArgs(nIndex - 1, 0, e.bPushed);
 
@@ -82,7 +82,7 @@ namespace GalraRo
 			{
 				if ((nIndex < 0) || (nIndex >= Count)) return false;
 
-				DorrezoButtonV02 btn = (DorrezoButtonV02)(List[nIndex]);
+				VstButtonV02 btn = (VstButtonV02)(List[nIndex]);
 				oHost.Controls.Add(btn);
 
 				return true;
@@ -101,11 +101,11 @@ namespace GalraRo
 
 
 			// Type-specific code
-			public DorrezoButtonV02 this[Int32 Index]
+			public VstButtonV02 this[Int32 Index]
 			{
 				get
 				{
-					return (DorrezoButtonV02)(List[Index]);
+					return (VstButtonV02)(List[Index]);
 				}
 			}
 
@@ -150,7 +150,7 @@ namespace GalraRo
 		/// </summary>
 		public void SelectCamera(Int32 nIndex)
 		{
-			DorrezoButtonV02 oCurrBtn = null;
+			VstButtonV02 oCurrBtn = null;
 
 			// release the previous selected button
 			if (m_nCurrentButton != -1)
@@ -187,7 +187,7 @@ namespace GalraRo
 		/// CustomInt1 = 1 means locked, CustomInt2 is the type (1 PTZ, 2 fixed), and CustomInt3 = 1
 		/// means disabled. The lock icon overrides the type icon.
 		/// </summary>
-		private void UpdateFooterIcon(DorrezoButtonV02 oBtn)
+		private void UpdateFooterIcon(VstButtonV02 oBtn)
 		{
 			Boolean bLocked = (oBtn.CustomInt1 == 1);
 			Boolean bDisabled = oBtn.CustomInt3 == 1;
@@ -215,7 +215,7 @@ namespace GalraRo
 
 		public void LockCamera(Int32 nIndex, Boolean bLocked)
 		{
-			DorrezoButtonV02 oBtn = GetButtonFromIndex(nIndex);
+			VstButtonV02 oBtn = GetButtonFromIndex(nIndex);
 
 			if (oBtn != null)
 			{
@@ -227,7 +227,7 @@ namespace GalraRo
 
 		public void EnableCamera(Int32 nIndex, Boolean bEnable)
 		{
-			DorrezoButtonV02 oBtn = GetButtonFromIndex(nIndex);
+			VstButtonV02 oBtn = GetButtonFromIndex(nIndex);
 
 			if (oBtn != null)
 			{
@@ -239,7 +239,7 @@ namespace GalraRo
 
 		public void SetCameraType(Int32 nIndex, Int32 nType)
 		{
-			DorrezoButtonV02 oBtn = GetButtonFromIndex(nIndex);
+			VstButtonV02 oBtn = GetButtonFromIndex(nIndex);
 
 			if (oBtn != null)
 			{
@@ -251,7 +251,7 @@ namespace GalraRo
 
 		public Int32 GetCameraType(Int32 nIndex)
 		{
-			DorrezoButtonV02 oBtn = GetButtonFromIndex(nIndex);
+			VstButtonV02 oBtn = GetButtonFromIndex(nIndex);
 
 			if (oBtn != null) return oBtn.CustomInt2;
 
@@ -317,7 +317,7 @@ namespace GalraRo
 			// set button as unpushed
 			if (m_nCurrentButton != -1)
 			{
-				DorrezoButtonV02 oCurrBtn = GetButtonFromIndex(m_nCurrentButton);
+				VstButtonV02 oCurrBtn = GetButtonFromIndex(m_nCurrentButton);
 				if (oCurrBtn != null) oCurrBtn.Pushed = false;
 			}
 
@@ -328,9 +328,9 @@ namespace GalraRo
 			OnButtonCamera(oArgs);
 		}
 
-		private DorrezoButtonV02 GetButtonFromIndex(Int32 nIndex)
+		private VstButtonV02 GetButtonFromIndex(Int32 nIndex)
 		{
-			DorrezoButtonV02 oBtn = null;
+			VstButtonV02 oBtn = null;
 
 			if ((nIndex >= 0) && (nIndex < MyControlArray.Count)) oBtn = MyControlArray[nIndex];
 

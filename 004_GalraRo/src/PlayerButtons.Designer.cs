@@ -29,12 +29,12 @@ namespace GalraRo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PlayerButtons));
-            this.BtnFfwd2 = new GalraRo.DorrezoButtonV02();
-            this.BtnPause2 = new GalraRo.DorrezoButtonV02();
-            this.BtnPlay2 = new GalraRo.DorrezoButtonV02();
-            this.BtnSkip2 = new GalraRo.DorrezoButtonV02();
-            this.BtnRew2 = new GalraRo.DorrezoButtonV02();
-            this.BtnReplay2 = new GalraRo.DorrezoButtonV02();
+            this.BtnFfwd2 = new GalraRo.VstButtonV02();
+            this.BtnPause2 = new GalraRo.VstButtonV02();
+            this.BtnPlay2 = new GalraRo.VstButtonV02();
+            this.BtnSkip2 = new GalraRo.VstButtonV02();
+            this.BtnRew2 = new GalraRo.VstButtonV02();
+            this.BtnReplay2 = new GalraRo.VstButtonV02();
             this.SuspendLayout();
             // 
             // BtnFfwd2
@@ -53,7 +53,7 @@ namespace GalraRo
             this.BtnFfwd2.TabIndex = 12;
             this.BtnFfwd2.Text = "dorrezoButtonV023";
             this.BtnFfwd2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnFfwd2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnFfwd2_ButtonClick);
+            this.BtnFfwd2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnFfwd2_ButtonClick);
             // 
             // BtnPause2
             // 
@@ -71,7 +71,7 @@ namespace GalraRo
             this.BtnPause2.TabIndex = 11;
             this.BtnPause2.Text = "dorrezoButtonV023";
             this.BtnPause2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnPause2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnPause2_ButtonClick);
+            this.BtnPause2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnPause2_ButtonClick);
             // 
             // BtnPlay2
             // 
@@ -89,7 +89,7 @@ namespace GalraRo
             this.BtnPlay2.TabIndex = 10;
             this.BtnPlay2.Text = "dorrezoButtonV022";
             this.BtnPlay2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnPlay2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnPlay2_ButtonClick);
+            this.BtnPlay2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnPlay2_ButtonClick);
             // 
             // BtnSkip2
             // 
@@ -107,7 +107,7 @@ namespace GalraRo
             this.BtnSkip2.TabIndex = 9;
             this.BtnSkip2.Text = "dorrezoButtonV022";
             this.BtnSkip2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnSkip2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnSkip2_ButtonClick);
+            this.BtnSkip2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnSkip2_ButtonClick);
             // 
             // BtnRew2
             // 
@@ -125,7 +125,7 @@ namespace GalraRo
             this.BtnRew2.TabIndex = 8;
             this.BtnRew2.Text = "dorrezoButtonV022";
             this.BtnRew2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnRew2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnRew2_ButtonClick);
+            this.BtnRew2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnRew2_ButtonClick);
             // 
             // BtnReplay2
             // 
@@ -143,7 +143,7 @@ namespace GalraRo
             this.BtnReplay2.TabIndex = 7;
             this.BtnReplay2.Text = "dorrezoButtonV022";
             this.BtnReplay2.TextFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
-            this.BtnReplay2.ButtonClick += new GalraRo.DorrezoButtonV02.ButtonClickHandler(this.BtnReplay2_ButtonClick);
+            this.BtnReplay2.ButtonClick += new GalraRo.VstButtonV02.ButtonClickHandler(this.BtnReplay2_ButtonClick);
             // 
             // PlayerButtons
             // 
@@ -166,11 +166,11 @@ namespace GalraRo
 
         #endregion
 
-        private GalraRo.DorrezoButtonV02 BtnReplay2;
-        private GalraRo.DorrezoButtonV02 BtnRew2;
-        private GalraRo.DorrezoButtonV02 BtnSkip2;
-        private GalraRo.DorrezoButtonV02 BtnPlay2;
-        private GalraRo.DorrezoButtonV02 BtnPause2;
-        private GalraRo.DorrezoButtonV02 BtnFfwd2;
+        private GalraRo.VstButtonV02 BtnReplay2;
+        private GalraRo.VstButtonV02 BtnRew2;
+        private GalraRo.VstButtonV02 BtnSkip2;
+        private GalraRo.VstButtonV02 BtnPlay2;
+        private GalraRo.VstButtonV02 BtnPause2;
+        private GalraRo.VstButtonV02 BtnFfwd2;
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace GalraRo
 {
-	public partial class DorrezoScrollbarV01 : UserControl
+	public partial class VstScrollbarV01 : UserControl
 	{
 		public event GarneNix.SimpleEventHandler Scroll;
 		protected virtual void OnScroll(GarneNix.SimpleEventArgs e)
@@ -34,7 +34,7 @@ namespace GalraRo
 		private int m_nViewPortMax = 5;
 
 		#region CONSTRUCTOR
-		public DorrezoScrollbarV01()
+		public VstScrollbarV01()
 		{
 			InitializeComponent();
 		}

@@ -9,7 +9,7 @@ namespace GalraRo
 {
 	[DefaultEvent("SelectedIndexChanged")]
 	[Designer(typeof(UserControlDesigner))]
-	public partial class TestControl : UserControl
+	public partial class VstComboBoxV02 : UserControl
 	{
 		#region Events Management
 
@@ -50,7 +50,7 @@ namespace GalraRo
 		int m_nImageIdx = 0;
 
 		Color m_oBoxColor = Color.FromArgb( 60, 60, 60 );
-		DorrezoListBoxV01 m_oListBox = null;
+		VstListBoxV01 m_oListBox = null;
 		PoperContainer m_poperContainer = null;
 		List<DorrezoComboBoxItem> m_oList = null;
 		ImageList m_oImageList = null;
@@ -68,7 +68,7 @@ namespace GalraRo
 
         #region Constructeur
 
-        public TestControl()
+        public VstComboBoxV02()
         {
             InitializeComponent();
 
@@ -434,7 +434,7 @@ namespace GalraRo
 				// through their setters.
 				if( m_oListBox == null )
 				{
-					m_oListBox = new DorrezoListBoxV01();
+					m_oListBox = new VstListBoxV01();
 					m_oListBox.PopupMode = true;
 					m_oListBox.Size = new Size( 180, 300 );
 					m_oListBox.Font = Font;

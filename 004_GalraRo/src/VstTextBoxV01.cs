@@ -21,8 +21,8 @@ namespace GalraRo
     /// To avoid alot of translation grief, this is only a single line textBox
     /// 
     /// </summary>
-    [System.ComponentModel.Designer(typeof(DorrezoTextBoxV01.UserControlDesigner))]
-    public partial class DorrezoTextBoxV01 : UserControl
+    [System.ComponentModel.Designer(typeof(VstTextBoxV01.UserControlDesigner))]
+    public partial class VstTextBoxV01 : UserControl
     {
         // Events:
         // This event is raised when the user hits Enter
@@ -64,7 +64,7 @@ namespace GalraRo
         int m_nControlHeight=23, m_nTextBoxHeight=16;
         CharacterCasing m_nCharacterCasing = CharacterCasing.Normal;
      
-        public DorrezoTextBoxV01()
+        public VstTextBoxV01()
         {
             m_sText = "";
             m_bNumericOnly = false;
@@ -490,7 +490,7 @@ namespace GalraRo
         {
             this.SuspendLayout();
             // 
-            // DorrezoTextBoxV01
+            // VstTextBoxV01
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -500,7 +500,7 @@ namespace GalraRo
             this.Margin = new System.Windows.Forms.Padding(8);
             this.MaximumSize = new System.Drawing.Size(1000, 23);
             this.MinimumSize = new System.Drawing.Size(10, 23);
-            this.Name = "DorrezoTextBoxV01";
+            this.Name = "VstTextBoxV01";
             this.Size = new System.Drawing.Size(294, 23);
             this.Load += new System.EventHandler(DorrezoTextBoxV01_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.DorrezoTextBoxV01_Paint);

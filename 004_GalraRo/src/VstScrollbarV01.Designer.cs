@@ -1,6 +1,6 @@
 namespace GalraRo
 {
-	partial class DorrezoScrollbarV01
+	partial class VstScrollbarV01
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -18,12 +18,12 @@ namespace GalraRo
 		{
 			this.SuspendLayout();
 			// 
-			// DorrezoScrollbarV01
+			// VstScrollbarV01
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.BackColor = System.Drawing.Color.Red;
 			this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.Name = "DorrezoScrollbarV01";
+			this.Name = "VstScrollbarV01";
 			this.Size = new System.Drawing.Size(311, 250);
 			this.Load += new System.EventHandler(this.DorrezoScrollbarV01_Load);
 			this.Resize += new System.EventHandler(this.DorrezoScrollbarV01_Resize);

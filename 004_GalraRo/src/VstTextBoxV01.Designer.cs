@@ -2,7 +2,7 @@ namespace GalraRo
 {
     // The designer is used to override the baseline to produce sensibly formatted text boxes that 
     // look nice when placed next to labels in  a dialog.
-    partial class DorrezoTextBoxV01 
+    partial class VstTextBoxV01 
     {
         internal class UserControlDesigner : System.Windows.Forms.Design.ControlDesigner
         {

@@ -1,6 +1,6 @@
 namespace GalraRo
 {
-	partial class TestControl
+	partial class VstComboBoxV02
 	{
 		/// <summary>
 		/// Required designer variable.
@@ -30,7 +30,7 @@ namespace GalraRo
 		{
 			this.SuspendLayout();
 			// 
-			// TestControl
+			// VstComboBoxV02
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -38,7 +38,7 @@ namespace GalraRo
 			this.DoubleBuffered = true;
 			this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.ForeColor = System.Drawing.Color.White;
-			this.Name = "TestControl";
+			this.Name = "VstComboBoxV02";
 			this.Size = new System.Drawing.Size(274, 24);
 			this.Load += new System.EventHandler(this.TestControl_Load);
 			this.MouseLeave += new System.EventHandler(this.TestControl_MouseLeave);

@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 
 namespace GalraRo {
-    public partial class DorrezoListBoxV01 : UserControl  {
+    public partial class VstListBoxV01 : UserControl  {
 
-        public DorrezoListBoxV01()
+        public VstListBoxV01()
         {
             // Creates only the scrollbars; the inner list is added on Load.
             InitializeComponent();

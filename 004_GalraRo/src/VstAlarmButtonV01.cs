@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace GalraRo
 {
 	[DefaultEvent("ButtonClick")]
-	public partial class DorrezoAlarmButtonV01 : UserControl
+	public partial class VstAlarmButtonV01 : UserControl
 	{
 		/// <summary>
 		/// Highest colour index. ColorIndex is clamped to 0..2, and each colour uses a block of
@@ -33,7 +33,7 @@ namespace GalraRo
 		private Int32 m_nPinIndex = 0;
 
 		#region CONSTRUCTOR
-		public DorrezoAlarmButtonV01()
+		public VstAlarmButtonV01()
 		{
 			InitializeComponent();
 		}

@@ -8,7 +8,7 @@ using System.Data.Linq;
 
 namespace GalraRo
 {
-    public class DorrezoGridLineV01 : UserControl
+    public class VstGridLineV01 : UserControl
     {
         /// <summary>
         /// Raised with the cell's index within this row, taken from the cell's Tag.
@@ -20,7 +20,7 @@ namespace GalraRo
         /// <summary>
         /// List order is column order, and each cell's Tag holds its index in this list.
         /// </summary>
-        private List<DorrezoGridCellV01> m_oList = new List<DorrezoGridCellV01>();
+        private List<VstGridCellV01> m_oList = new List<VstGridCellV01>();
         private Int32 m_nColSpacing = 1;
 
         private bool   m_bHighlighted = false;
@@ -44,7 +44,7 @@ namespace GalraRo
 
         private bool   m_bLoaded = false;
  
-        public DorrezoGridLineV01()
+        public VstGridLineV01()
         {
             InitializeComponent();
         }
@@ -62,12 +62,12 @@ namespace GalraRo
         {
             this.SuspendLayout();
             // 
-            // DorrezoGridLineV01
+            // VstGridLineV01
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.ForeColor = System.Drawing.Color.White;
-            this.Name = "DorrezoGridLineV01";
+            this.Name = "VstGridLineV01";
             this.Size = new System.Drawing.Size(419, 150);
             this.Load += new System.EventHandler(this.DorrezoGridLineV01_Load);
             this.MouseLeave += new System.EventHandler(this.DorrezoGridLineV01_MouseLeave);
@@ -117,7 +117,7 @@ namespace GalraRo
 
         public void Clear()
         {
-            foreach (DorrezoGridCellV01 oGridCell in m_oList)
+            foreach (VstGridCellV01 oGridCell in m_oList)
                 this.Controls.Remove(oGridCell);
             m_oList.Clear();
             // With no cells left, the row loses its tab stop.
@@ -129,7 +129,7 @@ namespace GalraRo
             // Index of the current last cell, or -1 when the row is empty. The new cell's Tag is
             // nIndex + 1, which is its own index once it is added to m_oList.
             Int32 nIndex = m_oList.Count() - 1;
-            DorrezoGridCellV01 oCell = new DorrezoGridCellV01();
+            VstGridCellV01 oCell = new VstGridCellV01();
             // Kept hidden while it is configured and positioned, and shown only after it is in
             // m_oList.
             oCell.Visible = false;
@@ -346,14 +346,14 @@ namespace GalraRo
         {
             // Only the cell index and cell type come through; the other arguments are passed as
             // zero.
-            Int32 nCell = Convert.ToInt32(((DorrezoGridCellV01)sender).Tag);
+            Int32 nCell = Convert.ToInt32(((VstGridCellV01)sender).Tag);
             GarneNix.GridEventArgs oGridEventArgs = new GarneNix.GridEventArgs(0, 0, 0, nCell, e.nCellType);
             OnCellChanged(oGridEventArgs);
         }
 
         private void cellClick(Object sender, EventArgs e)
         {
-            Int32 nCell = Convert.ToInt32(((DorrezoGridCellV01)sender).Tag);
+            Int32 nCell = Convert.ToInt32(((VstGridCellV01)sender).Tag);
             this.OnClick(e);
         }
 
@@ -372,7 +372,7 @@ namespace GalraRo
         private void ResizeInternal()
         {
             Int32 nWidth = 0;
-            foreach (DorrezoGridCellV01 oGridCell in m_oList)
+            foreach (VstGridCellV01 oGridCell in m_oList)
             {
                 oGridCell.Left = nWidth;
                 oGridCell.Height = m_nMatchingFontLineHeight;
@@ -434,7 +434,7 @@ namespace GalraRo
         {
             m_bHighlighted = bHighlight;
             m_bHighlightBackground = bHighlightBackground;
-            foreach (DorrezoGridCellV01 oGridCell in m_oList)
+            foreach (VstGridCellV01 oGridCell in m_oList)
             {
                 oGridCell.Highlight(bHighlight);
             }
@@ -446,7 +446,7 @@ namespace GalraRo
             // With HotTrack off, cells keep whatever hot-track state they were last given.
             if (!m_bHotTrack)
                 return;
-            foreach (DorrezoGridCellV01 oGridCell in m_oList)
+            foreach (VstGridCellV01 oGridCell in m_oList)
             {
                 oGridCell.SetHotTrack(bMouseHover);
             }
@@ -479,7 +479,7 @@ namespace GalraRo
                 if (m_bLoaded)
                 {
                     Invalidate();
-                    foreach (DorrezoGridCellV01 oGridCell in m_oList)
+                    foreach (VstGridCellV01 oGridCell in m_oList)
                         oGridCell.CellBackColor = m_oLineBackColor;
                 }
             }
@@ -510,7 +510,7 @@ namespace GalraRo
                 if (m_bLoaded)
                 { 
                     Invalidate();
-                    foreach (DorrezoGridCellV01 oGridCell in m_oList)
+                    foreach (VstGridCellV01 oGridCell in m_oList)
                         oGridCell.CellFont = m_oFont;
                 }
             }
@@ -536,7 +536,7 @@ namespace GalraRo
 
         private void DorrezoGridLineV01_ForeColorChanged(object sender, EventArgs e)
         {
-            foreach (DorrezoGridCellV01 oGridCell in m_oList)
+            foreach (VstGridCellV01 oGridCell in m_oList)
                 oGridCell.ForeColor = this.ForeColor;
         }
 

@@ -1,6 +1,6 @@
 namespace GalraRo
 {
-	partial class DorrezoAlarmButtonV01
+	partial class VstAlarmButtonV01
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -17,7 +17,7 @@ namespace GalraRo
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DorrezoAlarmButtonV01));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VstAlarmButtonV01));
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -51,14 +51,14 @@ namespace GalraRo
 			this.imageList1.Images.SetKeyName(10, "AlarmBtnYellowOn.ico");
 			this.imageList1.Images.SetKeyName(11, "AlarmBtnYellowOnHover.ico");
 			// 
-			// DorrezoAlarmButtonV01
+			// VstAlarmButtonV01
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(99)))), ((int)(((byte)(99)))), ((int)(((byte)(99)))));
 			this.Controls.Add(this.pictureBox1);
 			this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.Name = "DorrezoAlarmButtonV01";
+			this.Name = "VstAlarmButtonV01";
 			this.Load += new System.EventHandler(this.DorrezoAlarmButtonV01_Load);
 			this.Resize += new System.EventHandler(this.DorrezoAlarmButtonV01_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

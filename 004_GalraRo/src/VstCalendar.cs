@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace GalraRo
 {
-	public class DorrezoCalendar : System.Windows.Forms.UserControl
+	public class VstCalendar : System.Windows.Forms.UserControl
 	{
 		public enum SMode
 		{
@@ -165,7 +165,7 @@ namespace GalraRo
 			m_oMonthName[nMonth] = sName; 
 			contextMenuStrip1.Items[nMonth].Text = sName;}
 
-		public DorrezoCalendar()
+		public VstCalendar()
 		{	
 			CultureInfo inf = CultureInfo.CurrentCulture;
 			for (int i = 0; i < 7; i++) 
@@ -335,7 +335,7 @@ namespace GalraRo
 			this.textBox1.Size = new System.Drawing.Size(100, 23);
 			this.textBox1.TabIndex = 0;
 			// 
-			// DorrezoCalendar
+			// VstCalendar
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -346,7 +346,7 @@ namespace GalraRo
 			this.Controls.Add(this.bt_down);
 			this.Controls.Add(this.textBox1);
 			this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.Name = "DorrezoCalendar";
+			this.Name = "VstCalendar";
 			this.Load += new System.EventHandler(this.DorrezoCalendar_Load);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ww_monthcal_Paint);
 			this.Validating += new System.ComponentModel.CancelEventHandler(this.ww_monthcal_Validating);

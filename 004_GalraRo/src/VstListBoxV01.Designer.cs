@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace GalraRo {
-    public partial class DorrezoListBoxV01 : UserControl  {
+    public partial class VstListBoxV01 : UserControl  {
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>
@@ -23,8 +23,8 @@ namespace GalraRo {
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private DorrezoScrollbarV01 VScroll1;
-        private DorrezoScrollbarV01 HScroll1;
+        private VstScrollbarV01 VScroll1;
+        private VstScrollbarV01 HScroll1;
 
         private System.Drawing.Pen m_oPenBorder1 = new Pen(Color.FromArgb(0xac, 0xa8, 0x99));
         private System.Drawing.Pen m_oPenBorder2 = new Pen(Color.FromArgb(0xff, 0xff, 0xff));
@@ -145,8 +145,8 @@ namespace GalraRo {
 	
         
         private void InitializeComponent() {
-            this.VScroll1 = new DorrezoScrollbarV01();
-            this.HScroll1 = new DorrezoScrollbarV01();
+            this.VScroll1 = new VstScrollbarV01();
+            this.HScroll1 = new VstScrollbarV01();
             this.SuspendLayout();
             // 
             // VScroll1
@@ -181,7 +181,7 @@ namespace GalraRo {
             this.HScroll1.Value = 0;
             this.HScroll1.Scroll += new GarneNix.SimpleEventHandler(this.HScroll1_Scroll);
             // 
-            // DorrezoListBoxV01
+            // VstListBoxV01
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(99)))), ((int)(((byte)(99)))), ((int)(((byte)(99)))));
@@ -189,7 +189,7 @@ namespace GalraRo {
             this.Controls.Add(this.VScroll1);
             this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.Name = "DorrezoListBoxV01";
+            this.Name = "VstListBoxV01";
             this.Size = new System.Drawing.Size(335, 185);
             this.Load += new System.EventHandler(this.DorrezoListBoxV01_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.DorrezoListBoxV01_Paint);

@@ -1,0 +1,69 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    // Runs test code on one long-lived UI thread with a message loop: WinForms under Mono wants every control
+    // created and used on the same thread, and BeginInvoke/Invoke posts must be pumped.
+    public static class Ui
+    {
+        static Thread m_thread;
+        static Control m_invoker;
+
+        static void Start()
+        {
+            if (m_thread != null) return;
+            var ready = new ManualResetEvent(false);
+            m_thread = new Thread(() =>
+            {
+                m_invoker = new Control();
+                m_invoker.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            m_thread.IsBackground = true;
+            m_thread.SetApartmentState(ApartmentState.STA);
+            m_thread.Start();
+            ready.WaitOne();
+        }
+
+        public static void Run(Action action)
+        {
+            lock (typeof(Ui)) Start();
+            Exception failure = null;
+            m_invoker.Invoke((MethodInvoker)delegate
+            {
+                try { action(); } catch (Exception e) { failure = e; }
+            });
+            if (failure != null)
+                throw new Exception(failure.GetType().Name + ": " + failure.Message, failure);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            T result = default(T);
+            Run(() => { result = func(); });
+            return result;
+        }
+
+        // Lets queued messages (BeginInvoke posts, paint, timers) run; call from inside Run.
+        public static void Pump(int milliseconds = 50)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
+        }
+
+        // Waits on the test thread (outside Run) until the condition, checked on the UI thread, holds.
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                if (Run(condition)) return true;
+                Thread.Sleep(20);
+            }
+            return false;
+        }
+    }
+}
