@@ -220,6 +220,26 @@ namespace GalraRo
         #endregion
 
         #region Handling Selection
+        /// <summary>
+        /// Values of SelectionRectMode (0: off, 1: always on, 2: on focus only).
+        /// </summary>
+        public class SelectionRectType
+        {
+            public const int INVISIBLE = 0;
+            public const int PTZCAMERATYPE = 1;
+        }
+
+        /// <summary>
+        /// Values of SelectMouseCursor: arrow, selection cross (shown only while the selection
+        /// rectangle is on), mouse PTZ hand.
+        /// </summary>
+        public class MouseCursorType
+        {
+            public const int ARROWMOUSE = 0;
+            public const int IPCAMERAMOUSE = 1;
+            public const int PTZCAMERAMOUSE = 2;
+        }
+
         public int SelectionRectMode
         {
             get { return VideoWnd1.SelectionRectMode; }

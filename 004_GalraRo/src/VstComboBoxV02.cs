@@ -61,6 +61,9 @@ namespace GalraRo
 		bool m_bCheckBoxMode = false;
 		bool m_bLabelMode = false;
 		string m_sNoneString = "None";
+		bool m_bHighlighted = false;
+		Color m_oHighlightBackColor = Color.FromArgb( 49, 106, 197 );
+		ulong m_nEnableds = 0xFFFFFFFFFFFFFFFF;
 
 		bool m_bLoaded = false;
 
@@ -157,7 +160,7 @@ namespace GalraRo
 					e.Graphics.FillRectangle( new SolidBrush( SystemColors.Highlight ), oRectSelItem );
 				}
 				else
-					e.Graphics.FillRectangle( new SolidBrush( m_oBoxColor ), oRectIn );
+					e.Graphics.FillRectangle( new SolidBrush( m_bHighlighted ? m_oHighlightBackColor : m_oBoxColor ), oRectIn );
 
 
 				// Dessin de la bordure
@@ -269,7 +272,7 @@ namespace GalraRo
 							// checked, m_sNoneString is shown.
 							if( sText != "" )
 								sText += "; ";
-							sText += m_oListBox.Get( i ).ToString();
+							sText += m_oList[ i ].Text;
 						}
 					}
 
@@ -555,6 +558,7 @@ namespace GalraRo
 				{
 					m_oListBox.Add( m_oList[ i ].Text, m_oList[ i ].ImageIndex, m_oList[ i ].Checked );
 				}
+				m_oListBox.SetEnableds( m_nEnableds );
 			}
 
 		#endregion
@@ -692,6 +696,46 @@ namespace GalraRo
 
 		#region Behavior and appearance
 
+			public bool Highlighted
+			{
+				get { return m_bHighlighted; }
+				set
+				{
+					m_bHighlighted = value;
+					if( m_bLoaded )
+						Refresh();
+				}
+			}
+
+			public Color HighlightBackColor
+			{
+				get { return m_oHighlightBackColor; }
+				set { m_oHighlightBackColor = value; }
+			}
+
+			/// <summary>
+			/// Text shown in checkbox mode when no item is checked.
+			/// </summary>
+			public string NoneString
+			{
+				get { return m_sNoneString; }
+				set
+				{
+					m_sNoneString = value;
+					if( m_bLoaded )
+						Refresh();
+				}
+			}
+
+			/// <summary>
+			/// The text is drawn with Font.
+			/// </summary>
+			public Font TextFont
+			{
+				get { return Font; }
+				set { Font = value; }
+			}
+
 			[DesignerSerializationVisibility( DesignerSerializationVisibility.Visible )]
 			[Description( "Display the textbox as a locked label" )]
 			[Category( "Behavior" )]
@@ -736,13 +780,16 @@ namespace GalraRo
 			}
 
 			/// <summary>
-			/// Checks live in the list box, which exists only after the first drop-down; before
-			/// that this only repaints.
+			/// Checks are kept in m_oList, which refills the list box on each drop-down, and in the
+			/// list box once it exists.
 			/// </summary>
 			public void SetCheck( int nIndex, bool bChecked )
 			{
 				if( ! m_bCheckBoxMode )
 					return;
+
+				if( m_oList != null && nIndex >= 0 && nIndex < m_oList.Count )
+					m_oList[ nIndex ].Checked = bChecked;
 
 				if( m_oListBox != null )
 					m_oListBox.SetCheck( nIndex, bChecked );
@@ -759,6 +806,10 @@ namespace GalraRo
 				if( m_oListBox != null )
 					return m_oListBox.GetCheck( nIndex );
 
+				// Before the first drop-down the checks are only in m_oList.
+				if( m_oList != null && nIndex >= 0 && nIndex < m_oList.Count )
+					return m_oList[ nIndex ].Checked;
+
 				return false;
 			}
 
@@ -766,6 +817,12 @@ namespace GalraRo
 			{
 				if( ! m_bCheckBoxMode )
 					return;
+
+				if( m_oList != null )
+				{
+					for( int i=0; i<m_oList.Count && i<64; i++ )
+						m_oList[ i ].Checked = ( ( nCheckBitMask >> i ) & 1 ) != 0;
+				}
 
 				if( m_oListBox != null )
 					m_oListBox.SetChecks( nCheckBitMask );
@@ -775,7 +832,7 @@ namespace GalraRo
 			}
 
 			/// <summary>
-			/// Returns 0 when not in checkbox mode or before the list box exists.
+			/// Returns 0 when not in checkbox mode.
 			/// </summary>
 			public ulong GetChecks()
 			{
@@ -785,7 +842,29 @@ namespace GalraRo
 				if( m_oListBox != null )
 					return m_oListBox.GetChecks();
 
-				return 0;
+				// Before the first drop-down the checks are only in m_oList.
+				if( m_oList == null )
+					return 0;
+
+				ulong nChecks = 0;
+				for( int i=0; i<m_oList.Count && i<64; i++ )
+				{
+					if( m_oList[ i ].Checked )
+						nChecks |= ( 1UL << i );
+				}
+
+				return nChecks;
+			}
+
+			/// <summary>
+			/// Bit i enables item i; the mask is applied to the list on every drop-down.
+			/// </summary>
+			public void SetEnableds( ulong nEnabledBitMask )
+			{
+				m_nEnableds = nEnabledBitMask;
+
+				if( m_oListBox != null )
+					m_oListBox.SetEnableds( nEnabledBitMask );
 			}
 
 

@@ -176,7 +176,7 @@ namespace GalraRo
             }
             else if (m_nType == 3)
             {
-                ((VstCheckBoxV01)m_oControl).Alignment = nAlignment;
+                ((VstCheckBoxV01)m_oControl).Alignment = (HorizontalAlignment)nAlignment;
             }
             if (m_oDisplayControl != null)
             {

@@ -23,6 +23,18 @@ namespace GalraRo
             }
         }
 
+        /// <summary>
+        /// Cell types of AddCell, as VstGridCellV01.CreateCell builds them (3 is a check box, 5 a
+        /// multi-check combo).
+        /// </summary>
+        public class CellTypes
+        {
+            public const int CELL_STRG_RO = 0;
+            public const int CELL_STRG_RW = 1;
+            public const int CELL_LIST_RW = 2;
+            public const int CELL_BITMAP = 4;
+        }
+
         // controls
         private NoFlickerPanel panel1;
         private VstScrollbarV01 VScroll1;

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using GalraRo.Display;
+using GalraRo;
 using GarneNix;
 using static NativeMethods;
 
-public class CVstConfigCamForm : CVstConfigForm
+public partial class CVstConfigCamForm : CVstConfigForm
 {
     protected int m_nCamNo;
     protected unsafe CVstLiveViewer* m_pLiveViewer;
