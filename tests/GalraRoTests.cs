@@ -187,6 +187,17 @@ namespace Tests
                 Send(oVideo, WM_MOUSEWHEEL, 120 << 16, 0);
                 Assert.Equal(new[] { "begin 0", "rect 0 10,12-50,40", $"ptz 0 20,20 {oVideo.Width}x{oVideo.Height}",
                     "move 60,30", "done 0", "wheel 0 120" }, oLog);
+
+                // Big + strip: the strip cells take clicks only, mouse work goes to the big copy of the selected camera.
+                w.CameraClickEvent += (s, e) => oLog.Add("camera " + e.nParam1);
+                w.SelectCamera(2); w.SetViewMode(2); w.EnableSelectionRect(2, 1);
+                oLog.Clear();
+                var oStrip = Find<VideoWnd>(Cells(w)[2]);
+                Down(oStrip, 5, 5); Up(oStrip, 9, 9);
+                var oBig = Find<VideoWnd>(w.Controls.OfType<VideoTitleBorderWnd>().Single(o => o.Tag == null));
+                Down(oBig, 5, 5); Up(oBig, 9, 9);
+                Click(Find<VideoWnd>(Cells(w)[1]), 5, 5);
+                Assert.Equal(new[] { "begin 2", "rect 2 5,5-9,9", "camera 1" }, oLog);
                 Close(w);
             });
         }
