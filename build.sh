@@ -46,12 +46,13 @@ build() {
     [ -e "$c" ] || continue
     $CC32 -shared -fPIC -O1 -o "$OUT/lib$(basename "$c" .c).so" "$c" -lpthread
   done
+  cp "$ROOT"/stubs/*.txt "$OUT/"    # the stand-in server and settings files; saves go to these copies
   dotnet build "$ROOT/Suite.sln" -c Release -v q -nologo
 }
 
 mono32() {
   MONO_IOMAP=all LD_LIBRARY_PATH="$RT/usr/lib:$OUT" MONO_CONFIG="$RT/config" \
-    STUB_SERVER="${STUB_SERVER:-$ROOT/stubs/server.txt}" "$RT/usr/bin/mono-sgen" "$@"
+    STUB_SERVER="${STUB_SERVER:-$OUT/server.txt}" "$RT/usr/bin/mono-sgen" "$@"
 }
 
 runtests() {
