@@ -1,3 +1,5 @@
+using GalraRo;
+
 namespace DialogInterface
 {
     partial class WizardPanelCamera
