@@ -229,7 +229,7 @@ namespace ClientInterface
 			this.PanelAlarm.TabIndex = 53;
 			this.PanelAlarm.TabStop = false;
 			this.PanelAlarm.Visible = false;
-			this.PanelAlarm.AlarmOutputButtonClick += new GarneNix.SimpleEventHandler(this.PanelAlarm_AlarmOutputButtonClick);
+			this.PanelAlarm.AlarmOutputButtonClick += this.PanelAlarm_AlarmOutputButtonClick;
 			// 
 			// PanelPtz
 			// 
@@ -248,13 +248,13 @@ namespace ClientInterface
 			this.PanelPtz.TabIndex = 6;
 			this.PanelPtz.Visible = false;
 			this.PanelPtz.ZoomLevel = 50;
-			this.PanelPtz.ComboCameraChanged += new GarneNix.SimpleEventHandler(this.PanelPtz_ComboCameraChanged);
-			this.PanelPtz.ButtonCallPreset += new GarneNix.SimpleEventHandler(this.PanelPtz_ButtonCallPreset);
-			this.PanelPtz.PtzAbsolutePositionning += new GarneNix.SimpleEventHandler(this.PanelPtz_PtzAbsolutePositionning);
+			this.PanelPtz.ComboCameraChanged += this.PanelPtz_ComboCameraChanged;
+			this.PanelPtz.ButtonCallPreset += this.PanelPtz_ButtonCallPreset;
+			this.PanelPtz.PtzAbsolutePositionning += this.PanelPtz_PtzAbsolutePositionning;
 			this.PanelPtz.PtzStop += new System.EventHandler(this.PanelPtz_PtzStop);
-			this.PanelPtz.ButtonManual += new GarneNix.SimpleEventHandler(this.PanelPtz_ButtonManual);
-			this.PanelPtz.ZoomSliderChanged += new GarneNix.SimpleEventHandler(this.PanelPtz_ZoomSliderChanged);
-			this.PanelPtz.PtzStart += new GarneNix.SimpleEventHandler(this.PanelPtz_PtzStart);
+			this.PanelPtz.ButtonManual += this.PanelPtz_ButtonManual;
+			this.PanelPtz.ZoomSliderChanged += this.PanelPtz_ZoomSliderChanged;
+			this.PanelPtz.PtzStart += this.PanelPtz_PtzStart;
 			// 
 			// PanelSettings
 			// 
@@ -265,7 +265,7 @@ namespace ClientInterface
 			this.PanelSettings.Size = new System.Drawing.Size(215, 277);
 			this.PanelSettings.TabIndex = 7;
 			this.PanelSettings.Visible = false;
-			this.PanelSettings.ButtonConfig += new GarneNix.SimpleEventHandler(this.PanelSettings_ButtonConfig);
+			this.PanelSettings.ButtonConfig += this.PanelSettings_ButtonConfig;
 			// 
 			// PanelConnect
 			// 

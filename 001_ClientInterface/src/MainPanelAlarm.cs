@@ -367,11 +367,11 @@ namespace ClientInterface
                 {
                     // Added buttons share the designer button's handler, which tells them apart by
                     // PinIndex.
-                    oButton.ButtonClick += new SimpleEventHandler(FirstOutputButton_ButtonClick);
+                    oButton.ButtonClick += FirstOutputButton_ButtonClick;
                 }
                 else
                 {
-                    oButton.ButtonClick += new SimpleEventHandler(FirstInputButton_ButtonClick);
+                    oButton.ButtonClick += FirstInputButton_ButtonClick;
                 }
                 nCreatedCount++;
             }

@@ -184,8 +184,8 @@ namespace ClientInterface
 			this.Slider1.Size = new System.Drawing.Size(421, 28);
 			this.Slider1.TabIndex = 5;
 			this.Slider1.Value = 50;
-			this.Slider1.ValueChanged += new SimpleEventHandler(this.Slider1_ValueChanged);
-			this.Slider1.Scrolling += new SimpleEventHandler(this.Slider1_Scrolling);
+			this.Slider1.ValueChanged += this.Slider1_ValueChanged;
+			this.Slider1.Scrolling += this.Slider1_Scrolling;
 			// 
 			// labelTime
 			// 
@@ -214,19 +214,19 @@ namespace ClientInterface
 			this.playbackPanel1.Name = "playbackPanel1";
 			this.playbackPanel1.Size = new System.Drawing.Size(376, 550);
 			this.playbackPanel1.TabIndex = 4;
-			this.playbackPanel1.CheckShowDetectionBoxes += new GarneNix.SimpleEventHandler(this.playbackPanel1_CheckShowDetectionBoxes);
+			this.playbackPanel1.CheckShowDetectionBoxes += this.playbackPanel1_CheckShowDetectionBoxes;
 			this.playbackPanel1.ButtonRefresh += new System.EventHandler(this.playbackPanel1_ButtonRefresh);
-			this.playbackPanel1.SliderQualityChanged += new GarneNix.SimpleEventHandler(this.playbackPanel1_SliderQualityChanged);
-			this.playbackPanel1.ButtonImageMove += new GarneNix.SimpleEventHandler(this.playbackPanel1_ButtonImageMove);
-			this.playbackPanel1.ComboResolutionChanged += new GarneNix.SimpleEventHandler(this.playbackPanel1_ComboResolutionChanged);
-			this.playbackPanel1.CheckShowTimestamp += new GarneNix.SimpleEventHandler(this.playbackPanel1_CheckShowTimestamp);
+			this.playbackPanel1.SliderQualityChanged += this.playbackPanel1_SliderQualityChanged;
+			this.playbackPanel1.ButtonImageMove += this.playbackPanel1_ButtonImageMove;
+			this.playbackPanel1.ComboResolutionChanged += this.playbackPanel1_ComboResolutionChanged;
+			this.playbackPanel1.CheckShowTimestamp += this.playbackPanel1_CheckShowTimestamp;
 			this.playbackPanel1.ButtonExportVideo += new System.EventHandler(this.playbackPanel1_ButtonExportVideo);
-			this.playbackPanel1.PanelChanged += new GarneNix.SimpleEventHandler(this.playbackPanel1_PanelChanged);
+			this.playbackPanel1.PanelChanged += this.playbackPanel1_PanelChanged;
 			this.playbackPanel1.ButtonExportImage += new System.EventHandler(this.playbackPanel1_ButtonExportImage);
-			this.playbackPanel1.DayChanged += new GarneNix.DayTimeEventHandler(this.playbackPanel1_DayChanged);
+			this.playbackPanel1.DayChanged += this.playbackPanel1_DayChanged;
 			this.playbackPanel1.FilterChanged += new System.EventHandler(this.playbackPanel1_FilterChanged);
-			this.playbackPanel1.CameraSwitchFromLog += new GarneNix.SimpleEventHandler(this.playbackPanel1_CameraSwitchFromLog);
-			this.playbackPanel1.EventSelected += new GarneNix.SimpleEventHandler(this.playbackPanel1_EventSelected);
+			this.playbackPanel1.CameraSwitchFromLog += this.playbackPanel1_CameraSwitchFromLog;
+			this.playbackPanel1.EventSelected += this.playbackPanel1_EventSelected;
 			// 
 			// panelBottomRight
 			// 
@@ -308,8 +308,8 @@ namespace ClientInterface
 			this.ScreenshotWnd1.Name = "ScreenshotWnd1";
 			this.ScreenshotWnd1.Size = new System.Drawing.Size(242, 159);
 			this.ScreenshotWnd1.TabIndex = 9;
-			this.ScreenshotWnd1.ScreenshotWndRightClick += new GarneNix.PositionEventHandler(this.ScreenshotWnd1_ScreenshotWndRightClick);
-			this.ScreenshotWnd1.ScreenshotWndRectDrawn += new GarneNix.PositionEventHandler(this.ScreenshotWnd1_ScreenshotWndRectDrawn);
+			this.ScreenshotWnd1.ScreenshotWndRightClick += this.ScreenshotWnd1_ScreenshotWndRightClick;
+			this.ScreenshotWnd1.ScreenshotWndRectDrawn += this.ScreenshotWnd1_ScreenshotWndRectDrawn;
 			// 
 			// PlaybackDlg
 			// 

@@ -807,9 +807,9 @@ namespace ClientInterface
 			this.playbackPanelLog1.Size = new System.Drawing.Size(374, 303);
 			this.playbackPanelLog1.TabIndex = 2;
 			this.playbackPanelLog1.ButtonRefresh += new System.EventHandler(this.playbackPanelLog1_ButtonRefresh);
-			this.playbackPanelLog1.CameraSwitchFromLog += new SimpleEventHandler(this.playbackPanelLog1_CameraSwitchFromLog);
+			this.playbackPanelLog1.CameraSwitchFromLog += this.playbackPanelLog1_CameraSwitchFromLog;
 			this.playbackPanelLog1.FilterChanged += new System.EventHandler(this.playbackPanelLog1_FilterChanged);
-			this.playbackPanelLog1.EventSelected += new SimpleEventHandler(this.playbackPanelLog1_EventSelected);
+			this.playbackPanelLog1.EventSelected += this.playbackPanelLog1_EventSelected;
 			// 
 			// PlaybackPanel
 			// 

@@ -3,7 +3,7 @@ namespace ClientInterface
     public partial class PlaybackPanelLog
     {
         private System.ComponentModel.IContainer components = null;
-        private GalraRo.EventLogWnd eventLogWnd1;
+        private ClientInterface.EventLogWnd eventLogWnd1;
         private System.Windows.Forms.Panel panelbottom;
         private System.Windows.Forms.Panel panelTop;
         private GalraRo.EventLogFilters eventLogFilters1;
@@ -27,7 +27,7 @@ namespace ClientInterface
             this.BtnPrint = new GalraRo.VstButtonV02();
             this.panelTop = new System.Windows.Forms.Panel();
             this.eventLogFilters1 = new GalraRo.EventLogFilters();
-            this.eventLogWnd1 = new GalraRo.EventLogWnd();
+            this.eventLogWnd1 = new ClientInterface.EventLogWnd();
             this.panelDpiRef = new System.Windows.Forms.Panel();
             this.panelbottom.SuspendLayout();
             this.panelTop.SuspendLayout();
