@@ -57,10 +57,15 @@ mono32() {
 
 runtests() {
   local extra="$*" runner; runner="$(ls -d "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 2>/dev/null | head -1)"
+  local rc try
   set +e
-  xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' \
-    mono32 '$runner/xunit.console.exe' '$OUT/Tests.dll' -noshadow -parallel none -xml '$OUT/results.xml' $extra" | tee "$OUT/test.log"
-  local rc=${PIPESTATUS[0]}
+  for try in 1 2; do   # Mono's finalizer thread now and then aborts the runner; a run that wrote no results is run again
+    rm -f "$OUT/results.xml"
+    timeout -k 10 1800 xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' \
+      mono32 '$runner/xunit.console.exe' '$OUT/Tests.dll' -noshadow -parallel none -xml '$OUT/results.xml' $extra" | tee "$OUT/test.log"
+    rc=${PIPESTATUS[0]}
+    [ -s "$OUT/results.xml" ] && break
+  done
   set -e
   python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as E
