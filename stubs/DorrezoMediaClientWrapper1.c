@@ -1212,6 +1212,7 @@ API int VVDSClientToScreen2(int h, int n, POINT *p) LOCKED(BOOL8, Get(h, K_VVDS)
 #define CMS_SERVER 1028
 #define GROUP_SIZE 1032
 #define GROUP_ENTRY 8
+#define GROUP_SERVER 516   /* group server: server index +0, user +4, password +260 */
 
 static void HexOut(FILE *f, const BLOB *b)
 {
@@ -1296,7 +1297,7 @@ static int LoadConfig(OBJ *o)
         else if (!strcmp(line, "groupserver") && o->nGroups && o->groups[o->nGroups - 1]->nServers < 64)
         {
             GROUP *g = o->groups[o->nGroups - 1];
-            HexIn(&g->servers[g->nServers++], v, GROUP_ENTRY);
+            HexIn(&g->servers[g->nServers++], v, GROUP_SERVER);
         }
         else if (!strcmp(line, "groupcamera") && o->nGroups && o->groups[o->nGroups - 1]->nCameras < 256)
         {
@@ -1537,9 +1538,9 @@ API int VCLSClearGroups(int h)
 
 API int VCLSGetGroupServerCount(int h, int n) LOCKED(int, GRP ? GRP->nServers : 0)
 API int VCLSGetGroupServerAt(int h, int n, int i, void *p) LOCKED(int, GRP ? GetBlobAt(GRP->servers, i, GRP->nServers, p) : 0)
-API int VCLSAddGroupServer(int h, int n, const void *p) LOCKED(int, GRP ? AddBlob(GRP->servers, &GRP->nServers, 64, p, GROUP_ENTRY) : 0)
+API int VCLSAddGroupServer(int h, int n, const void *p) LOCKED(int, GRP ? AddBlob(GRP->servers, &GRP->nServers, 64, p, GROUP_SERVER) : 0)
 API int VCLSReplaceGroupServerAt(int h, int n, int i, const void *p)
-    LOCKED(int, GRP && p && i >= 0 && i < GRP->nServers ? (SetBlob(&GRP->servers[i], p, GROUP_ENTRY), 1) : 0)
+    LOCKED(int, GRP && p && i >= 0 && i < GRP->nServers ? (SetBlob(&GRP->servers[i], p, GROUP_SERVER), 1) : 0)
 API int VCLSRemoveGroupServerAt(int h, int n, int i) LOCKED(int, GRP ? RemoveBlobAt(GRP->servers, &GRP->nServers, i) : 0)
 API int VCLSSwapGroupServer(int h, int n, int a, int b) LOCKED(int, GRP ? SwapBlobs(GRP->servers, GRP->nServers, a, b) : 0)
 API void VCLSClearGroupServerList(int h, int n)

@@ -376,25 +376,25 @@ public unsafe partial class CVstConfigForm : Form
         // string below is used when its key is missing.
         String pPath = new String(m_pInstalledPath) + "\\Captions";
 
-        Module1.aoa(ref m_sMsgAccessLost1, "MESSAGES", "MSG_ACCESS_LOST_1", "Access Lost", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgAccessLost2, "MESSAGES", "MSG_ACCESS_LOST_2", "You were disconnected from the configuration of the server by another user.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConnectionLost1, "MESSAGES", "MSG_CONNECTION_LOST_1", "Connection Lost", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConnectionLost2, "MESSAGES", "MSG_CONNECTION_LOST_2", "The connection with the server has been lost.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConnectionFailed1, "MESSAGES", "MSG_CONNECTION_FAILED_1", "Connection Failed", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConnectionFailed2, "MESSAGES", "MSG_CONNECTION_FAILED_2", "The connection with the server failed.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgLoadingConfig1, "MESSAGES", "MSG_LOADING_CONFIG_1", "Loading", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgLoadingConfig2, "MESSAGES", "MSG_LOADING_CONFIG_2", "Connecting, Please Wait...", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgSavingFailed1, "MESSAGES", "MSG_SAVING_FAILED_1", "Saving Failed", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgSavingFailed2, "MESSAGES", "MSG_SAVING_FAILED_2", "The system failed to save the configuration.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConfigInUse1, "MESSAGES", "MSG_CONFIG_IN_USE_1", "Configuration in use", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgConfigInUse2, "MESSAGES", "MSG_CONFIG_IN_USE_2", "Another user is currently configuring the system. Do you want to disconnect him?", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgInvalidBridgeCam1, "MESSAGES", "MSG_INVALID_BRIDGE_CAM_1", "Cannot Configure Bridges", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgInvalidBridgeCam2, "MESSAGES", "MSG_INVALID_BRIDGE_CAM_2", "You need at least one fixed and one PTZ camera to define bridges.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgInvalidUsername, "MESSAGES", "MSG_INVALID_USERNAME", "The specified username is invalid.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgInvalidPassword, "MESSAGES", "MSG_INVALID_PASSWORD", "The specified password is invalid.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgInvalidDialog, "MESSAGES", "MSG_INVALID_DIALOG", "The requested configuration dialog is invalid.", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgWrongVersion, "MESSAGES", "MSG_WRONG_VERSION", "Wrong Version", pPath, "Global.ini");
-        Module1.aoa(ref m_sMsgUnknownError, "MESSAGES", "MSG_UNKNOWN_ERROR", "Unknown Error", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgAccessLost1, "MESSAGES", "MSG_ACCESS_LOST_1", "Access Lost", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgAccessLost2, "MESSAGES", "MSG_ACCESS_LOST_2", "You were disconnected from the configuration of the server by another user.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConnectionLost1, "MESSAGES", "MSG_CONNECTION_LOST_1", "Connection Lost", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConnectionLost2, "MESSAGES", "MSG_CONNECTION_LOST_2", "The connection with the server has been lost.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConnectionFailed1, "MESSAGES", "MSG_CONNECTION_FAILED_1", "Connection Failed", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConnectionFailed2, "MESSAGES", "MSG_CONNECTION_FAILED_2", "The connection with the server failed.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgLoadingConfig1, "MESSAGES", "MSG_LOADING_CONFIG_1", "Loading", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgLoadingConfig2, "MESSAGES", "MSG_LOADING_CONFIG_2", "Connecting, Please Wait...", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgSavingFailed1, "MESSAGES", "MSG_SAVING_FAILED_1", "Saving Failed", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgSavingFailed2, "MESSAGES", "MSG_SAVING_FAILED_2", "The system failed to save the configuration.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConfigInUse1, "MESSAGES", "MSG_CONFIG_IN_USE_1", "Configuration in use", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgConfigInUse2, "MESSAGES", "MSG_CONFIG_IN_USE_2", "Another user is currently configuring the system. Do you want to disconnect him?", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgInvalidBridgeCam1, "MESSAGES", "MSG_INVALID_BRIDGE_CAM_1", "Cannot Configure Bridges", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgInvalidBridgeCam2, "MESSAGES", "MSG_INVALID_BRIDGE_CAM_2", "You need at least one fixed and one PTZ camera to define bridges.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgInvalidUsername, "MESSAGES", "MSG_INVALID_USERNAME", "The specified username is invalid.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgInvalidPassword, "MESSAGES", "MSG_INVALID_PASSWORD", "The specified password is invalid.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgInvalidDialog, "MESSAGES", "MSG_INVALID_DIALOG", "The requested configuration dialog is invalid.", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgWrongVersion, "MESSAGES", "MSG_WRONG_VERSION", "Wrong Version", pPath, "Global.ini");
+        UnmanagedInterop.GetLabel(ref m_sMsgUnknownError, "MESSAGES", "MSG_UNKNOWN_ERROR", "Unknown Error", pPath, "Global.ini");
 
         COemGlobal.Load(new string(m_pInstalledPath));
     }

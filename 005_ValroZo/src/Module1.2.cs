@@ -520,7 +520,7 @@ internal unsafe partial class Module1
 			// Each list item is copied into the same scratch record inside the object, so the
 			// error code compared here and the text copied below always come from the item just
 			// read.
-			if (GetListItemAt((CLinkedList*)((byte*)pVstErrMsg + 4), i, (void*)((byte*)pVstErrMsg + 60)) && *(int*)((byte*)pVstErrMsg + 60) == nErr)
+			if (ConfigCore.bGetEntryAt((CLinkedList*)((byte*)pVstErrMsg + 4), i, (void*)((byte*)pVstErrMsg + 60)) && *(int*)((byte*)pVstErrMsg + 60) == nErr)
 			{
 				// The semaphore is released on this path too, because the early return would
 				// otherwise leave it held and block every later lookup.

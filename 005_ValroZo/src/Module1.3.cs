@@ -258,10 +258,10 @@ internal partial class Module1
         if (*(byte*)((nint)pU + 101) != 0)
         {
             *(sbyte*)((nint)pU + 101) = 0;
-            atk((std.bv*)((nint)pU + 36));
-            atg((std.bt*)((nint)pU + 68));
+            ClearEdges((std.EdgeVector*)((nint)pU + 36));
+            ClearDirections((std.DirectionVector*)((nint)pU + 68));
         }
-        asw((std.bu*)((nint)pU + 4), oP);
+        AddPoint((std.PointVector*)((nint)pU + 4), oP);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -287,7 +287,7 @@ internal partial class Module1
         *(float*)((nint)b + 24 + 8)        = *(float*)((nint)oPB + 8);
         // The endpoints must be written before the line data is recomputed. The flag at 152 is
         // then set.
-        bhb((Line2*)((nint)b + 4));
+        UpdateLine((Line2*)((nint)b + 4));
         *(sbyte*)((nint)b + 152)           = 1;
     }
 
@@ -514,7 +514,7 @@ internal partial class Module1
 
         Segment* pU = (Segment*)((nint)b + 36);
         bool bRectangle;
-        if (bbi((DetectionState*)((nint)pU + 48), oP) && IsFacing((Line2*)((nint)pU + 4), oV))
+        if (ContainsPoint((DetectionState*)((nint)pU + 48), oP) && IsFacing((Line2*)((nint)pU + 4), oV))
         {
             bRectangle = true;
         }

@@ -254,7 +254,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetState(std.ResetHandle* _this)
     {
-        atg(_this);
+        ClearDirections((std.DirectionVector*)_this);
     }
     /// <summary>
     /// Both entries must share the same non-null container word, otherwise the invalid-parameter
@@ -814,7 +814,7 @@ internal partial class Module1
             uint now = GetTickCount();
             for (int index = 0; index < windowCount; index++)
             {
-                ayh((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
+                ConfigCore.bGetEntryAt((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
                 bool isVisible = *(byte*)((nint)_this + 81) != 0;
                 if (!isVisible)
                 {
@@ -826,7 +826,7 @@ internal partial class Module1
                         continue;
                     }
                     *(int*)((nint)_this + 84) = (int)now;
-                    ayi((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
+                    ConfigCore.UpdateEntryAt((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
                 }
                 byte* source;
                 int sourceHeight;
@@ -932,7 +932,7 @@ internal partial class Module1
             int windowCount = *(int*)((nint)_this + 40);
             for (int index = 0; index < windowCount; index++)
             {
-                ayh((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
+                ConfigCore.bGetEntryAt((CLinkedList*)((nint)_this + 4), index, (void*)((nint)_this + 60));
                 if (*(int*)((nint)_this + 60) != 0)
                 {
                     uint displayAddress = (uint)(*(int*)((nint)_this + 88));

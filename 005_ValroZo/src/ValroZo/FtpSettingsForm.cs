@@ -1,6 +1,6 @@
 namespace ValroZo
 {
-    public unsafe class FtpSettingsForm : System.Windows.Forms.Form
+    public unsafe partial class FtpSettingsForm : System.Windows.Forms.Form
     {
         private DialogInterface.FtpSettingsDlg ftpSettingsDlg1;
         private System.ComponentModel.Container components = null;
@@ -165,7 +165,7 @@ namespace ValroZo
             // Captions are read from FtpSettings.ini in the Captions folder under the installed
             // path; "FTP Settings" is the title when the entry is missing.
             string sFolder = new string(m_pInstalledPath) + "\\Captions";
-            Module1.read_ini_entry(ref sTitleTemp, "LABELS", "LB_WINDOW_TITLE", "FTP Settings", sFolder, "FtpSettings.ini");
+            UnmanagedInterop.GetLabel(ref sTitleTemp, "LABELS", "LB_WINDOW_TITLE", "FTP Settings", sFolder, "FtpSettings.ini");
             this.Text = sTitleTemp;
             ftpSettingsDlg1.LoadOemSkin(new string(m_pInstalledPath));
         }

@@ -97,7 +97,7 @@ namespace ValroZo
 		{
 			// Copies at most 260 bytes, so the path must fit in that length including its
 			// terminator.
-			UnmanagedInterop.strcpy_s(m_pInstalledPath, 260, pPath);
+			Module1.strcpy_s(m_pInstalledPath, 260, pPath);
 		}
 			
 		/// <summary>
@@ -411,7 +411,7 @@ namespace ValroZo
                             {
 				                // The copy is bounded at 256 bytes, so a longer name doesn't fit
 				                // in acName.
-				                UnmanagedInterop.strcpy_s(m_pProfile->acName, 256, pFound);
+				                Module1.strcpy_s(m_pProfile->acName, 256, pFound);
 							}
 							// bGetEntryAt fills a scratch struct, so the change only reaches the
 							// list through UpdateEntryAt.
@@ -433,7 +433,7 @@ namespace ValroZo
 			                m_pTourPattern->acName[0] = 0;
                             if( pFound != null )
                             {
-							    UnmanagedInterop.strcpy_s(m_pTourPattern->acName, 256, pFound);
+							    Module1.strcpy_s(m_pTourPattern->acName, 256, pFound);
 							}
 							ConfigCore.UpdateEntryAt(m_pPatternList, i, m_pTourPattern);
 						}
@@ -453,7 +453,7 @@ namespace ValroZo
 							m_pAlarm->acName[0]	= 0;
                             if (pFound != null)
                             {
-							    UnmanagedInterop.strcpy_s(m_pAlarm->acName, 256, pFound);
+							    Module1.strcpy_s(m_pAlarm->acName, 256, pFound);
                             } 
 							ConfigCore.UpdateEntryAt(m_pPatternList, i, m_pAlarm);
 						}
@@ -475,7 +475,7 @@ namespace ValroZo
 							m_pZone->acName[0]	= 0;
                             if (pFound != null)
                             {
-							    UnmanagedInterop.strcpy_s(m_pZone->acName, 256, pFound);
+							    Module1.strcpy_s(m_pZone->acName, 256, pFound);
 							}
 							ConfigCore.UpdateEntryAt(m_pPatternList, i, m_pZone);
 						}
@@ -495,7 +495,7 @@ namespace ValroZo
 							m_pVideoAdjust->acName[0]	= 0;
                             if( pFound != null )
                             {
-							    UnmanagedInterop.strcpy_s(m_pVideoAdjust->acName, 256, pFound);
+							    Module1.strcpy_s(m_pVideoAdjust->acName, 256, pFound);
 							}
 							ConfigCore.UpdateEntryAt(m_pPatternList, i, m_pVideoAdjust);
 						}
@@ -515,7 +515,7 @@ namespace ValroZo
 							m_pMotionZone->acName[0]	= 0;
                             if (pFound != null)
                             {
-							    UnmanagedInterop.strcpy_s(m_pMotionZone->acName, 256, pFound);
+							    Module1.strcpy_s(m_pMotionZone->acName, 256, pFound);
 							}
 							ConfigCore.UpdateEntryAt(m_pPatternList, i, m_pMotionZone);
 						}

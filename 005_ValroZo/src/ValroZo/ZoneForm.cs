@@ -340,7 +340,7 @@ namespace ValroZo
 			string sPath = new string(base.m_pInstalledPath) + "\\Captions";
 
 			string text = null;
-			Module1.VUPFLoadLabelAsString(ref text, "LABELS", "LB_WINDOW_TITLE", "Zones Configuration", sPath, "Zone.ini");
+			UnmanagedInterop.GetLabel(ref text, "LABELS", "LB_WINDOW_TITLE", "Zones Configuration", sPath, "Zone.ini");
 			this.Text = text;
 
 			zoneDlg1.LoadOemSkin(new string(base.m_pInstalledPath));
