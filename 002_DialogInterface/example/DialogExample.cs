@@ -20,9 +20,17 @@ namespace DialogExample
         [STAThread]
         public static int Main(string[] args)
         {
+            // The dialog module's FTP form has no host in the suite: it is shown here, around its FtpSettingsDlg page.
+            if (args.Length == 1 && args[0] == "FtpSettingsForm")
+            {
+                ValroZo.FtpSettingsForm oFtpForm = new ValroZo.FtpSettingsForm();
+                oFtpForm.ShowDialog();
+                Console.WriteLine("FtpSettingsForm accepted=" + oFtpForm.bSelectedAccept());
+                return 0;
+            }
             if (args.Length < 1 || Array.IndexOf(Pages, args[0]) < 0)
             {
-                Console.WriteLine("usage: DialogExample <page>   pages: " + string.Join(", ", Pages));
+                Console.WriteLine("usage: DialogExample <page>   pages: " + string.Join(", ", Pages) + ", FtpSettingsForm");
                 return 2;
             }
 
