@@ -8,7 +8,7 @@ namespace ClientInterface
 {
 	/// <summary>
 	/// List of the servers the notification client watches, one row per server with its connection
-	/// state: 0 = disconnected, 1 = connecting, 2 = connected.
+	/// state: 0 = disconnected, 1 = connected (the states the notification client hands on).
 	/// </summary>
 	public class NotificationPanelServers : UserControl
 	{
@@ -27,7 +27,7 @@ namespace ClientInterface
 		private string[] m_oName = new string[MAX_SERVER];
 		private int[] m_nState = new int[MAX_SERVER];
 		private int m_nCount;
-		private string[] m_oOemState = new string[] { "Disconnected", "Connecting", "Connected" };
+		private string[] m_oOemState = new string[] { "Disconnected", "Connected" };
 
 		public NotificationPanelServers()
 		{
@@ -124,8 +124,7 @@ namespace ClientInterface
 			{
 				ListServers.Header = m_oIniFile.Read("LABELS", "LB_SERVER_NAME", "Server");
 				m_oOemState[0] = m_oIniFile.Read("LABELS", "LB_SERVER_DISCONNECTED", "Disconnected");
-				m_oOemState[1] = m_oIniFile.Read("LABELS", "LB_SERVER_CONNECTING", "Connecting");
-				m_oOemState[2] = m_oIniFile.Read("LABELS", "LB_SERVER_CONNECTED", "Connected");
+				m_oOemState[1] = m_oIniFile.Read("LABELS", "LB_SERVER_CONNECTED", "Connected");
 				for (int i = 0; i < m_nCount; i++)
 					ListServers.ModifyLine(i, FormatLine(i));
 			}
