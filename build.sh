@@ -58,11 +58,12 @@ mono32() {
 runtests() {
   local extra="$*" runner; runner="$(ls -d "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 2>/dev/null | head -1)"
   local rc try
+  cp "$runner"/xunit.* "$OUT/"   # the runner runs from bin/ so that the programs find their files beside it
   set +e
   for try in 1 2; do   # Mono's finalizer thread now and then aborts the runner; a run that wrote no results is run again
     rm -f "$OUT/results.xml"
     timeout -k 10 1800 xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' \
-      mono32 '$runner/xunit.console.exe' '$OUT/Tests.dll' -noshadow -parallel none -xml '$OUT/results.xml' $extra" | tee "$OUT/test.log"
+      mono32 '$OUT/xunit.console.exe' '$OUT/Tests.dll' -noshadow -noappdomain -parallel none -xml '$OUT/results.xml' $extra" | tee "$OUT/test.log"
     rc=${PIPESTATUS[0]}
     [ -s "$OUT/results.xml" ] && break
   done
