@@ -72,7 +72,7 @@ static void CallAny(void *fn, const int *a, int n)
 typedef struct { char name[64], pwd[64]; unsigned global, cams; } USER;
 typedef struct { char name[64]; int bPtz; int nPresets; char presets[16][32]; } CAMERA;
 typedef struct { char name[64]; int type; } PIN;
-typedef struct { long long utc; int cam; int evt; int sub; int duration; char text[64]; } EVENT;
+typedef struct { long long utc; int cam; int evt; int sub; int duration; char text[64]; int cam2; } EVENT;
 
 static struct
 {
@@ -181,6 +181,7 @@ static void LoadServer(void)
             e->sub = atoi(NextField(&p));
             e->duration = atoi(NextField(&p));
             Put(e->text, sizeof(e->text), NextField(&p));
+            e->cam2 = p ? atoi(NextField(&p)) : -1;   /* optional 8th field: second camera of the event */
         }
         else if (!strcmp(kind, "config"))
         {
@@ -235,8 +236,10 @@ typedef struct
     int bFrameDue;                    /* one frame to show after a seek, also while paused */
     int nExportState;                 /* 0 none, 1 creating */
     long long exportStart, exportStop, exportPos, exportSize;
+    int nExportQuality, nExportResolution;
     char exportFile[512];
     char logFile[512];
+    struct timespec logBegin;         /* the log download takes a second: Continue reports the percent */
     /* video display */
     int hwnd[64], nWnd;
     /* client / CMS configuration */
@@ -246,6 +249,7 @@ typedef struct
     char settings[10][520];           /* SET_* values as written in the file */
     /* screenshot */
     unsigned char *frame; int fw, fh; double zoomFactor;
+    unsigned char *zoomed; int outW, outH;  /* the zoomed frame at the screenshot format's size */
     int cx, cy;
     /* audio player */
     int bPlaying;
@@ -339,6 +343,7 @@ static int DeleteObj(int h, int kind)
         if (S.cfgHolder == h) S.cfgHolder = 0;
         ClearConfig(o);
         free(o->frame);
+        free(o->zoomed);
         free(o);
         g_aObj[h - 1] = NULL;
     }
@@ -367,6 +372,7 @@ static void FillTestFrame(unsigned char *p, int cam, unsigned n)
 }
 
 static void DeliverNotifications(void);
+static int g_nQueueCount;
 
 static void *DeliveryThread(void *arg)
 {
@@ -377,6 +383,12 @@ static void *DeliveryThread(void *arg)
         int i;
         usleep(50000);
         DeliverNotifications();
+        /* ends once no handle has a callback and nothing is queued (StartThread, always under the lock, starts a new
+         * one): a thread that has called into Mono keeps the runtime from exiting while it lives */
+        pthread_mutex_lock(&g_lock);
+        for (i = 0; i < MAX_OBJ && !(g_aObj[i] && (g_aObj[i]->pfnVideo || g_aObj[i]->pfnNotify)); i++) ;
+        if (i == MAX_OBJ && g_nQueueCount == 0) { g_bThread = 0; pthread_mutex_unlock(&g_lock); return arg; }
+        pthread_mutex_unlock(&g_lock);
         if (nTick % 4) continue;
         g_nFrame++;
         for (i = 0; i < MAX_OBJ; i++)
@@ -393,13 +405,15 @@ static void *DeliveryThread(void *arg)
                 fn = o->pfnVideo; ctx = o->pCtx; cam = o->cam;
                 if (o->kind == K_VPV)
                 {
-                    /* an export runs through its range in five frames (status 1 creating, 3 the end), else playback
+                    /* an export runs through its range in five frames, 10 s of video a frame at most (status 1
+                     * creating, 3 the end), else playback
                      * moves by the speed times 200 ms a frame */
                     int status = 0;
                     long long size = 0;
                     if (o->nExportState == 1)
                     {
                         long long step = (o->exportStop - o->exportStart) / 5;
+                        if (step > 100000000LL) step = 100000000LL;   /* at most 10 s of video a frame */
                         utc = o->exportPos;
                         o->exportPos += step > 0 ? step : 1;
                         size = o->exportSize += 51200;
@@ -407,7 +421,7 @@ static void *DeliveryThread(void *arg)
                         if (utc >= o->exportStop)
                         {
                             FILE *f = fopen(o->exportFile, "wb");
-                            if (f) { fprintf(f, "stub export of camera %d\n", o->cam + 1); fclose(f); }
+                            if (f) { fprintf(f, "stub export of camera %d, quality %d, resolution %d\n", o->cam + 1, o->nExportQuality, o->nExportResolution); fclose(f); }
                             status = 3;
                             o->nExportState = 0;
                         }
@@ -428,8 +442,10 @@ static void *DeliveryThread(void *arg)
                 {
                     args[n++] = (int)ctx;
                     if (o->bWithPos) args[n++] = o->nPos;
+                    /* live video carries one detected object: a green box (colour 3) at 100,60-180,140 */
+                    static const unsigned char aObject[10] = { 3, 0, 100, 0, 60, 0, 180, 0, 140, 0 };
                     args[n++] = (int)frame; args[n++] = FRAME_W; args[n++] = FRAME_H;
-                    args[n++] = 0; args[n++] = 0; args[n++] = 0;
+                    args[n++] = 0; args[n++] = (int)aObject; args[n++] = 1;
                 }
                 o->bInCallback = 1;
             }
@@ -654,7 +670,7 @@ API int VSCGetAlarmPinStates(int h, unsigned *pOutputs, unsigned *pOutputsHigh, 
     return ok;
 }
 /* sets alarm pin nPin of type nType (0 output, else input) on or off; every open connection's notify callback
- * hears of it (type 20, sub type = pin) */
+ * hears of it (type 23, sub type = pin) */
 API int VSCSetAlarmPinState(int h, int nPin, int nType, BOOL8 bState)
 {
     int i, ret = -1, handles[MAX_OBJ], n = 0;
@@ -667,12 +683,12 @@ API int VSCSetAlarmPinState(int h, int nPin, int nType, BOOL8 bState)
         for (i = 0; i < MAX_OBJ; i++) if (g_aObj[i] && g_aObj[i]->kind == K_VSC && g_aObj[i]->bOpen) handles[n++] = i + 1;
     }
     pthread_mutex_unlock(&g_lock);
-    for (i = 0; i < n; i++) Notify(handles[i], 20, (unsigned)nPin);
+    for (i = 0; i < n; i++) Notify(handles[i], 23, (unsigned)nPin);
     return ret;
 }
 
 /* hands out the server file's recorded events once each, oldest first; layout as the notification client reads it:
- * +0 FILETIME (UTC), +8 int64 event bit mask, +16 sub event, +20 camera, +24 second camera (-1), +28 duration (s),
+ * +0 FILETIME (UTC), +8 int64 event bit mask, +16 sub event, +20 camera, +24 second camera (-1 unless the event line has an 8th field), +28 duration (s),
  * +32 pre-buffer (s) */
 API int VSCGetLastNotification(int h, char *p)
 {
@@ -688,7 +704,7 @@ API int VSCGetLastNotification(int h, char *p)
         memcpy(p + 8, &mask, 8);
         *(int *)(p + 16) = e->sub;
         *(int *)(p + 20) = e->cam;
-        *(int *)(p + 24) = -1;
+        *(int *)(p + 24) = e->cam2;
         *(int *)(p + 28) = e->duration;
         *(int *)(p + 32) = 5;
         ok = 1;
@@ -974,11 +990,17 @@ API void VLVPtzAbsoluteMoveWorldCoord(int h, int n, float pan, float tilt, float
     VLVPtzAbsoluteMove(h, pan, tilt, zoom, b1, b2, b3);
 }
 /* a rectangle (x1, y1)-(x2, y2) drawn on an image of nImageWidth x nImageHeight: centre the view on it and zoom in
- * by its size */
+ * by its size; track type 10 is the mouse wheel (x1 its delta) */
 API void VLVPtzWindowMove(int h, int nTrackType, int x1, int y1, int x2, int y2, int nImageWidth, int nImageHeight)
 {
     int w = x2 > x1 ? x2 - x1 : x1 - x2;
     float dz = w > 0 ? (float)nImageWidth / w : 1.0f;
+    static int s_nDrag[4096][4];   /* mouse drag (7 press at x1,y1 in an image w x h, 8 moved to x1,y1, 9 released) */
+    if (nTrackType == 10) { MovePtz(h, 0.0f, 0.0f, x1 > 0 ? 5.0f : -5.0f, 0); return; }   /* mouse wheel: zoom step */
+    if (nTrackType == 7 && h > 0 && h < 4096) { s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; s_nDrag[h][2] = nImageWidth; s_nDrag[h][3] = nImageHeight; return; }
+    if (nTrackType == 8 && h > 0 && h < 4096 && s_nDrag[h][2] > 0 && s_nDrag[h][3] > 0)
+    { MovePtz(h, (x1 - s_nDrag[h][0]) * 60.0f / s_nDrag[h][2], -(y1 - s_nDrag[h][1]) * 45.0f / s_nDrag[h][3], 0.0f, 0); s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; return; }
+    if (nTrackType == 9 || nTrackType == 8) { if (h > 0 && h < 4096) s_nDrag[h][2] = 0; return; }
     if (nImageWidth <= 0 || nImageHeight <= 0) return;
     MovePtz(h, ((x1 + x2) / 2.0f / nImageWidth - 0.5f) * 60.0f, -((y1 + y2) / 2.0f / nImageHeight - 0.5f) * 45.0f,
             (dz - 1.0f) * 10.0f, 0);
@@ -1090,6 +1112,7 @@ API void VPVExportStart(int h, long long start, long long stop, const char *file
         Put(o->exportFile, sizeof(o->exportFile), file);
         o->exportStart = o->exportPos = start;
         o->exportStop = stop;
+        o->nExportQuality = n1; o->nExportResolution = n2;
         o->exportSize = 0;
         o->nExportState = 1;
         StartThread();
@@ -1137,10 +1160,19 @@ API int VPVRequestLogFileBegin(int h, long long t, int *pProgress)
     int ret = -1;
     pthread_mutex_lock(&g_lock);
     if ((o = OpenObj(h, K_VPV)) != NULL && (ret = WriteLogFile(o, t)) == 0 && pProgress) *pProgress = 0;
+    if (o) clock_gettime(CLOCK_MONOTONIC, &o->logBegin);
     pthread_mutex_unlock(&g_lock);
     return ret;
 }
-API int VPVRequestLogFileContinue(int h, int *pProgress) LOCKED(int, OpenObj(h, K_VPV) ? ((pProgress ? *pProgress = 100 : 0), 0) : -1)
+static int LogProgress(OBJ *o)
+{
+    struct timespec now;
+    long long ms;
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    ms = (now.tv_sec - o->logBegin.tv_sec) * 1000LL + (now.tv_nsec - o->logBegin.tv_nsec) / 1000000;
+    return ms >= 1000 ? 100 : (int)(ms / 10);
+}
+API int VPVRequestLogFileContinue(int h, int *pProgress) LOCKED(int, OpenObj(h, K_VPV) ? ((pProgress ? *pProgress = LogProgress(OpenObj(h, K_VPV)) : 0), 0) : -1)
 API int VPVRequestLogFileDone(int h, char *file, int len)
     LOCKED(int, OpenObj(h, K_VPV) && OpenObj(h, K_VPV)->logFile[0] ? (Put(file, len, OpenObj(h, K_VPV)->logFile), 0) : -1)
 
@@ -1640,8 +1672,36 @@ API unsigned char *VSMGetOriginalFrame(int h, int *pw, int *ph)
     pthread_mutex_unlock(&g_lock);
     return p;
 }
-API unsigned char *VSMGetZoomedFrame(int h, int *pw, int *ph) { return VSMGetOriginalFrame(h, pw, ph); }
-/* saves the frame as a 24-bit BMP file */
+/* the part of the original around the centre point at the zoom factor, scaled to the screenshot format (the
+ * original size until VSMSetScreenshotFormat) */
+static unsigned char *ZoomedFrame(OBJ *o, int *pw, int *ph)
+{
+    int w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh, x, y;
+    double z = o->zoomFactor < 1.0 ? 1.0 : o->zoomFactor;
+    int cw = (int)(o->fw / z), ch = (int)(o->fh / z), x0 = o->cx - cw / 2, y0 = o->cy - ch / 2;
+    if (x0 > o->fw - cw) x0 = o->fw - cw;
+    if (y0 > o->fh - ch) y0 = o->fh - ch;
+    if (x0 < 0) x0 = 0;
+    if (y0 < 0) y0 = 0;
+    free(o->zoomed);
+    o->zoomed = malloc((size_t)w * hh * 3);
+    for (y = 0; y < hh; y++)
+        for (x = 0; x < w; x++)
+            memcpy(o->zoomed + ((size_t)y * w + x) * 3, o->frame + ((size_t)(y0 + y * ch / hh) * o->fw + x0 + x * cw / w) * 3, 3);
+    *pw = w; *ph = hh;
+    return o->zoomed;
+}
+API unsigned char *VSMGetZoomedFrame(int h, int *pw, int *ph)
+{
+    OBJ *o;
+    unsigned char *p = NULL;
+    int w, hh;
+    pthread_mutex_lock(&g_lock);
+    if ((o = Get(h, K_VSM)) != NULL && o->frame) { p = ZoomedFrame(o, &w, &hh); if (pw) *pw = w; if (ph) *ph = hh; }
+    pthread_mutex_unlock(&g_lock);
+    return p;
+}
+/* saves the zoomed frame as a 24-bit BMP file */
 API int VSMSaveFile(int h, const char *file)
 {
     OBJ *o;
@@ -1650,19 +1710,21 @@ API int VSMSaveFile(int h, const char *file)
     if ((o = Get(h, K_VSM)) != NULL && o->frame && file)
     {
         FILE *f = fopen(file, "wb");
+        int fw, fh;
+        unsigned char *frame = ZoomedFrame(o, &fw, &fh);
         if (f)
         {
-            int row = (o->fw * 3 + 3) & ~3, y, x;
+            int row = (fw * 3 + 3) & ~3, y, x;
             unsigned hdr[13] = { 0 };
             unsigned char *line = calloc(1, row);
-            hdr[0] = 54 + row * o->fh; hdr[2] = 54; hdr[3] = 40; hdr[4] = o->fw; hdr[5] = o->fh; hdr[6] = 1 | (24 << 16);
-            hdr[8] = row * o->fh;
+            hdr[0] = 54 + row * fh; hdr[2] = 54; hdr[3] = 40; hdr[4] = fw; hdr[5] = fh; hdr[6] = 1 | (24 << 16);
+            hdr[8] = row * fh;
             fwrite("BM", 1, 2, f);
             fwrite(hdr, 4, 13, f);
-            for (y = o->fh - 1; y >= 0; y--)
+            for (y = fh - 1; y >= 0; y--)
             {
-                const unsigned char *s = o->frame + (size_t)y * o->fw * 3;
-                for (x = 0; x < o->fw; x++) { line[x * 3] = s[x * 3 + 2]; line[x * 3 + 1] = s[x * 3 + 1]; line[x * 3 + 2] = s[x * 3]; }
+                const unsigned char *s = frame + (size_t)y * fw * 3;
+                for (x = 0; x < fw; x++) { line[x * 3] = s[x * 3 + 2]; line[x * 3 + 1] = s[x * 3 + 1]; line[x * 3 + 2] = s[x * 3]; }
                 fwrite(line, 1, row, f);
             }
             free(line);
@@ -1729,15 +1791,21 @@ API void VSMMoveUp(int h) { MoveCenter(h, 0, -8, 0); }
 API void VSMMoveDown(int h) { MoveCenter(h, 0, 8, 0); }
 API void VSMSetCenterPointFromOriginal(int h, int x, int y) { MoveCenter(h, x, y, 1); }
 API void VSMSetCenterPointFromZoomed(int h, int x, int y) { MoveCenter(h, x, y, 1); }
-API void VSMSetZoomRectFromOriginal(int h, int x, int y, int w, int hh) { MoveCenter(h, x + w / 2, y + hh / 2, 1); }
-API void VSMSetZoomRectFromZoomed(int h, int x, int y, int w, int hh) { MoveCenter(h, x + w / 2, y + hh / 2, 1); }
+API void VSMSetZoomRectFromOriginal(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
+API void VSMSetZoomRectFromZoomed(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
 API void VSMSetMinMaxZoomFactor(int h, double f, int n) { }
 API void VSMAutoCenter(int h, BOOL8 b) { }
 API void VSMIncludeColorRects(int h, BOOL8 b) { }
 API void VSMIncludeTimestamp(int h, BOOL8 b) { }
 API void VSMPreventBorder(int h, BOOL8 b) { }
 API void VSMPreviewWithCompression(int h, BOOL8 b) { }
-API void VSMSetScreenshotFormat(int h, int a, int b, int c) { }
+API void VSMSetScreenshotFormat(int h, int w, int hh, int nQuality)
+{
+    OBJ *o;
+    pthread_mutex_lock(&g_lock);
+    if ((o = Get(h, K_VSM)) != NULL) { o->outW = w; o->outH = hh; }
+    pthread_mutex_unlock(&g_lock);
+}
 
 /* ================================================================ VJS: joystick (none attached) */
 

@@ -3,6 +3,12 @@ using System.Windows.Forms;
 
 public partial class CVstConfigCamForm
 {
+    // Frames of the live viewer arrive on the SDK's thread; the delegate stays referenced here as
+    // long as the viewer may call it.
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.StdCall)]
+    private unsafe delegate void LiveVideoDelegate(void* pContext, byte* pBuffer, int nWidth, int nHeight, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount);
+    private LiveVideoDelegate m_pLiveVideo;
+
     public unsafe CVstConfigCamForm()
     {
         // The timer exists before the derived InitializeComponent sets it up.
@@ -11,6 +17,11 @@ public partial class CVstConfigCamForm
 
         m_pLiveViewer = (CVstLiveViewer*)Module1.@new((uint)sizeof(CVstLiveViewer));
         Module1.ConstructLiveViewer(m_pLiveViewer);
+        if (m_pLiveViewer->bValid)
+        {
+            m_pLiveVideo = delegate(void* pContext, byte* pBuffer, int nWidth, int nHeight, bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount) { VideoCallback(pBuffer, nWidth, nHeight, bBlackFrame, pObjectArray, nObjectCount); };
+            Module1.VLVSetCallbacks(m_pLiveViewer->pLiveViewer, System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(m_pLiveVideo), System.IntPtr.Zero, null);
+        }
         // No joystick is attached: the wrapper stays invalid.
         m_pJoystick = (CVstJoystickWrapper*)Module1.@new((uint)sizeof(CVstJoystickWrapper));
         m_pJoystick->bValid = false;

@@ -51,7 +51,7 @@ public unsafe partial class CVstConfigForm : Form
     private bool m_bWizardMode;
     private bool m_bAccessLost;
     private bool m_bConnectionOpened;
-    private sbyte* m_pConfigFileName;
+    protected sbyte* m_pConfigFileName;
     private int m_nConnectionResult;
     private bool m_bConfigSaved;
     private CCallbackHelper* m_pCallbackHelper;

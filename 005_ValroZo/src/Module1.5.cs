@@ -207,4 +207,7 @@ internal unsafe partial class Module1
     [DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool VLVGetPtzPosition(int hVLV, float* panPos, float* tiltPos, float* zoomPos, [MarshalAs(UnmanagedType.U1)] bool retainCached);
+
+    [DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void VLVSetCallbacks(int hVLV, System.IntPtr pfnVideo, System.IntPtr pfnNotify, void* pContext);
 }

@@ -210,6 +210,8 @@ internal unsafe partial class Module1
 
     // Zones of a camera: +24 graphics, +29 graphics mode, +32 editing mode (0 part, 1 add, 2 edit,
     // 3 select), +36 zone type, +44 list of the zones (CLinkedList*, kept as int), +72 drawing.
+    // Graphics (CGraphicsGDI, 20 bytes): +0 its CZones* (int), +4 zone held by the mouse (-1 none),
+    // +8 point held (-1 the whole zone), +12/+16 last mouse position.
 
     internal static CZones* CreateZones()
     {
@@ -221,6 +223,12 @@ internal unsafe partial class Module1
             *((byte*)pList + i) = 0;
         pList->ElementSize = sizeof(stCfgFileZone);
         *(int*)((byte*)pZones + 44) = (int)pList;
+        int* pGraphics = (int*)@new(20u);
+        pGraphics[0] = (int)pZones;
+        pGraphics[1] = -1;
+        pGraphics[2] = -1;
+        *(int*)((byte*)pZones + 24) = (int)pGraphics;
+        *((byte*)pZones + 29) = 1;
         return pZones;
     }
 
@@ -229,6 +237,7 @@ internal unsafe partial class Module1
         CLinkedList* pList = (CLinkedList*)*(int*)((byte*)pZones + 44);
         ConfigCore.DeallocLinkedList(pList);
         delete(pList);
+        delete(*(int*)((byte*)pZones + 24));
         delete(pZones);
     }
 
@@ -303,20 +312,111 @@ internal unsafe partial class Module1
         return false;
     }
 
-    // Graphics of the zones (CGraphicsGDI): the outlines are drawn by the video dialog itself, so
-    // the object lookups find no separate graphic object.
+    // Graphics of the zones (CGraphicsGDI): the mouse on the video adds the points of the zone
+    // being drawn (add mode), drags one point (edit mode) or moves a whole zone (select mode).
+    // Zone entry: +272 point count, +276 up to 16 points (int x, int y).
+
+    private static bool ZoneContains(byte* pZone, int nX, int nY)
+    {
+        int nCount = *(int*)(pZone + 272);
+        int* pPts = (int*)(pZone + 276);
+        bool bInside = false;
+        for (int i = 0, j = nCount - 1; i < nCount; j = i++)
+        {
+            if ((pPts[i * 2 + 1] > nY) != (pPts[j * 2 + 1] > nY)
+                && nX < (pPts[j * 2] - pPts[i * 2]) * (nY - pPts[i * 2 + 1]) / (pPts[j * 2 + 1] - pPts[i * 2 + 1]) + pPts[i * 2])
+                bInside = !bInside;
+        }
+        return bInside;
+    }
 
     internal static CGraphicObject* GetObjectAt(CGraphicsGDI* pGraphics, int nX, int nY)
     {
+        int* pG = (int*)pGraphics;
+        CZones* pZones = (CZones*)pG[0];
+        CLinkedList* pList = GetZoneList(pZones);
+        int nMode = *(int*)((byte*)pZones + 32);
+        pG[1] = -1;
+        pG[2] = -1;
+        pG[3] = nX;
+        pG[4] = nY;
+        if (nMode == 1)
+        {
+            // The zone being drawn (the last one) gets the point.
+            if (pZones->m_bDrawing == 0 || pList->Count == 0)
+                return null;
+            byte* pZone = (byte*)((int*)pList->m_pEntries)[pList->Count - 1];
+            int nCount = *(int*)(pZone + 272);
+            if (nCount < 16)
+            {
+                ((int*)(pZone + 276))[nCount * 2] = nX;
+                ((int*)(pZone + 276))[nCount * 2 + 1] = nY;
+                *(int*)(pZone + 272) = nCount + 1;
+            }
+            return (CGraphicObject*)pZone;
+        }
+        for (int i = pList->Count - 1; i >= 0; i--)
+        {
+            byte* pZone = (byte*)((int*)pList->m_pEntries)[i];
+            if (nMode == 2)
+            {
+                // A point within 8 pixels is taken.
+                for (int j = 0; j < *(int*)(pZone + 272); j++)
+                {
+                    int* pPt = (int*)(pZone + 276) + j * 2;
+                    if (Math.Abs(pPt[0] - nX) <= 8 && Math.Abs(pPt[1] - nY) <= 8)
+                    {
+                        pG[1] = i;
+                        pG[2] = j;
+                        return (CGraphicObject*)pZone;
+                    }
+                }
+            }
+            else if (nMode == 3 && ZoneContains(pZone, nX, nY))
+            {
+                pG[1] = i;
+                return (CGraphicObject*)pZone;
+            }
+        }
         return null;
     }
 
+    /// <summary>
+    /// Moves the point or the zone held by the mouse to the position.
+    /// </summary>
     internal static void FindObjectAt(CGraphicsGDI* pGraphics, int nX, int nY)
     {
+        int* pG = (int*)pGraphics;
+        CLinkedList* pList = GetZoneList((CZones*)pG[0]);
+        if (pG[1] < 0 || pG[1] >= pList->Count)
+            return;
+        byte* pZone = (byte*)((int*)pList->m_pEntries)[pG[1]];
+        int* pPts = (int*)(pZone + 276);
+        if (pG[2] >= 0)
+        {
+            pPts[pG[2] * 2] = nX;
+            pPts[pG[2] * 2 + 1] = nY;
+        }
+        else
+        {
+            for (int j = 0; j < *(int*)(pZone + 272); j++)
+            {
+                pPts[j * 2] += nX - pG[3];
+                pPts[j * 2 + 1] += nY - pG[4];
+            }
+        }
+        pG[3] = nX;
+        pG[4] = nY;
     }
 
+    /// <summary>
+    /// Drops the point or the zone at the position where the mouse is released.
+    /// </summary>
     internal static void CreateObjectAt(CGraphicsGDI* pGraphics, int nX, int nY)
     {
+        FindObjectAt(pGraphics, nX, nY);
+        ((int*)pGraphics)[1] = -1;
+        ((int*)pGraphics)[2] = -1;
     }
 
     internal static void ResetGraphics(CGraphicsGDI* pGraphics, void* pBuffer)

@@ -102,8 +102,9 @@ public unsafe struct stCfgFileMotionZonePattern { public fixed sbyte acName[256]
 [StructLayout(LayoutKind.Sequential, Size = 2084), NativeCppClass]
 public struct stCfgFileFtpSettings { }
 
-// One zone of the configuration file; levels at +260..+263.
-[StructLayout(LayoutKind.Sequential, Size = 264), NativeCppClass]
+// One zone of the configuration file: name at 0, zone type at +256, levels at +260..+263,
+// pattern at +264, camera at +268, point count at +272, up to 16 points (int x, int y) at +276.
+[StructLayout(LayoutKind.Sequential, Size = 404), NativeCppClass]
 public struct stCfgFileZone { }
 
 // Object box: colour byte at 0, shorts x1, y1, x2, y2 at 2..8.

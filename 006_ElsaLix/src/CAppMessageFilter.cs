@@ -17,7 +17,7 @@ partial class CAppMessageFilter : IMessageFilter, IDisposable
     public unsafe CAppMessageFilter()
     {
         m_nLastUserInputTime = Module1.GetTickCount();
-        m_oSecretString = (SByte*)Module1.cel(6);
+        m_oSecretString = (SByte*)Module1.@new(6);
         m_bSecretStringTyped = false;
         m_nSecretStringTime = 0;
     }
@@ -52,7 +52,8 @@ partial class CAppMessageFilter : IMessageFilter, IDisposable
         {
             Clock.Tick -= new EventHandler(this.Timer_Tick);
             Application.RemoveMessageFilter(this);
-            Module1.cef(m_oSecretString);
+            Module1.delete(m_oSecretString);
+            m_oSecretString = null;
         }
     }
 

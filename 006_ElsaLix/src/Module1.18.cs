@@ -54,7 +54,7 @@ internal unsafe partial class Module1
     /// unchanged. pPresetNoArray is passed through as is, so the caller must keep nPresetCount
     /// entries valid for the call.
     /// </summary>
-    internal static int StartPtzTour(CDorrezoSystemConnectionWrapper* b, int nCamNo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bUseIntermediateSteps, int nPresetCount, int* pPresetNoArray)
+    internal static int StartPtzTour(CVstSystemConnectionWrapper* b, int nCamNo, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bUseIntermediateSteps, int nPresetCount, int* pPresetNoArray)
     {
         int ret;
         if (!b->m_bLibraryLoaded)
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same -1 convention as StartPtzTour when the library is not loaded.
     /// </summary>
-    internal static int StopPtzTour(CDorrezoSystemConnectionWrapper* b, int nCamNo)
+    internal static int StopPtzTour(CVstSystemConnectionWrapper* b, int nCamNo)
     {
         int ret;
         if (!b->m_bLibraryLoaded)

@@ -69,7 +69,7 @@ internal partial class Module1
     {
         *(int*)((uint)b + 152) = nCamNo;
         *(sbyte*)((uint)b + 150) = *(sbyte*)pConnInfo;
-        Module1.LiveViewerSetConnectionInfo(*(CDorrezoLiveViewer**)((uint)b + 68), *(sbyte*)pConnInfo != 0, (sbyte*)((uint)pConnInfo + 1), *(int*)((uint)pConnInfo + 260), 
+        Module1.LiveViewerSetConnectionInfo(*(CVstLiveViewer**)((uint)b + 68), *(sbyte*)pConnInfo != 0, (sbyte*)((uint)pConnInfo + 1), *(int*)((uint)pConnInfo + 260), 
                 nCamNo, (sbyte*)((uint)pConnInfo + 264), (sbyte*)((uint)pConnInfo + 520));
     }
     /// <summary>
@@ -83,7 +83,7 @@ internal partial class Module1
         }
         // The viewer is told about the resolution first. The display is blanked only afterwards,
         // and only for resolution 0.
-        Module1.LiveViewerSelectPreferredResolution(*(CDorrezoLiveViewer**)((uint)b + 68), nResolution);
+        Module1.LiveViewerSelectPreferredResolution(*(CVstLiveViewer**)((uint)b + 68), nResolution);
         if (nResolution == 0){
             // The semaphore at offset 140 guards the display and the FPS counter. The wait gives
             // up after 10000 ms, about 10 seconds, and in that case the display is left as it was.
@@ -115,38 +115,38 @@ internal partial class Module1
     internal unsafe static void CameraJoystickPtzMove(CCameraInstance* b, int nPanDirSpeed, int nTiltDirSpeed, int nZoomDirSpeed)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerJoystickPtzMove(*(CDorrezoLiveViewer**)((uint)b + 68), nPanDirSpeed, nTiltDirSpeed, nZoomDirSpeed);
+            Module1.LiveViewerJoystickPtzMove(*(CVstLiveViewer**)((uint)b + 68), nPanDirSpeed, nTiltDirSpeed, nZoomDirSpeed);
         }
     }
     internal unsafe static void CameraJoystickPtzStop(CCameraInstance* b)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerJoystickPtzStop(*(CDorrezoLiveViewer**)((uint)b + 68));
+            Module1.LiveViewerJoystickPtzStop(*(CVstLiveViewer**)((uint)b + 68));
         }
     }
     internal unsafe static void CameraManualPtzStart(CCameraInstance* b, byte nDirection)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerManualPtzStart(*(CDorrezoLiveViewer**)((uint)b + 68), nDirection);
+            Module1.LiveViewerManualPtzStart(*(CVstLiveViewer**)((uint)b + 68), nDirection);
         }
     }
     internal unsafe static void CameraManualPtzStop(CCameraInstance* b)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerManualPtzStop(*(CDorrezoLiveViewer**)((uint)b + 68));
+            Module1.LiveViewerManualPtzStop(*(CVstLiveViewer**)((uint)b + 68));
         }
     }
     internal unsafe static void CameraCallPreset(CCameraInstance* b, int nPresetNo)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerCallPreset(*(CDorrezoLiveViewer**)((uint)b + 68), nPresetNo);
+            Module1.LiveViewerCallPreset(*(CVstLiveViewer**)((uint)b + 68), nPresetNo);
         }
     }
     internal unsafe static void CameraPtzAbsoluteMove(CCameraInstance* b, float nPanPos, float nTiltPos, float nZoomPos, [MarshalAs(UnmanagedType.U1)] bool bPan, 
             [MarshalAs(UnmanagedType.U1)] bool bTilt, [MarshalAs(UnmanagedType.U1)] bool bZoom)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerPtzAbsoluteMove(*(CDorrezoLiveViewer**)((uint)b + 68), nPanPos, nTiltPos, nZoomPos, bPan, 
+            Module1.LiveViewerPtzAbsoluteMove(*(CVstLiveViewer**)((uint)b + 68), nPanPos, nTiltPos, nZoomPos, bPan, 
                 bTilt, bZoom);
         }
     }
@@ -154,7 +154,7 @@ internal partial class Module1
             int nY2, int nImageWidth, int nImageHeight)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerPtzWindowMove(*(CDorrezoLiveViewer**)((uint)b + 68), nTrackType, nX1, nY1, nX2, nY2, 
+            Module1.LiveViewerPtzWindowMove(*(CVstLiveViewer**)((uint)b + 68), nTrackType, nX1, nY1, nX2, nY2, 
                 nImageWidth, nImageHeight);
         }
     }
@@ -162,7 +162,7 @@ internal partial class Module1
             [MarshalAs(UnmanagedType.U1)] bool bMoveX, [MarshalAs(UnmanagedType.U1)] bool bMoveY, [MarshalAs(UnmanagedType.U1)] bool bMoveZ)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerPtzAbsoluteMoveWorldCoord(*(CDorrezoLiveViewer**)((uint)b + 68), nCamNo, nX, nY, nZ, 
+            Module1.LiveViewerPtzAbsoluteMoveWorldCoord(*(CVstLiveViewer**)((uint)b + 68), nCamNo, nX, nY, nZ, 
                 bMoveX, bMoveY, bMoveZ);
         }
     }
@@ -171,7 +171,7 @@ internal partial class Module1
             float nY3, float nZ3, float nX4, float nY4, float nZ4, int nImageWidth, int nImageHeight)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerPtzFixedWindowMove(*(CDorrezoLiveViewer**)((uint)b + 68), nCamNo, nCoordType, nTrackType, nXC, 
+            Module1.LiveViewerPtzFixedWindowMove(*(CVstLiveViewer**)((uint)b + 68), nCamNo, nCoordType, nTrackType, nXC, 
                 nYC, nZC, nX1, nY1, nZ1, nX2, nY2, nZ2, nX3, nY3, 
                 nZ3, nX4, nY4, nZ4, nImageWidth, nImageHeight);
         }
@@ -183,20 +183,20 @@ internal partial class Module1
     internal unsafe static void CameraSetManualMode(CCameraInstance* b, [MarshalAs(UnmanagedType.U1)] bool bManualMode)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerSetManualMode(*(CDorrezoLiveViewer**)((uint)b + 68), bManualMode);
+            Module1.LiveViewerSetManualMode(*(CVstLiveViewer**)((uint)b + 68), bManualMode);
         }
         *(bool*)((uint)b + 180) = bManualMode;
     }
     internal unsafe static void CameraOsdMenu(CCameraInstance* b, int nMenuCommand)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerOsdMenu(*(CDorrezoLiveViewer**)((uint)b + 68), nMenuCommand);
+            Module1.LiveViewerOsdMenu(*(CVstLiveViewer**)((uint)b + 68), nMenuCommand);
         }
     }
     internal unsafe static void CameraLens(CCameraInstance* b, int nLenCommand)
     {
         if (*(sbyte*)((uint)b + 147) != 0){
-            Module1.LiveViewerCameraLens(*(CDorrezoLiveViewer**)((uint)b + 68), nLenCommand);
+            Module1.LiveViewerCameraLens(*(CVstLiveViewer**)((uint)b + 68), nLenCommand);
         }
     }
     /// <summary>
@@ -241,14 +241,14 @@ internal partial class Module1
     internal unsafe static void CameraUpdatePtzPosition(CCameraInstance* b)
     {
         if (*(sbyte*)((uint)b + 146) != 0 && *(sbyte*)((uint)b + 145) != 0){
-            Module1.LiveViewerGetPtzPositionEx(*(CDorrezoLiveViewer**)((uint)b + 68), (float*)((uint)b + 160), (float*)((uint)b + 164), 
+            Module1.LiveViewerGetPtzPositionEx(*(CVstLiveViewer**)((uint)b + 68), (float*)((uint)b + 160), (float*)((uint)b + 164), 
                 (float*)((uint)b + 168), (float*)((uint)b + 172), (float*)((uint)b + 176));
         }
     }
     internal unsafe static void CameraUpdateManualMode(CCameraInstance* b)
     {
         if (*(sbyte*)((uint)b + 146) != 0 && *(sbyte*)((uint)b + 145) != 0){
-            *(bool*)((uint)b + 180) = Module1.LiveViewerGetManualMode(*(CDorrezoLiveViewer**)((uint)b + 68));
+            *(bool*)((uint)b + 180) = Module1.LiveViewerGetManualMode(*(CVstLiveViewer**)((uint)b + 68));
         }
     }
     internal unsafe static void CameraUpdateCameraStatus(CCameraInstance* b)
@@ -256,7 +256,7 @@ internal partial class Module1
         if (*(sbyte*)((uint)b + 146) != 0 && *(sbyte*)((uint)b + 145) != 0){
             // Writes into offsets 182 and 184. CameraGetCameraStatus later reads these as the
             // current status.
-            Module1.LiveViewerGetCameraStatus(*(CDorrezoLiveViewer**)((uint)b + 68), (stCameraStatus*)((uint)b + 182));
+            Module1.LiveViewerGetCameraStatus(*(CVstLiveViewer**)((uint)b + 68), (stCameraStatus*)((uint)b + 182));
         }
     }
     /// <summary>

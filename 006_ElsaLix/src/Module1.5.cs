@@ -695,7 +695,7 @@ internal partial class Module1
         if (WaitForSingleObject(*(int*)((byte*)server + 2900), uint.MaxValue) == 0u)
         {
             *(int*)((byte*)server + 1836) = (int)pStatusManager;
-            SetConnectionStatusManager((CConnectionManager*)((byte*)server + 248), pStatusManager);
+            ConnectionManagerSetStatusManager((CConnectionManager*)((byte*)server + 248), pStatusManager);
             ReleaseSemaphore(*(int*)((byte*)server + 2900), 1, 0);
         }
     }
@@ -756,37 +756,37 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ApplyConnectionSettings(CServerInstance* server, [MarshalAs(UnmanagedType.U1)] bool bEnabled, stConnectionInfo* pConnectionInfo)
     {
-        ConfigureConnection((CConnectionManager*)((byte*)server + 248), bEnabled, pConnectionInfo);
+        ConnectionManagerSetSecondaryConnectionInfo((CConnectionManager*)((byte*)server + 248), bEnabled, pConnectionInfo);
     }
 
     internal static unsafe void ConnectToServer(CServerInstance* server, stConnectionInfo* pConnectionInfo)
     {
-        OpenConnection((CConnectionManager*)((byte*)server + 248), pConnectionInfo);
+        ConnectionManagerSetConnectionInfo((CConnectionManager*)((byte*)server + 248), pConnectionInfo);
     }
 
     internal static unsafe void DisconnectFromServer(CServerInstance* server, stConnectionInfo* pConnectionInfo)
     {
-        CloseConnection((CConnectionManager*)((byte*)server + 248), pConnectionInfo);
+        ConnectionManagerGetConnectionInfo((CConnectionManager*)((byte*)server + 248), pConnectionInfo);
     }
 
     internal static unsafe void StartConnection(CServerInstance* server)
     {
-        StartConnectionManager((CConnectionManager*)((byte*)server + 248));
+        ConnectionManagerStart((CConnectionManager*)((byte*)server + 248));
     }
 
     internal static unsafe void StopConnection(CServerInstance* server)
     {
-        StopConnectionManager((CConnectionManager*)((byte*)server + 248));
+        ConnectionManagerStop((CConnectionManager*)((byte*)server + 248));
     }
 
     internal static unsafe void SetAutoReconnectMode(CServerInstance* server, int nAutoReconnectMode)
     {
-        SetConnectionReconnectMode((CConnectionManager*)((byte*)server + 248), nAutoReconnectMode);
+        ConnectionManagerConnect((CConnectionManager*)((byte*)server + 248), nAutoReconnectMode);
     }
 
     internal static unsafe void ResetConnectionState(CServerInstance* server)
     {
-        ResetConnectionManager((CConnectionManager*)((byte*)server + 248));
+        ConnectionManagerDisconnect((CConnectionManager*)((byte*)server + 248));
     }
 
     /// <summary>

@@ -73,7 +73,7 @@ internal static unsafe partial class Module1
         {
             // The system connection wrapper sits at offset 4 in the server instance, and every
             // System* call in this file uses it from there.
-            int value = SystemGetLastEnabledCamera((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+            int value = SystemGetLastEnabledCamera((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
             // The semaphore is released only on the locked path and right after the wrapped call.
             // If that call throws, the count is never returned, and later waits with this infinite
             // timeout would block forever.
@@ -107,7 +107,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetCamera((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, pCameraName, nDim, bEnabled, bAbsolute, nType, bUseCameraPresets);
+            bool value = SystemGetCamera((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, pCameraName, nDim, bEnabled, bAbsolute, nType, bUseCameraPresets);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -163,7 +163,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            SystemGetConnectionInfo((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), bLocalServer, pAddress, nAddressDim, nPort, pUsername, nUsernameDim, pPassword, nPasswordDim);
+            SystemGetConnectionInfo((CVstSystemConnectionWrapper*)((byte*)pServer + 4), bLocalServer, pAddress, nAddressDim, nPort, pUsername, nUsernameDim, pPassword, nPasswordDim);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             // Returns true whenever the lock was taken, because SystemGetConnectionInfo has no
             // result to check.
@@ -193,7 +193,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            int value = SystemGetPresetCount((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo);
+            int value = SystemGetPresetCount((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -221,7 +221,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetPreset((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, nPresetNo, pPresetName, nDim);
+            bool value = SystemGetPreset((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, nPresetNo, pPresetName, nDim);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -250,7 +250,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            int value = SystemGetAlarmInputCount((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+            int value = SystemGetAlarmInputCount((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -279,7 +279,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            int value = SystemGetAlarmOutputCount((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+            int value = SystemGetAlarmOutputCount((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -307,7 +307,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetAlarmInputName((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nInputNo, pInputName, nDim);
+            bool value = SystemGetAlarmInputName((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nInputNo, pInputName, nDim);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -335,8 +335,8 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetAlarmOutputName((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nOutputNo, pOutputName, nDim);
-            *nType = SystemGetAlarmOutputType((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nOutputNo);
+            bool value = SystemGetAlarmOutputName((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nOutputNo, pOutputName, nDim);
+            *nType = SystemGetAlarmOutputType((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nOutputNo);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -366,7 +366,7 @@ internal static unsafe partial class Module1
         {
             // The pin call reports success with 0. The semaphore is released before that code is
             // turned into a bool.
-            int nError = SystemSetAlarmPinState((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nAlarmPinNo, nAlarmPinType, bState);
+            int nError = SystemSetAlarmPinState((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nAlarmPinNo, nAlarmPinType, bState);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             int nSuccess;
             if (nError == 0)
@@ -404,7 +404,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetAlarmPinStates((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nOutputLow, nOutputHi, nInputLow, nInputHi);
+            bool value = SystemGetAlarmPinStates((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nOutputLow, nOutputHi, nInputLow, nInputHi);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -663,7 +663,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetResolution(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nResolution, bHideIfRemote);
+                CameraSelectPreferredResolution(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nResolution, bHideIfRemote);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -709,7 +709,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetPanTiltZoomSpeed(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPanDirSpeed, nTiltDirSpeed, nZoomDirSpeed);
+                CameraJoystickPtzMove(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPanDirSpeed, nTiltDirSpeed, nZoomDirSpeed);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -732,7 +732,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraHome(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4));
+                CameraManualPtzStop(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4));
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -755,7 +755,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraMoveDirection(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nDirection);
+                CameraManualPtzStart(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nDirection);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -778,7 +778,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraStopPtz(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4));
+                CameraJoystickPtzStop(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4));
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -801,7 +801,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraGoToPreset(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPresetNo);
+                CameraCallPreset(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPresetNo);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -824,7 +824,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetPanTiltZoomPosition(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPanPos, nTiltPos, nZoomPos, bPan, bTilt, bZoom);
+                CameraPtzAbsoluteMove(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nPanPos, nTiltPos, nZoomPos, bPan, bTilt, bZoom);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -847,7 +847,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetTrackArea(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nTrackType, nX1, nY1, nX2, nY2, nImageWidth, nImageHeight);
+                CameraPtzWindowMove(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nTrackType, nX1, nY1, nX2, nY2, nImageWidth, nImageHeight);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -872,7 +872,7 @@ internal static unsafe partial class Module1
             {
                 // Unlike most forwards here, the camera number is passed as well as the camera
                 // pointer.
-                CameraMoveToPoint(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nCamNo, nX, nY, nZ, bMoveX, bMoveY, bMoveZ);
+                CameraPtzAbsoluteMoveWorldCoord(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nCamNo, nX, nY, nZ, bMoveX, bMoveY, bMoveZ);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -895,7 +895,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetTrackCoordinates(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nCamNo, nCoordType, nTrackType, nXC, nYC, nZC, nX1, nY1, nZ1, nX2, nY2, nZ2, nX3, nY3, nZ3, nX4, nY4, nZ4, nImageWidth, nImageHeight);
+                CameraPtzFixedWindowMove(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nCamNo, nCoordType, nTrackType, nXC, nYC, nZC, nX1, nY1, nZ1, nX2, nY2, nZ2, nX3, nY3, nZ3, nX4, nY4, nZ4, nImageWidth, nImageHeight);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -941,7 +941,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSendMenuCommand(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nMenuCommand);
+                CameraOsdMenu(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nMenuCommand);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -964,7 +964,7 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4) != null)
             {
-                CameraSetCommandLength(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nLenCommand);
+                CameraLens(*(CCameraInstance**)((byte*)pServer + 16 + nCamNo * 4), nLenCommand);
             }
 
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
@@ -1048,7 +1048,7 @@ internal static unsafe partial class Module1
         {
             // The lock is held while bandwidth transmission is switched on or off. A failed wait
             // drops the request with no sign to the caller.
-            SystemEnableBandwidthTransmission((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), bEnable);
+            SystemEnableBandwidthTransmission((CVstSystemConnectionWrapper*)((byte*)pServer + 4), bEnable);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
         }
     }
@@ -1073,7 +1073,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            uint value = SystemGetServerBandwidth((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+            uint value = SystemGetServerBandwidth((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -1101,7 +1101,7 @@ internal static unsafe partial class Module1
         }
         else
         {
-            bool value = SystemGetCameraBandwidth((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, pBandwidthInfo);
+            bool value = SystemGetCameraBandwidth((CVstSystemConnectionWrapper*)((byte*)pServer + 4), nCamNo, pBandwidthInfo);
             ReleaseSemaphore(*(int*)((byte*)pServer + 2900), 1, 0);
             result = value;
         }
@@ -1113,7 +1113,7 @@ internal static unsafe partial class Module1
     internal static bool GetNotificationEvent(CServerInstance* pServer, stNotificationEvent* pNotificationEvent)
     {
         // Reads the last notification without taking the semaphore at offset 2900.
-        bool result = SystemGetLastNotification((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), pNotificationEvent);
+        bool result = SystemGetLastNotification((CVstSystemConnectionWrapper*)((byte*)pServer + 4), pNotificationEvent);
         return result;
     }
 
@@ -1126,7 +1126,7 @@ internal static unsafe partial class Module1
         // The connection info block is read at fixed offsets: a flag byte at 0, a string at 1, an
         // int at 260, and strings at 264 and 520. These offsets must match the stConnectionInfo
         // layout, or the fields will be read from the wrong place.
-        SystemSetConnectionInfo((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4), *(byte*)pConnInfo != 0, (sbyte*)((byte*)pConnInfo + 1), *(int*)((byte*)pConnInfo + 260), (sbyte*)((byte*)pConnInfo + 264), (sbyte*)((byte*)pConnInfo + 520), bLogConnectEvent, false);
+        SystemSetConnectionInfo((CVstSystemConnectionWrapper*)((byte*)pServer + 4), *(byte*)pConnInfo != 0, (sbyte*)((byte*)pConnInfo + 1), *(int*)((byte*)pConnInfo + 260), (sbyte*)((byte*)pConnInfo + 264), (sbyte*)((byte*)pConnInfo + 520), bLogConnectEvent, false);
         int nCam = 0;
         for (nCam = 0; nCam < 16; nCam++)
         {
@@ -1148,7 +1148,7 @@ internal static unsafe partial class Module1
             {
                 if (*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4) != null)
                 {
-                    CameraConnect(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
+                    CameraStart(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
                 }
             }
         }
@@ -1158,7 +1158,7 @@ internal static unsafe partial class Module1
             {
                 if (*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4) != null)
                 {
-                    CameraDisconnect(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
+                    CameraStop(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
                 }
             }
         }
@@ -1179,12 +1179,12 @@ internal static unsafe partial class Module1
         {
             if (*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4) != null)
             {
-                CameraDisconnect(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
+                CameraStop(*(CCameraInstance**)((byte*)pServer + 16 + nCam * 4));
             }
         }
 
         AudioRelayStop((CAudioRelay*)((byte*)pServer + 1840));
-        SystemClose((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+        SystemClose((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
         ClearPermissions((CUserPermissionManager*)((byte*)pServer + 80));
         // Clears 448 bytes from offset 2432, which covers the server name (2432), version (2688),
         // time zone block (2704, 172 bytes) and the flag byte at 2876, since 2432 + 448 = 2880. A
@@ -1201,7 +1201,7 @@ internal static unsafe partial class Module1
     {
         // Asks the wrapper directly with no lock, unlike IsConnectionManagerActive, which checks
         // the manager at offset 248.
-        bool result = SystemIsConnected((CDorrezoSystemConnectionWrapper*)((byte*)pServer + 4));
+        bool result = SystemIsConnected((CVstSystemConnectionWrapper*)((byte*)pServer + 4));
         return result;
     }
 }

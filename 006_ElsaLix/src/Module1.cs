@@ -344,7 +344,7 @@ internal partial class Module1 {
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeBlock* AssignBj(NativeBlock* b, NativeBlock* d) {
+    internal static unsafe std.NativeBlock* AssignBj(std.NativeBlock* b, std.NativeBlock* d) {
         return b;
     }
 
@@ -685,7 +685,7 @@ internal partial class Module1 {
     internal static unsafe void MarkCameraStarted(CCameraInstance* b) {
         *((bool*)((byte*)b + 144)) = true;
 
-        LiveViewerPrepareClose(*((CDorrezoLiveViewer**)((byte*)b + 68)));
+        LiveViewerPrepareClose(*((CVstLiveViewer**)((byte*)b + 68)));
     }
 
     internal static unsafe void ClearCameraEnabled(CCameraInstance* b) {
@@ -716,7 +716,7 @@ internal partial class Module1 {
             *((bool*)((byte*)b + 145)) = false;
             *((bool*)((byte*)b + 147)) = false;
 
-            LiveViewerAbortOpen(*((CDorrezoLiveViewer**)((byte*)b + 68)));
+            LiveViewerAbortOpen(*((CVstLiveViewer**)((byte*)b + 68)));
             if ( *((void**)((byte*)b + 196)) != null)
             {
                 SetEvent(*((int*)((byte*)b + 196)));
@@ -745,7 +745,7 @@ internal partial class Module1 {
                 *((void**)((byte*)b + 192))= null;
             }
 
-            LiveViewerClose(*((CDorrezoLiveViewer**)((byte*)b + 68)));
+            LiveViewerClose(*((CVstLiveViewer**)((byte*)b + 68)));
             VideoDisplayRemoveAll( (CVideoDisplaySystem*)((byte*)b + 8));
         }
     }
@@ -1042,7 +1042,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int GetCameraState(CCameraInstance* b) {
-        int u= LiveViewerGetCameraType( *((CDorrezoLiveViewer**)((byte*)b + 68)));
+        int u= LiveViewerGetCameraType( *((CVstLiveViewer**)((byte*)b + 68)));
         return u;
     }
 

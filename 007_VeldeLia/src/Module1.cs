@@ -73,7 +73,7 @@ internal partial class Module1
 	/// In the C runtime, _amsg_exit reports a fatal runtime error and ends the process. Callers
 	/// must not expect it to return.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _amsg_exit(int _0);
@@ -89,32 +89,32 @@ internal partial class Module1
 	/// <summary>
 	/// The argument is in milliseconds. A value of 0 only gives up the rest of the time slice.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void Sleep(uint _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcm80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asc(string _0, Exception _1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcm80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asc(string _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcm80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asd();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcm80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void ase(Exception _0, Exception _1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcm80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asf(EventHandler _0);
@@ -123,12 +123,12 @@ internal partial class Module1
 	/// _cexit runs the registered exit handlers and flushes the C runtime without ending the
 	/// process.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _cexit();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void terminate();
@@ -137,22 +137,22 @@ internal partial class Module1
 	/// With ThisCall the first pointer argument is the object the native member acts on. It must
 	/// point to a live, constructed object of that type.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern locale.facet* ash(locale.facet* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern aj* asi(aj* _0, aj* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void asj(aj* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* ask(aj* _0);
@@ -161,42 +161,42 @@ internal partial class Module1
 	/// The size is a 32-bit unsigned count of bytes. Memory from here must be released through
 	/// delete below, not through any IPP or managed free.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void asl(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asm(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void asn(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern exception* aso(exception* _0, exception* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void asp(exception* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void abort();
@@ -205,12 +205,12 @@ internal partial class Module1
 	/// _encode_pointer and _decode_pointer are a pair. A value must be decoded with _decode_pointer
 	/// before it is used, because the encoded form is not a usable address.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encode_pointer(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _decode_pointer(void* _0);
@@ -219,12 +219,12 @@ internal partial class Module1
 	/// _encoded_null returns the encoded form of null. Compare stored encoded values against this,
 	/// not against zero.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encoded_null();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* _0);
@@ -233,7 +233,7 @@ internal partial class Module1
 	/// U1 marshals the return as a one-byte native bool. Without it the default 4-byte BOOL would
 	/// read the upper bytes as well and could report true when the native side returned false.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -243,13 +243,13 @@ internal partial class Module1
 	/// Both pointers are written by the callee. They must point to storage that stays pinned or on
 	/// the stack for the whole call.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VCMSReadLastWindowPosition(int hVCMS, int* pdwCmsN, tagRECT* pRect);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -259,13 +259,13 @@ internal partial class Module1
 	/// dwPathLen is the capacity of szPath. Passing more than the real buffer size lets the callee
 	/// write past its end.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VCMSReadInstalledPath(int hVCMS, sbyte* szPath, int dwPathLen);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -275,7 +275,7 @@ internal partial class Module1
 	/// The callee fills the structure pointed to by pCmsCfgSvr. Index 0 is the first server, so
 	/// valid indexes run from 0 to the server count minus 1.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -285,12 +285,12 @@ internal partial class Module1
 	/// The structure is only read during the call, so the pointer does not need to stay valid
 	/// afterwards.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VCMSAddServer(int hVCMS, stCmsCfgFileServer* pNewCmsCfgSvr);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -299,18 +299,18 @@ internal partial class Module1
 	/// <summary>
 	/// Use this count to bound VCMSGetServer. It is 0 after VCMSClearServers.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VCMSGetServerCount(int hVCMS);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VCMSLoad(int hVCMS);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -319,22 +319,22 @@ internal partial class Module1
 	/// <summary>
 	/// szPath must be a null-terminated ANSI string.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VCMSSetFilenameFromInstalledPath(int hVCMS, sbyte* szPath);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VCMSSetFilename(int hVCMS, sbyte* szFilename);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VCMSClear(int hVCMS);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -344,7 +344,7 @@ internal partial class Module1
 	/// This returns an int handle that the other VCMS functions expect. Each handle it creates must
 	/// be released once with VCMSDelete.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VCMSCreate();
@@ -353,15 +353,15 @@ internal partial class Module1
 	/// SetWindowPos returns nonzero on success. When it fails, SetLastError = true keeps the error
 	/// code readable through Marshal.GetLastWin32Error.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("user32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SetWindowPos(HWND__* _0, HWND__* _1, int _2, int _3, int _4, int _5, uint _6);
+	public unsafe static extern int SetWindowPos(WindowHandle* _0, WindowHandle* _1, int _2, int _3, int _4, int _5, uint _6);
 
 	/// <summary>
 	/// The argument is an SM_ index from the Win32 headers. An unknown index returns 0.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("user32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int GetSystemMetrics(int _0);
@@ -371,12 +371,12 @@ internal partial class Module1
 	/// These functions return 0 on success. If the result would not fit, the destination is emptied
 	/// and the invalid parameter handler runs instead of the buffer being overrun.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wcscat_s(char* _0, uint _1, char* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int strcat_s(sbyte* _0, uint _1, sbyte* _2);
@@ -386,12 +386,12 @@ internal partial class Module1
 	/// copied, not counting the terminator. A truncated value returns size minus 1, and a missing
 	/// key gives back the default string.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetPrivateProfileStringW(char* _0, char* _1, char* _2, char* _3, uint _4, char* _5);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wcscpy_s(char* _0, uint _1, char* _2);
@@ -399,12 +399,12 @@ internal partial class Module1
 	/// <summary>
 	/// This is the ANSI form of the same call. Its size and return value count bytes.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetPrivateProfileStringA(sbyte* _0, sbyte* _1, sbyte* _2, sbyte* _3, uint _4, sbyte* _5);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int strcpy_s(sbyte* _0, uint _1, sbyte* _2);
@@ -412,47 +412,47 @@ internal partial class Module1
 	/// <summary>
 	/// Only the low byte of the fill value is used. The count is in bytes.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* memset(void* _0, int _1, uint _2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* asq(exception* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void __CxxUnregisterExceptionObject(void* _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxDetectRethrow(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxRegisterExceptionObject(void* _0, void* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxExceptionFilter(void* _0, void* _1, int _2, void* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern uint GetTickCount();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* asr(uint _0);
@@ -461,7 +461,7 @@ internal partial class Module1
 	/// ReleaseSemaphore fails and leaves the count unchanged if the release would push the count
 	/// above the maximum given at creation.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ReleaseSemaphore(void* _0, int _1, int* _2);
@@ -470,7 +470,7 @@ internal partial class Module1
 	/// The timeout is in milliseconds, and 0xFFFFFFFF waits forever. A return of 0 means the object
 	/// was signalled, 0x102 means the wait timed out, and 0xFFFFFFFF means the call failed.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint WaitForSingleObject(void* _0, uint _1);
@@ -478,7 +478,7 @@ internal partial class Module1
 	/// <summary>
 	/// Each handle from CreateSemaphoreW or CreateEventW must be closed exactly once.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CloseHandle(void* _0);
@@ -487,17 +487,17 @@ internal partial class Module1
 	/// The initial count must lie between 0 and the maximum, and the maximum must be at least 1.
 	/// Otherwise the call returns null.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CreateSemaphoreW(_SECURITY_ATTRIBUTES* _0, int _1, int _2, char* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int strcmp(sbyte* _0, sbyte* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SetEvent(void* _0);
@@ -507,7 +507,7 @@ internal partial class Module1
 	/// signalled when nonzero. A manual-reset event stays signalled until it is reset, so it
 	/// releases every waiter.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CreateEventW(_SECURITY_ATTRIBUTES* _0, int _1, int _2, char* _3);
@@ -515,12 +515,12 @@ internal partial class Module1
 	/// <summary>
 	/// The source and destination must not overlap. The count is in bytes.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* memcpy(void* _0, void* _1, uint _2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern aj* asi(aj* _0, sbyte* _1);
@@ -529,22 +529,22 @@ internal partial class Module1
 	/// This throws a native C++ exception described by the throw info. Control does not return to
 	/// the caller.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void _CxxThrowException(void* _0, _s__ThrowInfo* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("MSVCR80", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _invalid_parameter_noinfo();
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern exception* aso(exception* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("msvcp80", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern exception* aso(exception* _0, sbyte** _1);
@@ -554,7 +554,7 @@ internal partial class Module1
 	/// least the size reported by ippiResizeGetBufSize for the same rectangles and interpolation. A
 	/// result below zero is an error status.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiResizeSqrPixel_8u_C3R(byte* _0, IppiSize _1, int _2, IppiRect _3, byte* _4, int _5, IppiRect _6, double _7, double _8, double _9, double _10, int _11, byte* _12);
@@ -563,12 +563,12 @@ internal partial class Module1
 	/// ippsFree only releases memory allocated by ippsMalloc. Buffers from ippiMalloc must go to
 	/// ippiFree.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ipps", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void ippsFree(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiResizeSqrPixel_8u_C1R(byte* _0, IppiSize _1, int _2, IppiRect _3, byte* _4, int _5, IppiRect _6, double _7, double _8, double _9, double _10, int _11, byte* _12);
@@ -576,7 +576,7 @@ internal partial class Module1
 	/// <summary>
 	/// This returns null when the allocation fails.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ipps", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern byte* ippsMalloc_8u(int _0);
@@ -585,7 +585,7 @@ internal partial class Module1
 	/// The rectangles and the interpolation passed here must match the later resize call. Otherwise
 	/// the size it reports may be too small.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiResizeGetBufSize(IppiRect _0, IppiRect _1, int _2, int _3, int* _4);
@@ -594,26 +594,26 @@ internal partial class Module1
 	/// The int array holds three destination-to-source channel indexes. For example, {2,1,0} swaps
 	/// the first and third channels of each pixel.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiSwapChannels_8u_C3IR(byte* _0, int _1, IppiSize _2, int* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiSwapChannels_8u_C3R(byte* _0, int _1, byte* _2, int _3, IppiSize _4, int* _5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiMirror_8u_C3R(byte* _0, int _1, byte* _2, int _3, IppiSize _4, IppiAxis _5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiMirror_8u_C1IR(byte* _0, int _1, IppiSize _2, IppiAxis _3);
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiMirror_8u_C1R(byte* _0, int _1, byte* _2, int _3, IppiSize _4, IppiAxis _5);
@@ -622,12 +622,12 @@ internal partial class Module1
 	/// This converts 4:2:2 planes to 4:2:0, which halves the chroma height. For a 640x480 frame,
 	/// the Y plane stays 640x480 and each chroma plane goes from 320x480 to 320x240.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiYCbCr422ToYCbCr420_8u_P3R(byte** _0, int* _1, byte** _2, int* _3, IppiSize _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiRGBToYUV422_8u_C3C2R(byte* _0, int _1, byte* _2, int _3, IppiSize _4);
@@ -636,7 +636,7 @@ internal partial class Module1
 	/// The step written through the pointer may be larger than width times 2 because rows are
 	/// padded for alignment. Always use the returned step, never width times 2.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern byte* ippiMalloc_8u_C2(int _0, int _1, int* _2);
@@ -644,42 +644,42 @@ internal partial class Module1
 	/// <summary>
 	/// Each 32-bit element is XORed in place with the constant. The step is in bytes.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiXorC_32s_C1IR(int _0, int* _1, int _2, IppiSize _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiYCbCr422ToYCrCb420_8u_C2P3R(byte* _0, int _1, byte** _2, int* _3, IppiSize _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiYUV422ToRGB_8u_P3C3(byte** _0, byte* _1, IppiSize _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiMirror_8u_C3IR(byte* _0, int _1, IppiSize _2, IppiAxis _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void ippiFree(void* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiYUV420ToRGB_8u_P3C3(byte** _0, byte* _1, IppiSize _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiXorC_32s_C1R(int* _0, int _1, int _2, int* _3, int _4, IppiSize _5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern byte* ippiMalloc_8u_C3(int _0, int _1, int* _2);
@@ -688,7 +688,7 @@ internal partial class Module1
 	/// This halves both width and height. A 640x480 source gives 320x240, so the destination size
 	/// must be half the source size in each direction.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiSampleDownH2V2_JPEG_8u_C1R(byte* _0, int _1, IppiSize _2, byte* _3, int _4, IppiSize _5);
@@ -696,7 +696,7 @@ internal partial class Module1
 	/// <summary>
 	/// This halves the width only. A 640x480 source gives 320x480.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("ippi", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern IppStatus ippiSampleDownH2V1_JPEG_8u_C1R(byte* _0, int _1, IppiSize _2, byte* _3, int _4, IppiSize _5);
@@ -705,12 +705,12 @@ internal partial class Module1
 	/// CompareFileTime returns -1 if the first time is earlier, 0 if the two are equal, and 1 if
 	/// the first is later.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CompareFileTime(_FILETIME* _0, _FILETIME* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int FileTimeToSystemTime(_FILETIME* _0, _SYSTEMTIME* _1);
@@ -718,17 +718,17 @@ internal partial class Module1
 	/// <summary>
 	/// Passing null for the time zone uses the zone currently active on the system.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SystemTimeToTzSpecificLocalTime(_TIME_ZONE_INFORMATION* _0, _SYSTEMTIME* _1, _SYSTEMTIME* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int SystemTimeToFileTime(_SYSTEMTIME* _0, _FILETIME* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int TzSpecificLocalTimeToSystemTime(_TIME_ZONE_INFORMATION* _0, _SYSTEMTIME* _1, _SYSTEMTIME* _2);
@@ -736,7 +736,7 @@ internal partial class Module1
 	/// <summary>
 	/// A FILETIME counts 100-nanosecond intervals since 1 January 1601 in UTC.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void GetSystemTimeAsFileTime(_FILETIME* _0);
@@ -745,84 +745,84 @@ internal partial class Module1
 	/// This returns 0xFFFFFFFF on failure. Any other value identifies the daylight state, and the
 	/// structure is filled in.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetTimeZoneInformation(_TIME_ZONE_INFORMATION* _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSClientToScreen(int hVVD, tagPOINT* pPoint);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSGetClientRect(int hVVD, tagRECT* pRect);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSGetWindowRect(int hVVD, tagRECT* pRect);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSResize(int hVVD, int x, int y, int width, int height);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VVDSFillWithBlack(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VVDSDrawRGB16(int hVVD, byte* _1, int _2, int _3, int _4, int _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VVDSDrawRGB24(int hVVD, byte* _1, int _2, int _3, int _4, int _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VVDSDrawRGB32(int hVVD, byte* _1, int _2, int _3, int _4, int _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VVDSDrawYV12B(int hVVD, byte* _1, int _2, int _3, int _4, int _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSClientToScreen2(int _0, int _1, tagPOINT* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSGetClientRect2(int _0, int _1, tagRECT* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VVDSGetWindowRect2(int _0, int _1, tagRECT* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VVDSResizeAll(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -831,64 +831,64 @@ internal partial class Module1
 	/// <summary>
 	/// Each bool parameter is marshaled as a single byte to match the native one-byte bool.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSSetDrawMode2(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2, [MarshalAs(UnmanagedType.U1)] bool _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSEnableSkipFrameWhenClipping2(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSIsDirectDrawAvailable2(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSEnableHardwareAcceleration2(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VVDSSetVisible(int hVVD, int index, [MarshalAs(UnmanagedType.U1)] bool visible);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern HWND__* VVDSGetHwnd(int hVVD, int index);
+	public unsafe static extern WindowHandle* VVDSGetHwnd(int hVVD, int index);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VVDSGetWndCount(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSRemoveAll(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSPrepareRemoveAll(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool VVDSRemoveByHandle(int hVVD, HWND__* hWnd);
+	public unsafe static extern bool VVDSRemoveByHandle(int hVVD, WindowHandle* hWnd);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -898,62 +898,62 @@ internal partial class Module1
 	/// The window handle must stay valid while it is registered. Remove it with VVDSRemoveByHandle
 	/// or VVDSRemove.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int VVDSAdd(int hVVD, HWND__* hWnd);
+	public unsafe static extern int VVDSAdd(int hVVD, WindowHandle* hWnd);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSSetDrawMode(int hVVD, [MarshalAs(UnmanagedType.U1)] bool showDate, [MarshalAs(UnmanagedType.U1)] bool showOSD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSEnableSkipFrameWhenClipping(int hVVD, [MarshalAs(UnmanagedType.U1)] bool skip);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSIsDirectDrawAvailable(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSEnableHardwareAcceleration(int hVVD, [MarshalAs(UnmanagedType.U1)] bool enable);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int VVDSCreateWindow(int hVVD, HWND__* hWndParent, int x, int y, int width, int height);
+	public unsafe static extern int VVDSCreateWindow(int hVVD, WindowHandle* hWndParent, int x, int y, int width, int height);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VVDSDelete(int hVVD);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VVDSCreate();
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVCameraLens(int hVLV, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVOsdMenu(int hVLV, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVSetManualMode(int hVLV, [MarshalAs(UnmanagedType.U1)] bool _1);
@@ -962,47 +962,47 @@ internal partial class Module1
 	/// All floats are passed by value as 32-bit values, in stdcall order. The argument count must
 	/// match the native export exactly, or the stack is left unbalanced.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVPtzFixedWindowMove(int _0, int _1, int _2, int _3, float _4, float _5, float _6, float _7, float _8, float _9, float _10, float _11, float _12, float _13, float _14, float _15, float _16, float _17, float _18, int _19, int _20);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVPtzAbsoluteMoveWorldCoord(int _0, int _1, float _2, float _3, float _4, [MarshalAs(UnmanagedType.U1)] bool _5, [MarshalAs(UnmanagedType.U1)] bool _6, [MarshalAs(UnmanagedType.U1)] bool _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVPtzWindowMove(int _0, int _1, int _2, int _3, int _4, int _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVPtzAbsoluteMove(int _0, float _1, float _2, float _3, [MarshalAs(UnmanagedType.U1)] bool _4, [MarshalAs(UnmanagedType.U1)] bool _5, [MarshalAs(UnmanagedType.U1)] bool _6);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVCallPreset(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVManualPtzStop(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVManualPtzStart(int _0, byte _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVJoystickPtzStop(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVJoystickPtzMove(int _0, int _1, int _2, int _3);
@@ -1011,30 +1011,30 @@ internal partial class Module1
 	/// buffLen is the capacity of buff. Index 0 is the first preset, so valid indexes run below the
 	/// preset count.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VLVGetPresetName(int hVLV, int index, sbyte* buff, int buffLen);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VLVGetPresetCount(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VLVGetCameraStatus(int hVLV, stCameraStatus* pCamStat);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVGetManualMode(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1043,79 +1043,79 @@ internal partial class Module1
 	/// <summary>
 	/// Every pointer is written by the callee and must refer to valid storage for the whole call.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VLVGetPtzPositionEx(int hVLV, float* panPos, float* tiltPos, float* zoomPos, float* focPos, float* aspectRatio, [MarshalAs(UnmanagedType.U1)] bool retainCached);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VLVGetPtzPosition(int hVLV, float* panPos, float* tiltPos, float* zoomPos, [MarshalAs(UnmanagedType.U1)] bool retainCached);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVbUseCameraPresets(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVGetCameraUnidirectional(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVGetCameraAbsoluteMode(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VLVGetCameraName(int hVLV, sbyte* buff, int buffLen);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VLVGetCameraType(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVbIsConnected(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVClose(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVPrepareClose(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVAbortOpen(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VLVOpen(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVSetGeneralWizardMode(int _0, [MarshalAs(UnmanagedType.U1)] bool _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VLVSelectPreferedResolution(int hVLV, int index);
@@ -1124,23 +1124,23 @@ internal partial class Module1
 	/// The string pointers are read as null-terminated ANSI text. They must stay valid for the
 	/// duration of the call.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VLVSetConnectionInfo(int hVLV, [MarshalAs(UnmanagedType.U1)] bool ts, sbyte* serverIP, int serverPort, int camIndex, sbyte* userName, sbyte* pwd);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VLVDelete(int hVLV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VLVCreate();
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVExportStop(int hVPV);
@@ -1148,173 +1148,173 @@ internal partial class Module1
 	/// <summary>
 	/// The two long arguments are 64-bit values passed by value.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VPVExportStart(int _0, long _1, long _2, sbyte* _3, [MarshalAs(UnmanagedType.U1)] bool _4, [MarshalAs(UnmanagedType.U1)] bool _5, int _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VPVRequestLogFileDone(int hVPV, sbyte* _1, int _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VPVRequestLogFileContinue(int hVPV, int* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VPVRequestLogFileBegin(int hVPV, long _1, int* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VPVRequestLogFile(int hVPV, long _1, sbyte* _2, int _3, [MarshalAs(UnmanagedType.U1)] bool _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVSetSyncTime(int hVPV, long time);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVSyncStop(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVSyncStart(int hVPV, long time);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVPlaybackAbsolute(int hVPV, long val);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVPlaybackNavigate(int hVPV, int _1, int _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VPVGetCameraName(int hVPV, sbyte* buff, int buffLen);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VPVGetCameraType(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VPVGetServerInfo(int hVPV, stServerInfo* serverInfo);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VPVbIsConnected(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VPVClose(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VPVOpen(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VPVSetConnectionInfo(int hVPV, [MarshalAs(UnmanagedType.U1)] bool ts, sbyte* serverIP, int serverPort, int camIndex, sbyte* userName, sbyte* pwd);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VPVDelete(int hVPV);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VPVCreate();
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCPtzTourTestStop(int hVSC, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCPtzTourTestStart(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2, int _3, int* _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCPtzPresetTest(int _0, int _1, int _2, float _3, float _4, float _5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCPtzPresetStore(int _0, int _1, int _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCTestWatchdog(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCTestMotionDetector(int hVSC, int _1, [MarshalAs(UnmanagedType.U1)] bool _2, byte* _3, byte* _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCChangePtzSettings(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2, int _3, int _4, int _5, int _6, int _7, int _8, int _9, int _10, int _11, int _12, int _13, sbyte* _14, int _15, sbyte* _16, sbyte* _17, int _18, int _19, int _20, int _21);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCVideoAdjust(int _0, int _1, [MarshalAs(UnmanagedType.U1)] bool _2, int _3, [MarshalAs(UnmanagedType.U1)] bool _4, int _5, [MarshalAs(UnmanagedType.U1)] bool _6, int _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCChangeVideoSource(int _0, int _1, int _2, int _3, sbyte* hwProtocol, short _5, sbyte* _6, sbyte* _7, int _8, int _9, int _10, int _11, int _12);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestCfgFullSave(int _0, sbyte* _1, int _2, int _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgLicenseInfo(int hVSC, stLicenseInfo* licenseInfo);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgPorts(int _0, int* _1, int* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgVideoSource(int _0, int _1, sbyte* _2, int _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCfgVideoSourceCount(int hVSC);
@@ -1323,235 +1323,235 @@ internal partial class Module1
 	/// A C# bool* points to one byte, which matches the one-byte native bool this output parameter
 	/// expects.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgProtocol(int _0, int _1, sbyte* _2, int _3, bool* _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCfgProtocolCount(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgCalibration(int _0, int _1, sbyte* _2, int _3, int* _4, short* _5, int* _6, int* _7, int* _8);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCfgCalibrationCount(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgBrand(int _0, int _1, sbyte* _2, int _3, bool* _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCfgBrandCount(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCfgFile(int _0, sbyte* _1, int _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCRequestCfgFull(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCReleaseCfgAccess(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCRequestCfgAccessForce(int _0, [MarshalAs(UnmanagedType.U1)] bool _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCRequestCfgAccess(int _0, [MarshalAs(UnmanagedType.U1)] bool _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestNextCertificate(int _0, sbyte* _1, int _2, int* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestFirstCertificate(int _0, sbyte* _1, int _2, int* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestSupportedRecordRes(int _0, int _1, stSupportedRecordRes* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestRemoveOnline(int _0, sbyte* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestRemoveByPhone(int _0, sbyte* _1, sbyte* _2, sbyte* _3, sbyte* _4, int _5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestActivateOnline(int _0, sbyte* _1, [MarshalAs(UnmanagedType.U1)] bool _2, sbyte* _3, sbyte* _4, sbyte* _5, sbyte* _6, sbyte* _7, sbyte* _8, sbyte* _9, sbyte* _10, sbyte* _11, sbyte* _12, sbyte* _13);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestActivateByPhone(int _0, sbyte* _1, sbyte* _2, sbyte* _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestLicenseUpdate(int _0, int _1, sbyte* _2, sbyte* _3, int _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestLicenseInfo(int _0, stLicenseInfo* _1, stRegInfo* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestServerDetails(int _0, sbyte* _1, int _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VSCRequestServerInfo(int _0, stServerInfo* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetLastNotification(int _0, stNotificationEvent* _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCameraBandwidth(int _0, int _1, stBandwidthInfo* _2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern uint VSCGetServerBandwidth(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VSCEnableBandwidthTransmission(int _0, [MarshalAs(UnmanagedType.U1)] bool _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetAlarmPinStates(int _0, uint* _1, uint* _2, uint* _3, uint* _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCSetAlarmPinState(int _0, int _1, int _2, [MarshalAs(UnmanagedType.U1)] bool _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetAlarmOutputName(int _0, int _1, sbyte* _2, int _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetAlarmInputName(int _0, int _1, sbyte* _2, int _3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetAlarmOutputType(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetAlarmOutputCount(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetAlarmInputCount(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetPreset(int _0, int _1, int _2, sbyte* _3, int _4);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetPresetCount(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern uint VSCGetCameraPermissions(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern uint VSCGetGlobalPermissions(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetLastEnabledCamera(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCameraType(int _0, int _1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool VSCGetCamera(int _0, int _1, sbyte* _2, int _3, bool* _4, bool* _5, int* _6, bool* _7);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCGetCameraCount(int _0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool VSCbIsConnected(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VSCClose(int hVSC);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCOpen(int hVSC);
@@ -1560,7 +1560,7 @@ internal partial class Module1
 	/// Each output buffer is paired with its capacity. The capacity must not exceed the real size
 	/// of the buffer.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VSCGetConnectionInfo(int hVSC, bool* ts, sbyte* srvIP, int srvIPLen, int* srvPort, sbyte* userName, int userNameLen, sbyte* pwd, int pwdLen);
@@ -1569,12 +1569,12 @@ internal partial class Module1
 	/// Both bools are one byte wide. The strings are read as null-terminated ANSI text during the
 	/// call.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VSCSetConnectionInfo(int hVSC, [MarshalAs(UnmanagedType.U1)] bool ts, sbyte* serverIP, int serverPort, sbyte* userName, sbyte* pwd, [MarshalAs(UnmanagedType.U1)] bool sysPermissions, [MarshalAs(UnmanagedType.U1)] bool includeTaskbar);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1584,7 +1584,7 @@ internal partial class Module1
 	/// This returns an int handle that the other VSC functions expect. Each handle must be released
 	/// once with VSCDelete.
 	/// </summary>
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", ExactSpelling = false, SetLastError = true)]
+	[DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VSCCreate();

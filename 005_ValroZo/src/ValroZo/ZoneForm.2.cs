@@ -5,8 +5,12 @@ namespace ValroZo
 {
 	unsafe public partial class ZoneForm
 	{
-		// Pattern list of the zones (stCfgZonePattern entries) edited through PatternForm.
-		private CLinkedList*				m_pPatternList;
+		// Zones of every camera, type and pattern as the configuration holds them; m_pZones holds
+		// those of the camera, type and pattern shown.
+		private CLinkedList*				m_pZoneConfig;
+		// Pattern lists of the zone types, edited through PatternForm: pattern types 3, 4, 5
+		// (stCfgZonePattern) and 7 (stCfgFileMotionZonePattern), one CLinkedList each.
+		private CLinkedList*				m_pPatternLists;
 
 		/// <summary>
 		/// Runs once the configuration is downloaded: the camera buttons get their types and
@@ -18,11 +22,20 @@ namespace ValroZo
 			LockUnavailableCameras();
 
 			m_pZones = Module1.CreateZones();
-			m_pPatternList = (CLinkedList*)Module1.@new((uint)sizeof(CLinkedList));
+			m_pZoneConfig = (CLinkedList*)Module1.@new((uint)sizeof(CLinkedList));
+			m_pPatternLists = (CLinkedList*)Module1.@new((uint)(4 * sizeof(CLinkedList)));
 			for (int i = 0; i < sizeof(CLinkedList); i++)
-				*((byte*)m_pPatternList + i) = 0;
-			m_pPatternList->ElementSize = sizeof(stCfgZonePattern);
+				*((byte*)m_pZoneConfig + i) = 0;
+			for (int i = 0; i < 4 * sizeof(CLinkedList); i++)
+				*((byte*)m_pPatternLists + i) = 0;
+			m_pZoneConfig->ElementSize = sizeof(stCfgFileZone);
+			m_pPatternLists[0].ElementSize = sizeof(stCfgZonePattern);
+			m_pPatternLists[1].ElementSize = sizeof(stCfgZonePattern);
+			m_pPatternLists[2].ElementSize = sizeof(stCfgZonePattern);
+			m_pPatternLists[3].ElementSize = sizeof(stCfgFileMotionZonePattern);
+			ReadConfigFile();
 
+			DisplayWindowAdd((NativeWindowHandle*)zoneDlg1.GetVideoWnd());
 			EnterCamera();
 			zoneDlg1.Visible = true;
 
@@ -37,11 +50,18 @@ namespace ValroZo
 				Module1.DeleteZones(m_pZones);
 				m_pZones = null;
 			}
-			if (m_pPatternList != null)
+			if (m_pZoneConfig != null)
 			{
-				ConfigCore.DeallocLinkedList(m_pPatternList);
-				Module1.delete(m_pPatternList);
-				m_pPatternList = null;
+				ConfigCore.DeallocLinkedList(m_pZoneConfig);
+				Module1.delete(m_pZoneConfig);
+				m_pZoneConfig = null;
+			}
+			if (m_pPatternLists != null)
+			{
+				for (int i = 0; i < 4; i++)
+					ConfigCore.DeallocLinkedList(&m_pPatternLists[i]);
+				Module1.delete(m_pPatternLists);
+				m_pPatternLists = null;
 			}
 			if (m_pZonesMutex != null)
 			{
@@ -49,12 +69,100 @@ namespace ValroZo
 				Module1.delete(m_pZonesMutex);
 				m_pZonesMutex = null;
 			}
+			// The live viewer is closed by the base first, so no frame is being copied below.
+			base.Cleanup();
 			if (m_hSemaphore != null)
 			{
 				Module1.CloseHandle((int)m_hSemaphore);
 				m_hSemaphore = null;
 			}
-			base.Cleanup();
+			if (m_pCurrentFrame != null)
+			{
+				Module1.delete(m_pCurrentFrame);
+				m_pCurrentFrame = null;
+				m_nCurrentFrameBufSize = 0;
+			}
+		}
+
+		/// <summary>
+		/// Keeps a copy of the last frame, with its object outlines, for the zone drawing.
+		/// </summary>
+		protected override void OnReceiveFrame(byte* pBuffer, int nWidth, int nHeight, CVstObjectList* pVstObjectList)
+		{
+			if (Module1.WaitForSingleObject((int)m_hSemaphore, 0xffffffffu) == 0)
+			{
+				int nSize = nWidth * nHeight * 3;
+				if (nSize > m_nCurrentFrameBufSize)
+				{
+					if (m_pCurrentFrame != null)
+						Module1.delete(m_pCurrentFrame);
+					m_pCurrentFrame = (byte*)Module1.@new((uint)nSize);
+					m_nCurrentFrameBufSize = nSize;
+				}
+				Buffer.MemoryCopy(pBuffer, m_pCurrentFrame, nSize, nSize);
+				m_nCurrentWidth = nWidth;
+				m_nCurrentHeight = nHeight;
+				Module1.ReleaseSemaphore((int)m_hSemaphore, 1, 0);
+			}
+		}
+
+		/// <summary>
+		/// The pattern list of a zone type; dimension zones (3) have none.
+		/// </summary>
+		private CLinkedList* PatternListOf(int nZoneType)
+		{
+			switch (nZoneType)
+			{
+				case 0: return &m_pPatternLists[0];
+				case 1: return &m_pPatternLists[1];
+				case 2: return &m_pPatternLists[2];
+				case 4: return &m_pPatternLists[3];
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// The configuration file holds blocks of entries, each an int element size, an int count
+		/// and the entries: the zones, then the pattern lists of types 3, 4, 5 and 7. An empty file
+		/// is an empty configuration.
+		/// </summary>
+		private void ReadConfigFile()
+		{
+			byte[] aFile = System.IO.File.ReadAllBytes(new string(m_pConfigFileName));
+			fixed (byte* pFile = aFile)
+			{
+				int nPos = 0;
+				for (int nList = 0; nList < 5 && nPos + 8 <= aFile.Length; nList++)
+				{
+					CLinkedList* pList = (nList == 0) ? m_pZoneConfig : &m_pPatternLists[nList - 1];
+					int nSize = *(int*)(pFile + nPos), nCount = *(int*)(pFile + nPos + 4);
+					nPos += 8;
+					for (int i = 0; i < nCount && nSize == pList->ElementSize && nPos + nSize <= aFile.Length; i++, nPos += nSize)
+						ConfigCore.CreateListEntry(pList, pFile + nPos);
+				}
+			}
+		}
+
+		private void WriteConfigFile()
+		{
+			using (System.IO.FileStream oFile = new System.IO.FileStream(new string(m_pConfigFileName), System.IO.FileMode.Create))
+			{
+				for (int nList = 0; nList < 5; nList++)
+				{
+					CLinkedList* pList = (nList == 0) ? m_pZoneConfig : &m_pPatternLists[nList - 1];
+					byte[] aEntry = new byte[pList->ElementSize];
+					oFile.Write(BitConverter.GetBytes(pList->ElementSize), 0, 4);
+					oFile.Write(BitConverter.GetBytes(pList->Count), 0, 4);
+					fixed (byte* pEntry = aEntry)
+					{
+						for (int i = 0; i < pList->Count; i++)
+						{
+							ConfigCore.bGetEntryAt(pList, i, pEntry);
+							oFile.Write(aEntry, 0, aEntry.Length);
+						}
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -63,10 +171,11 @@ namespace ValroZo
 		private void FillGUI()
 		{
 			zoneDlg1.ClearPatternList();
-			stCfgZonePattern* pPattern = stackalloc stCfgZonePattern[1];
-			for (int i = 0; i < m_pPatternList->Count; i++)
+			CLinkedList* pPatternList = PatternListOf(m_nZoneType);
+			stCfgFileMotionZonePattern* pPattern = stackalloc stCfgFileMotionZonePattern[1];
+			for (int i = 0; pPatternList != null && i < pPatternList->Count; i++)
 			{
-				if (ConfigCore.bGetEntryAt(m_pPatternList, i, pPattern))
+				if (ConfigCore.bGetEntryAt(pPatternList, i, pPattern))
 					zoneDlg1.AddPattern(new string(pPattern->acName));
 			}
 			zoneDlg1.SetPattern(m_nPatternNo);
@@ -74,12 +183,18 @@ namespace ValroZo
 			zoneDlg1.ClearZoneList();
 			if (Module1.WaitForSingleObject(*(int*)m_pZonesMutex, 0xffffffffu) == 0)
 			{
+				// The zones of this camera, type and pattern are taken from the configuration.
+				Module1.VZRemoveAll(m_pZones);
 				CLinkedList* pZoneList = Module1.GetZoneList(m_pZones);
 				byte* pZone = stackalloc byte[sizeof(stCfgFileZone)];
-				for (int i = 0; i < pZoneList->Count; i++)
+				for (int i = 0; i < m_pZoneConfig->Count; i++)
 				{
-					if (ConfigCore.bGetEntryAt(pZoneList, i, pZone) && *(int*)(pZone + 256) == m_nZoneType)
+					if (ConfigCore.bGetEntryAt(m_pZoneConfig, i, pZone) && *(int*)(pZone + 256) == m_nZoneType
+						&& *(int*)(pZone + 264) == m_nPatternNo && *(int*)(pZone + 268) == m_nCamNo)
+					{
+						ConfigCore.CreateListEntry(pZoneList, pZone);
 						zoneDlg1.AddZone(new string((sbyte*)pZone));
+					}
 				}
 				SwitchEditingMode();
 				Module1.ReleaseMutex(*(int*)m_pZonesMutex);
@@ -87,7 +202,8 @@ namespace ValroZo
 		}
 
 		/// <summary>
-		/// Takes the zone names shown in the dialog back into the zones of the current type.
+		/// Takes the zones shown, with their names from the dialog, back into the configuration in
+		/// place of those of the camera, type and pattern shown.
 		/// </summary>
 		private void RefreshFromGUI()
 		{
@@ -97,17 +213,23 @@ namespace ValroZo
 			{
 				CLinkedList* pZoneList = Module1.GetZoneList(m_pZones);
 				byte* pZone = stackalloc byte[sizeof(stCfgFileZone)];
-				int nShown = 0;
+				for (int i = m_pZoneConfig->Count - 1; i >= 0; i--)
+				{
+					if (ConfigCore.bGetEntryAt(m_pZoneConfig, i, pZone) && *(int*)(pZone + 256) == m_nZoneType
+						&& *(int*)(pZone + 264) == m_nPatternNo && *(int*)(pZone + 268) == m_nCamNo)
+						ConfigCore.DeleteEntryAt(m_pZoneConfig, i);
+				}
 				for (int i = 0; i < pZoneList->Count; i++)
 				{
-					if (ConfigCore.bGetEntryAt(pZoneList, i, pZone) && *(int*)(pZone + 256) == m_nZoneType)
+					if (ConfigCore.bGetEntryAt(pZoneList, i, pZone))
 					{
 						string sName = "";
-						if (zoneDlg1.GetZoneName(nShown++, ref sName))
-						{
+						if (zoneDlg1.GetZoneName(i, ref sName))
 							CopyName(sName, (sbyte*)pZone);
-							ConfigCore.UpdateEntryAt(pZoneList, i, pZone);
-						}
+						*(int*)(pZone + 256) = m_nZoneType;
+						*(int*)(pZone + 264) = m_nPatternNo;
+						*(int*)(pZone + 268) = m_nCamNo;
+						ConfigCore.CreateListEntry(m_pZoneConfig, pZone);
 					}
 				}
 				Module1.ReleaseMutex(*(int*)m_pZonesMutex);
@@ -139,6 +261,7 @@ namespace ValroZo
 
 		private int SaveConfigToServer()
 		{
+			WriteConfigFile();
 			return SendConfigToServer();
 		}
 
@@ -212,20 +335,21 @@ namespace ValroZo
 			PatternForm pPatternForm = new PatternForm();
 			m_pSubForm = pPatternForm;
 			pPatternForm.SetInstalledPath(base.m_pInstalledPath);
-			pPatternForm.SetOriginalConfig(m_pPatternList, nPatternType);
+			CLinkedList* pPatternList = PatternListOf(m_nZoneType);
+			pPatternForm.SetOriginalConfig(pPatternList, nPatternType);
 			pPatternForm.ShowDialog(this);
 			if (pPatternForm.bSelectedAccept())
 			{
 				CLinkedList* pModified;
 				pPatternForm.GetModifiedConfig(&pModified);
-				ConfigCore.DeallocLinkedList(m_pPatternList);
-				stCfgZonePattern* pPattern = stackalloc stCfgZonePattern[1];
+				ConfigCore.DeallocLinkedList(pPatternList);
+				stCfgFileMotionZonePattern* pPattern = stackalloc stCfgFileMotionZonePattern[1];
 				for (int i = 0; i < pModified->Count; i++)
 				{
 					if (ConfigCore.bGetEntryAt(pModified, i, pPattern))
-						ConfigCore.CreateListEntry(m_pPatternList, pPattern);
+						ConfigCore.CreateListEntry(pPatternList, pPattern);
 				}
-				if (m_nPatternNo >= m_pPatternList->Count)
+				if (m_nPatternNo >= pPatternList->Count)
 					m_nPatternNo = 0;
 			}
 			m_pSubForm = null;

@@ -127,7 +127,7 @@ namespace ElsaLix
 
             sInstalledPath = sInstalledPath   + "\\" + "Captions";
 
-            Module1.LoadStringUtf8(ref sWindowTitle, "LABELS", "LB_EXPORT_TITLE", "Exporting Video",
+            Module1.ReadCaptionString(ref sWindowTitle, "LABELS", "LB_EXPORT_TITLE", "Exporting Video",
                            sInstalledPath, "Playback.ini");
 
             Text = sWindowTitle;

@@ -108,13 +108,13 @@ namespace ElsaLix
 
             sInstalledPath = sInstalledPath + "\\" + "Captions";
 
-            Module1.LoadStringUtf8(ref sWindTitle, "LABELS", "LB_WINDOW_TITLE", "Group Setup",
+            Module1.ReadCaptionString(ref sWindTitle, "LABELS", "LB_WINDOW_TITLE", "Group Setup",
                            sInstalledPath, "Group.ini");
 
             this.Text = sWindTitle;
 
             // Camera label text is kept for later use, falling back to "Camera".
-            Module1.LoadStringUtf8(ref m_sOemCamera, "LABELS", "LB_CAMERA", "Camera",
+            Module1.ReadCaptionString(ref m_sOemCamera, "LABELS", "LB_CAMERA", "Camera",
                            sInstalledPath, "Group.ini");
 
             UIGroupSetupDlg.LoadOemSkin(m_sInstalledPath);

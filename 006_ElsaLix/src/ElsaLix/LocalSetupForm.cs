@@ -32,16 +32,16 @@ namespace ElsaLix
 			this.UILocalSetupDlg.Name = "UILocalSetupDlg";
 			this.UILocalSetupDlg.Size = new System.Drawing.Size(430, 379);
 			this.UILocalSetupDlg.TabIndex = 0;
-			this.UILocalSetupDlg.ButtonDeleteGroup += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_ButtonDeleteGroup);
+			this.UILocalSetupDlg.ButtonDeleteGroup += this.UILocalSetupDlg_ButtonDeleteGroup;
 			this.UILocalSetupDlg.ButtonCancel += new System.EventHandler(this.UILocalSetupDlg_ButtonCancel);
 			this.UILocalSetupDlg.ButtonAddServer += new System.EventHandler(this.UILocalSetupDlg_ButtonAddServer);
 			this.UILocalSetupDlg.ButtonAddGroup += new System.EventHandler(this.UILocalSetupDlg_ButtonAddGroup);
-			this.UILocalSetupDlg.ButtonModifyGroup += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_ButtonModifyGroup);
+			this.UILocalSetupDlg.ButtonModifyGroup += this.UILocalSetupDlg_ButtonModifyGroup;
 			this.UILocalSetupDlg.ButtonAccept += new System.EventHandler(this.UILocalSetupDlg_ButtonAccept);
-			this.UILocalSetupDlg.ButtonDeleteServer += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_ButtonDeleteServer);
-			this.UILocalSetupDlg.ButtonModifyServer += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_ButtonModifyServer);
-			this.UILocalSetupDlg.SwitchOrderServer += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_SwitchOrderServer);
-			this.UILocalSetupDlg.SwitchOrderGroup += new ClientInterface.SimpleEventHandler(this.UILocalSetupDlg_SwitchOrderGroup);
+			this.UILocalSetupDlg.ButtonDeleteServer += this.UILocalSetupDlg_ButtonDeleteServer;
+			this.UILocalSetupDlg.ButtonModifyServer += this.UILocalSetupDlg_ButtonModifyServer;
+			this.UILocalSetupDlg.SwitchOrderServer += this.UILocalSetupDlg_SwitchOrderServer;
+			this.UILocalSetupDlg.SwitchOrderGroup += this.UILocalSetupDlg_SwitchOrderGroup;
 			// 
 			// LocalSetupForm
 			// 
@@ -93,7 +93,7 @@ namespace ElsaLix
 		{
 			// The caller's config is used only in this call. All later edits go through
 			// m_pConfigTemp.
-			Module1.axe ( pConfigClientSystem, this.m_pConfigTemp);
+			Module1.ConfigClientCopyConfigTo ( pConfigClientSystem, this.m_pConfigTemp);
 		}
 		
 		/// <summary>
@@ -128,13 +128,13 @@ namespace ElsaLix
 			_sPath = new string ( this.m_pInstalledPath) + "\\Captions"; 
 			
 			// Load the strings from the skin
-			Module1.ayn (ref _sCaption, "LABELS", "LB_WINDOW_TITLE", "Client Setup", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref _sCaption, "LABELS", "LB_WINDOW_TITLE", "Client Setup", _sPath, "ClientSetup.ini"); 
 			this.Text = _sCaption ; 
 			
-			Module1.ayn (ref this.m_sMsgDeleteServer1, "MESSAGES", "MSG_DELETE_SERVER1", "Delete Server", _sPath, "ClientSetup.ini"); 
-			Module1.ayn (ref this.m_sMsgDeleteServer2, "MESSAGES", "MSG_DELETE_SERVER2", "Are you sure you want to delete the selected server?", _sPath, "ClientSetup.ini"); 
-			Module1.ayn (ref this.m_sMsgDeleteGroup1, "MESSAGES", "MSG_DELETE_GROUP1", "Delete Group", _sPath, "ClientSetup.ini"); 
-			Module1.ayn (ref this.m_sMsgDeleteGroup2, "MESSAGES", "MSG_DELETE_GROUP2", "Are you sure you want to delete the selected group?", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref this.m_sMsgDeleteServer1, "MESSAGES", "MSG_DELETE_SERVER1", "Delete Server", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref this.m_sMsgDeleteServer2, "MESSAGES", "MSG_DELETE_SERVER2", "Are you sure you want to delete the selected server?", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref this.m_sMsgDeleteGroup1, "MESSAGES", "MSG_DELETE_GROUP1", "Delete Group", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref this.m_sMsgDeleteGroup2, "MESSAGES", "MSG_DELETE_GROUP2", "Are you sure you want to delete the selected group?", _sPath, "ClientSetup.ini"); 
 			
 			// The inner dialog gets the bare install path, not the Captions folder.
 			UILocalSetupDlg.LoadOemSkin (new string (this.m_pInstalledPath));
@@ -146,15 +146,15 @@ namespace ElsaLix
 			bool _bAlwaysOnTop; 
 			
 			_bAlwaysOnTop = this.UILocalSetupDlg.GetAlwaysOnTopCheck();
-			Module1.axh (this.m_pConfigTemp, _bAlwaysOnTop); 
+			Module1.ConfigClientSetAlwaysOnTop (this.m_pConfigTemp, _bAlwaysOnTop); 
 			// The stored value is inverted: checked writes 0 and unchecked writes 1.
 			if ( this.UILocalSetupDlg.GetShowVideoCheck() == _bYes)
 			{
-				Module1.axi ( this.m_pConfigTemp, 0); 
+				Module1.ConfigClientSetInterfaceMode ( this.m_pConfigTemp, 0); 
 			}
 			else
 			{
-				Module1.axi ( this.m_pConfigTemp, 1); 
+				Module1.ConfigClientSetInterfaceMode ( this.m_pConfigTemp, 1); 
 			}
 		}
 		
@@ -188,7 +188,7 @@ namespace ElsaLix
 			{
 				int _nGroupIndex; 
 				
-				_nGroupIndex = Module1.awb ( this.m_pConfigTemp); 
+				_nGroupIndex = Module1.ConfigClientGetGroupCount ( this.m_pConfigTemp); 
 				
 				this.OpenGroupDialog (_nGroupIndex);
 			}
@@ -217,7 +217,7 @@ namespace ElsaLix
 				{
 					// Config first, then the list, both by the same index, so the two stay in
 					// step.
-					Module1.awd ( this.m_pConfigTemp, _nGroupIndex); 
+					Module1.ConfigClientDeleteGroup ( this.m_pConfigTemp, _nGroupIndex); 
 					this.UILocalSetupDlg.DeleteGroup (_nGroupIndex); 
 				}
 			}
@@ -235,7 +235,7 @@ namespace ElsaLix
 				_bAccept = this.UILocalSetupDlg.ShowMessageBox ( this.m_sMsgDeleteServer1, this.m_sMsgDeleteServer2, 1L); 
 				if ( _bAccept) 
 				{
-					Module1.avx ( this.m_pConfigTemp, _nServerIndex); 
+					Module1.ConfigClientDeleteServer ( this.m_pConfigTemp, _nServerIndex); 
 					this.UILocalSetupDlg.DeleteServer (_nServerIndex);
 				}
 			}

@@ -54,8 +54,8 @@ namespace ElsaLix
 
 		private System.Windows.Forms.Timer timer1;
 		private ClientInterface.MainDlg2 UIMainDlg;
-		private SolreNor.CAppMessageFilter m_pAppMessageFilter;
-		private SolreNor.CFormPositionManager m_oFormPositionManager;
+		private CAppMessageFilter m_pAppMessageFilter;
+		private CFormPositionManager m_oFormPositionManager;
 		private System.ComponentModel.IContainer components;
 
 		private CMultiServerInstance* m_pMultiServerInstance;
@@ -686,7 +686,7 @@ namespace ElsaLix
 
 		private void UIMainDlg_ButtonConfig(object sender, ClientInterface.ButtonConfigEventArgs e)
 		{
-			OpenExternDialog((int)e.DialogNo);
+			OpenExternDialog(GetConfigDialogId((int)e.DialogNo));
 		}
 
 		private unsafe void UIMainDlg_ButtonDisconnectServer(object sender, System.EventArgs e)
@@ -793,7 +793,7 @@ namespace ElsaLix
 			WindowHandle *pDuplicateVideoWnd = null;
 
 			if(bUnhookDuplicateVideoWindow == true || bHookDuplicateVideoWindow == true)
-				pDuplicateVideoWnd	   = UIMainDlg.GetDuplicateVideoWnd();
+				pDuplicateVideoWnd	   = (WindowHandle*)UIMainDlg.GetDuplicateVideoWnd();
 		
 			if(bUnhookDuplicateVideoWindow == true)
 				Module1.DetachVideoWindow(m_pMultiServerInstance, nOldCamIdx, pDuplicateVideoWnd); // shall be done BEFORE resizing the image display

@@ -51,12 +51,12 @@ namespace ElsaLix
         private bool m_bMustShowTimestamp;
         private bool m_bMustReloadLog;
         private bool m_bMustDownloadLog;
-        private unsafe CDorrezoTime* m_pCurrentDay;
-        private unsafe CDorrezoTime* m_pDisplayTime;
-        private unsafe CDorrezoTime*[] m_pCurrentFrameTime;
-        private unsafe CDorrezoTime* m_pExportStartTime;
-        private unsafe CDorrezoTime* m_pExportEndTime;
-        private unsafe CDorrezoTime* m_pSyncTime;
+        private unsafe CVstTime* m_pCurrentDay;
+        private unsafe CVstTime* m_pDisplayTime;
+        private unsafe CVstTime*[] m_pCurrentFrameTime;
+        private unsafe CVstTime* m_pExportStartTime;
+        private unsafe CVstTime* m_pExportEndTime;
+        private unsafe CVstTime* m_pSyncTime;
         private uint m_nLastSyncTime;
         private bool m_bSyncMode;
         private int m_nSyncSpeed;
@@ -308,7 +308,7 @@ namespace ElsaLix
                 UIPlaybackDlg1.LockCamera(i, m_pCameraElement[i].bLocked);
         }
 
-        unsafe protected void RequestLogFile(CDorrezoTime* pTime, bool bAsync, bool bCancelIfTooBig, bool bShowProgressDlg, bool bDayChanged)
+        unsafe protected void RequestLogFile(CVstTime* pTime, bool bAsync, bool bCancelIfTooBig, bool bShowProgressDlg, bool bDayChanged)
         {
             int nCamIdx = m_nCamIdx[m_nWndPos];
 
@@ -424,7 +424,7 @@ namespace ElsaLix
             JumpToDateTime(year, month, day, nMilliseconds);
         }
 
-        unsafe protected void UpdateExportProgress(CDorrezoTime* pFrameTime, long nExportByteCount, int nExportStatus)
+        unsafe protected void UpdateExportProgress(CVstTime* pFrameTime, long nExportByteCount, int nExportStatus)
         {
             // Percent is the frame's offset in the export range. For example, a 60 000 ms range
             // with the frame at 15 000 ms gives 25. A zero or negative range leaves it at 0.
@@ -679,18 +679,18 @@ namespace ElsaLix
             sfile = new string(m_pInstalledPath) + "\\Captions";
 
             // NLS
-            Module1.GetValueFromINI(ref strVal, "LABELS", "LB_WINDOW_TITLE", "Playback", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref strVal, "LABELS", "LB_WINDOW_TITLE", "Playback", sfile, "Playback.ini");
             Text = strVal;
 
-            Module1.GetValueFromINI(ref m_sMsgConnectionFailed1, "MESSAGES", "MSG_CONNECTION_FAILED1", "Connection Failed", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sMsgConnectionFailed2, "MESSAGES", "MSG_CONNECTION_FAILED2", "The connection to the playback camera failed.", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sMsgAccessRefused1, "MESSAGES", "MSG_ACCESS_REFUSED1", "Access Refused", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sMsgAccessRefused2, "MESSAGES", "MSG_ACCESS_REFUSED2", "The access to this playback camera is refused.", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sLbProgressTitle, "LABELS", "LB_PROGRESS_TITLE", "Preparing Log", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sLbProgressDescLocal, "LABELS", "LB_PROGRESS_DESC_LOCAL", "Loading and formatting log...", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sLbProgressDescRemote, "LABELS", "LB_PROGRESS_DESC_REMOTE", "Downloading and formatting log...", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sLbProgressDescFormatting, "LABELS", "LB_PROGRESS_DESC_FORMATTING", "Formatting log...", sfile, "Playback.ini");
-            Module1.GetValueFromINI(ref m_sBtnCancel, "BUTTONS", "BTN_CANCEL", "Cancel", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sMsgConnectionFailed1, "MESSAGES", "MSG_CONNECTION_FAILED1", "Connection Failed", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sMsgConnectionFailed2, "MESSAGES", "MSG_CONNECTION_FAILED2", "The connection to the playback camera failed.", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sMsgAccessRefused1, "MESSAGES", "MSG_ACCESS_REFUSED1", "Access Refused", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sMsgAccessRefused2, "MESSAGES", "MSG_ACCESS_REFUSED2", "The access to this playback camera is refused.", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sLbProgressTitle, "LABELS", "LB_PROGRESS_TITLE", "Preparing Log", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sLbProgressDescLocal, "LABELS", "LB_PROGRESS_DESC_LOCAL", "Loading and formatting log...", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sLbProgressDescRemote, "LABELS", "LB_PROGRESS_DESC_REMOTE", "Downloading and formatting log...", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sLbProgressDescFormatting, "LABELS", "LB_PROGRESS_DESC_FORMATTING", "Formatting log...", sfile, "Playback.ini");
+            Module1.ReadCaptionString(ref m_sBtnCancel, "BUTTONS", "BTN_CANCEL", "Cancel", sfile, "Playback.ini");
 
             UIPlaybackDlg1.LoadOemSkin(new string(m_pInstalledPath));
         }

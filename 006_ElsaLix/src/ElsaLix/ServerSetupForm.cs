@@ -173,7 +173,7 @@ namespace ElsaLix
 			_sPath = this.m_sInstalledPath + "\\Captions";
 			
 			// Load the strings from the skin
-			Module1.ayn (ref _sCaption, "LABELS", "LB_SERVER_WINDOW_TITLE", "Server Setup", _sPath, "ClientSetup.ini"); 
+			Module1.ReadCaptionString (ref _sCaption, "LABELS", "LB_SERVER_WINDOW_TITLE", "Server Setup", _sPath, "ClientSetup.ini"); 
 			this.Text = _sCaption; 
 			
 			// The inner dialog gets the bare install path, not the Captions folder.

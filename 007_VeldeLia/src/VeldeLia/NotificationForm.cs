@@ -12,7 +12,7 @@ namespace VeldeLia
 		private CFormPositionManager m_oFormPositionManager;
 		
 		// Unmanaged class variables
-		protected unsafe HWND__* m_hMainWnd;
+		protected unsafe WindowHandle* m_hMainWnd;
 		protected int m_nCameraCount;
 		protected unsafe CNotifMultiServerInstance* m_pNotifMultiServerInstance;
 		protected unsafe CMultiPlaybackViewer* m_pMultiPlaybackViewer;
@@ -21,7 +21,7 @@ namespace VeldeLia
 		protected unsafe CVideoCallback* m_pLiveVideoCallback;
 		protected unsafe CConfigCmsSystem* m_pConfigCmsSystem;
 		protected unsafe CVideoDisplaySystem* []m_pVideoDisplaySystem;
-		protected unsafe HWND__* []m_hBigVideoWnd;
+		protected unsafe WindowHandle* []m_hBigVideoWnd;
 		
 		// Attributes
 		protected bool m_bLoadHidden;
@@ -41,7 +41,7 @@ namespace VeldeLia
 		protected unsafe CDorrezoTime* m_pDisplayTime;
 		protected unsafe CDorrezoTime* []m_pCurrentFrameTime;
 		
-		public unsafe void SetMainWnd(HWND__* hMainWnd)
+		public unsafe void SetMainWnd(WindowHandle* hMainWnd)
 		{
 			m_hMainWnd = hMainWnd;
 		}

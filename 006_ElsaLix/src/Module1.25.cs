@@ -1,0 +1,9 @@
+// Entry point: the program's main is lowercase (Module1.7.cs); C# needs Main.
+internal partial class Module1
+{
+    [System.STAThread]
+    internal static int Main(string[] args)
+    {
+        return main(args);
+    }
+}
