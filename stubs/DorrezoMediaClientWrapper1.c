@@ -1000,6 +1000,8 @@ API void VLVPtzWindowMove(int h, int nTrackType, int x1, int y1, int x2, int y2,
     if (nTrackType == 7 && h > 0 && h < 4096) { s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; s_nDrag[h][2] = nImageWidth; s_nDrag[h][3] = nImageHeight; return; }
     if (nTrackType == 8 && h > 0 && h < 4096 && s_nDrag[h][2] > 0 && s_nDrag[h][3] > 0)
     { MovePtz(h, (x1 - s_nDrag[h][0]) * 60.0f / s_nDrag[h][2], -(y1 - s_nDrag[h][1]) * 45.0f / s_nDrag[h][3], 0.0f, 0); s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; return; }
+    if (nTrackType == 9 && nImageWidth > 0 && nImageHeight > 0)   /* mouse PTZ drag of ElsaLix: a step toward x1,y1 */
+    { MovePtz(h, (x1 / (float)nImageWidth - 0.5f) * 10.0f, -(y1 / (float)nImageHeight - 0.5f) * 10.0f, 0.0f, 0); return; }
     if (nTrackType == 9 || nTrackType == 8) { if (h > 0 && h < 4096) s_nDrag[h][2] = 0; return; }
     if (nImageWidth <= 0 || nImageHeight <= 0) return;
     MovePtz(h, ((x1 + x2) / 2.0f / nImageWidth - 0.5f) * 60.0f, -((y1 + y2) / 2.0f / nImageHeight - 0.5f) * 45.0f,

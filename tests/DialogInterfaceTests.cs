@@ -38,7 +38,7 @@ namespace Tests
             var e = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
             Call(b, "PerformMouseDown", e);
             Call(b, "PerformMouseUp", e, false, false);
-            Ui.Pump(30);
+            Ui.Pump(100);
         }
 
         static void Click(object o, string sButton) { Click(F<VstButtonV02>(o, sButton)); }

@@ -60,6 +60,47 @@ namespace Tests
             return Ui.Run(() => { MainForm o = new MainForm(args.Length > 0, a[0] ?? "", a[1] ?? "", a[2] ?? "", a[3] ?? "", a[4] ?? "", a[5] ?? ""); o.Show(); return o; });
         }
 
+        // The tick of the last frame the camera's video display was given (its fps counter), camera as the form numbers it.
+        static unsafe int LastFrameTick(MainForm f, int nCamIdx)
+        {
+            // Reflection boxes pointer fields without their value under Mono: read the field with IL.
+            var dm = new System.Reflection.Emit.DynamicMethod("", typeof(IntPtr), new[] { typeof(MainForm) }, typeof(MainForm), true);
+            var il = dm.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+            il.Emit(System.Reflection.Emit.OpCodes.Ldfld, typeof(MainForm).GetField("m_pMultiServerInstance", BindingFlags.NonPublic | BindingFlags.Instance));
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            byte* pMulti = (byte*)(IntPtr)dm.Invoke(null, new object[] { f });
+            if (pMulti == null || nCamIdx >= *(int*)(pMulti + 788))
+                return 0;
+            byte* pServer = *(byte**)(pMulti + 34084 + *(int*)(pMulti + 17316 + nCamIdx * 8) * 4);
+            byte* pCamera = pServer == null ? null : *(byte**)(pServer + 16 + *(int*)(pMulti + 17316 + nCamIdx * 8 + 4) * 4);
+            return pCamera == null ? 0 : *(int*)(pCamera + 20 + 8);
+        }
+
+        static void FramesMove(MainForm f, int nCamIdx)
+        {
+            int n = Ui.Run(() => LastFrameTick(f, nCamIdx));
+            Assert.True(Ui.WaitFor(() => LastFrameTick(f, nCamIdx) != n, 5000), "no frames on camera " + nCamIdx);
+        }
+
+        // A second connection to the stand-in server, as another client or the device would switch an alarm input.
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern int VSCCreate();
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern void VSCSetConnectionInfo(int h, byte ts, string ip, int port, string user, string pwd, byte b1, byte b2);
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern int VSCOpen(int h);
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern int VSCSetAlarmPinState(int h, int nPin, int nType, byte bState);
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern void VSCClose(int h);
+        [System.Runtime.InteropServices.DllImport("DorrezoMediaClientWrapper1")] static extern int VSCDelete(int h);
+
+        static void SwitchInput(int nPin, bool bState)
+        {
+            int h = VSCCreate();
+            VSCSetConnectionInfo(h, 0, "127.0.0.1", 5000, "admin", "admin", 0, 0);
+            VSCOpen(h);
+            Assert.Equal(0, VSCSetAlarmPinState(h, nPin, 1, (byte)(bState ? 1 : 0)));
+            VSCClose(h);
+            VSCDelete(h);
+        }
+
         static void Closed(MainForm f)
         {
             // The first close is refused while the splash shows, the next one only starts closing; the
@@ -184,6 +225,107 @@ namespace Tests
             }
         }
     
+        [Fact]
+        public void SingleMultiAndBigMultiViewShowFramesOfThePickedCameras()
+        {
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:2");
+            try
+            {
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
+                Assert.Equal(2, Ui.Run(() => (int)Field(f, "m_nCurrentCamIdx")));
+                FramesMove(f, 2);
+                // Multi view: all four cameras stream; big multi view on camera 3; back to single view on camera 0.
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(1, 2)));
+                for (int i = 0; i < 4; i++)
+                    FramesMove(f, i);
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(2, 3)));
+                Assert.Equal(3, Ui.Run(() => (int)Field(f, "m_nCurrentCamIdx")));
+                FramesMove(f, 3);
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
+                FramesMove(f, 0);
+            }
+            finally
+            {
+                Closed(f);
+            }
+        }
+
+        [Fact]
+        public void MouseWheelZoomsAndDragMovesThePtzCameraNotTheFixedOne()
+        {
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:1");
+            try
+            {
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
+                // The wheel reaches the form through the application's message filter.
+                Ui.Run(() =>
+                {
+                    object oFilter = Field(f, "m_pAppMessageFilter");
+                    object[] args = { Message.Create(f.Handle, 0x020A, (IntPtr)(120 << 16), IntPtr.Zero) };
+                    oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, args);
+                });
+                Assert.True(Ui.WaitFor(() => f.m_nZoomPosRound == 5, 10000), Ui.Run(() => f.m_nZoomPosRound.ToString()));
+
+                // A left drag toward the upper right of the picture turns the camera right and up.
+                Ui.Run(() =>
+                {
+                    Call(f, "UIMainDlg_MousePtzMoveBegin", null, new GarneNix.PositionEventArgs(0, 0, 160, 120, 0, 0, 320, 240));
+                    Call(f, "UIMainDlg_MousePtzMove", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
+                    Call(f, "UIMainDlg_MousePtzMoveDone", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
+                });
+                Assert.True(Ui.WaitFor(() => f.m_nPanPosRound == 4 && f.m_nTiltPosRound == 4, 10000), Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound));
+
+                // The fixed camera "Entrance" does not zoom.
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
+                Ui.Run(() => f.MouseWheelScrolled(120));
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(0, Ui.Run(() => f.m_nZoomPosRound));
+            }
+            finally
+            {
+                Closed(f);
+            }
+        }
+
+        [Fact]
+        public void AlarmInputSwitchedAtTheServerUpdatesTheButtons()
+        {
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
+            try
+            {
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
+                Assert.True(Ui.WaitFor(() => (int)Field(Panel(f, "PanelAlarm"), "m_nInputCount") == 2, 10000));
+                SwitchInput(1, true);
+                Assert.True(Ui.WaitFor(() => ((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[1], 10000));
+                SwitchInput(1, false);
+                Assert.True(Ui.WaitFor(() => !((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[1], 10000));
+            }
+            finally
+            {
+                Closed(f);
+            }
+        }
+
+        [Fact]
+        public void CameraWithoutTheUsersRightIsLocked()
+        {
+            // "installer" has rights to cameras 0 and 2 only.
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:installer", "-pa:installer", "-dc:0");
+            try
+            {
+                Func<bool> playback = () => ((Control)Field(Field(f, "UIMainDlg"), "BtnPlayback")).Enabled;
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && playback(), 15000), Ui.Run(() => Status(f)));
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 1)));
+                Assert.False(Ui.Run(playback));
+                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 2)));
+                Assert.True(Ui.Run(playback));
+            }
+            finally
+            {
+                Closed(f);
+            }
+        }
+
         [Fact]
         public void FullScreenByButtonIsLeftWithEsc()
         {
