@@ -1516,8 +1516,9 @@ API void VCLSSetCurrentUser(int h, const char *user)
 }
 API int VCLSReadLastWindowPosition(int h, int *pState, RECT *r, int *pSplit, int *pCam)
     LOCKED(int, ReadWindow(h, K_VCLS, pState, r, pSplit, pCam))
+/* stored at once, like VCMSWriteLastWindowPosition: the client writes it at close and saves its configuration only from setup */
 API int VCLSWriteLastWindowPosition(int h, int nState, RECT *r, int nSplit, int nCam)
-    LOCKED(int, WriteWindow(h, K_VCLS, nState, r, nSplit, nCam))
+    LOCKED(int, WriteWindow(h, K_VCLS, nState, r, nSplit, nCam) && SaveConfig(CLS))
 
 API int VCLSGetServerCount(int h) LOCKED(int, CLS ? CLS->nServers : 0)
 API int VCLSGetServer(int h, int n, void *p) LOCKED(int, CLS ? GetBlobAt(CLS->servers, n, CLS->nServers, p) : 0)

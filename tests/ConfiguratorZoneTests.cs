@@ -124,7 +124,7 @@ namespace Tests
         }
 
         [Fact]
-        public unsafe void ConnectsDownloadsTheConfigurationAndLeavesWhenAccessIsTakenOver()
+        public unsafe void ConnectsDownloadsTheConfigurationAndLeavesWhenAccessOrTheConnectionIsLost()
         {
             int hOther = Sdk.VSCCreate();
             IntPtr hAddress = Marshal.StringToHGlobalAnsi("localhost"), hAdmin = Marshal.StringToHGlobalAnsi("admin");
@@ -139,6 +139,13 @@ namespace Tests
                 Assert.Equal(0, Sdk.VSCOpen(hOther));
                 Assert.Equal(0, Sdk.VSCRequestCfgAccessForce(hOther, false));
                 Assert.Equal(new[] { "Access Lost", "You were disconnected from the configuration of the server by another user." }, AnswerMessageBox(DialogResult.OK));
+                Assert.Equal(0, WaitForExit(f));
+
+                // The connection drops under the dialog: it tells so and leaves unsaved.
+                Sdk.VSCReleaseCfgAccess(hOther);
+                z = Open(out f, 0);
+                Sdk.VSCClose(*(int*)(Native(z, "m_pSystemConnection") + 8));
+                Assert.Equal(new[] { "Connection Lost", "The connection with the server has been lost." }, AnswerMessageBox(DialogResult.OK));
                 Assert.Equal(0, WaitForExit(f));
             }
             finally

@@ -178,7 +178,7 @@ public unsafe partial class CVstConfigForm
 
     /// <summary>
     /// Runs UpdatingExecute of the form every 100 ms until StopUpdating, and reports a lost
-    /// configuration access once.
+    /// configuration access or a lost connection once.
     /// </summary>
     protected static void UpdatingThread(object oForm)
     {
@@ -190,6 +190,11 @@ public unsafe partial class CVstConfigForm
             {
                 pForm.m_bAccessLostHandled = true;
                 pForm.ExecuteConfigAccessLost(new GarneNix.SimpleEventArgs(false, false), true);
+            }
+            else if (!pForm.m_bAccessLostHandled && !Module1.VSCbIsConnected(pForm.m_pSystemConnection->pSystemConnection))
+            {
+                pForm.m_bAccessLostHandled = true;
+                pForm.ExecuteConnectionLost(new GarneNix.SimpleEventArgs(false, false), true);
             }
             Thread.Sleep(100);
         }

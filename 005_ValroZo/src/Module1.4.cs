@@ -94,6 +94,10 @@ internal unsafe partial class Module1
     internal static extern int VSCReleaseCfgAccess(int _0);
 
     [DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool VSCbIsConnected(int _0);
+
+    [DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity]
     internal static extern int VSCRequestCfgFull(int _0);
 
     [DllImport("DorrezoMediaClientWrapper1", CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity]

@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-// Window position kept in the client configuration through Module1.ConfigBaseRead/WriteLastWindowPosition
+// Window position kept in the program's configuration through Module1.ConfigRead/WriteLastWindowPosition
+// (the virtual calls of CConfigSystemBase: client configuration in ElsaLix, CMS configuration in VeldeLia)
 // (window state 0 normal, 1 maximized; the normal bounds; the view mode and the selected camera).
 internal partial class CFormPositionManager
 {
@@ -17,7 +18,7 @@ internal partial class CFormPositionManager
         rect.bottom = m_nTopNormal + m_nHeightNormal;
         int nWindowState = (m_bFullscreen ? m_nWinStateBefore : oForm.WindowState) == FormWindowState.Maximized ? 1 : 0;
 
-        Module1.ConfigBaseWriteLastWindowPosition(pConfigSystemBase, nWindowState, &rect, nViewMode, nCamIdx);
+        Module1.ConfigWriteLastWindowPosition(pConfigSystemBase, nWindowState, &rect, nViewMode, nCamIdx);
     }
 
     public unsafe void RestoreWindowPositionning(Form oForm, CConfigSystemBase* pConfigSystemBase, ref int nViewMode, ref int nCamIdx)
@@ -25,7 +26,7 @@ internal partial class CFormPositionManager
         int nWindowState = 0, nSplitMode = nViewMode, nSelectedCam = nCamIdx;
         tagRECT rect;
 
-        if (!Module1.ConfigBaseReadLastWindowPosition(pConfigSystemBase, &nWindowState, &rect, &nSplitMode, &nSelectedCam))
+        if (!Module1.ConfigReadLastWindowPosition(pConfigSystemBase, &nWindowState, &rect, &nSplitMode, &nSelectedCam))
             return;
 
         // A rectangle that is empty or off every screen keeps the form where it is.

@@ -194,6 +194,20 @@ internal unsafe partial class Module1
         return b;
     }
 
+    /// <summary>
+    /// The virtual calls of CConfigSystemBase that CFormPositionManager makes: the client's configuration is a
+    /// CConfigClientSystem, whose functions replace the base ones (ConfigBase*, which keep no position).
+    /// </summary>
+    internal static bool ConfigReadLastWindowPosition(CConfigSystemBase* b, int* nWindowState, tagRECT* pRestoreRect, int* nSplitMode, int* nSelectedCam)
+    {
+        return ConfigClientReadLastWindowPosition((CConfigClientSystem*)b, nWindowState, pRestoreRect, nSplitMode, nSelectedCam);
+    }
+
+    internal static bool ConfigWriteLastWindowPosition(CConfigSystemBase* b, int nWindowState, tagRECT* pRestoreRect, int nSplitMode, int nSelectedCam)
+    {
+        return ConfigClientWriteLastWindowPosition((CConfigClientSystem*)b, nWindowState, pRestoreRect, nSplitMode, nSelectedCam);
+    }
+
     internal static int GetQueuedServerCount(CMultiServerInstance* b)
     {
         return *(int*)((byte*)b + 792);

@@ -385,7 +385,7 @@ internal partial class Module1 {
 	/// rectangle only, so split mode and camera are left as they are.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool ConfigBaseReadLastWindowPosition(CConfigSystemBase* b, int* nWindowState, tagRECT* pRestoreRect, int* nSplitMode, int* nSelectedCam) {
+	internal unsafe static bool ConfigReadLastWindowPosition(CConfigSystemBase* b, int* nWindowState, tagRECT* pRestoreRect, int* nSplitMode, int* nSelectedCam) {
 		if (*(sbyte*)((nint)b + 4) == 0) {
 			return false;
 		}
@@ -393,7 +393,7 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool ConfigBaseWriteLastWindowPosition(CConfigSystemBase* b, int nWindowState, tagRECT* pRestoreRect, int nSplitMode, int nSelectedCam) {
+	internal unsafe static bool ConfigWriteLastWindowPosition(CConfigSystemBase* b, int nWindowState, tagRECT* pRestoreRect, int nSplitMode, int nSelectedCam) {
 		if (*(sbyte*)((nint)b + 4) == 0) {
 			return false;
 		}
