@@ -40,7 +40,7 @@ namespace VstConfigurator
         /// </summary>
         private void Form_Shown(object sender, EventArgs e)
         {
-            HINSTANCE__* hModule = Module1.LoadLibrary("ValroZo.dll");
+            HINSTANCE__* hModule = (HINSTANCE__*)Module1.LoadLibrary("ValroZo.dll");
             if (hModule != null)
             {
                 m_pVDLGShowDialog = Module1.GetProcAddress(hModule, "VDLGShowDialog");

@@ -19,7 +19,7 @@ namespace VstConfigurator
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            m_hModule = Module1.LoadLibrary("ValroZo.dll");
+            m_hModule = (HINSTANCE__*)Module1.LoadLibrary("ValroZo.dll");
             if (m_hModule == null)
                 return;
             int pVDLGGetDialogCount = Module1.GetProcAddress(m_hModule, "VDLGGetDialogCount");

@@ -43,47 +43,11 @@ internal unsafe partial class Module1
     [DllImport("user32", CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity]
     internal static extern int SetForegroundWindow(int hWnd);
 
-    // The dialog module is a managed assembly: "loading" it keeps the assembly in a table (the
-    // handle is its index + 1), and its entry points are handed out as native pointers of
-    // delegates kept alive here.
-    private static List<Assembly> s_pModules = new List<Assembly>();
-    private static List<Delegate> s_pEntryPoints = new List<Delegate>();
-
-    internal static HINSTANCE__* LoadLibrary(string sFileName)
-    {
-        try
-        {
-            string sPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sFileName);
-            s_pModules.Add(Assembly.LoadFrom(sPath));
-            return (HINSTANCE__*)s_pModules.Count;
-        }
-        catch (Exception)
-        {
-            return null;
-        }
-    }
-
-    /// <summary>
-    /// Finds the public static method sProcName of the module and returns a cdecl pointer to it,
-    /// through the module's delegate type of the same name with "Proc" appended; 0 when absent.
-    /// </summary>
+    // The dialog module is loaded by LoadLibrary/GetProcAddress of 006's Module1.50.cs (linked
+    // here); the launcher holds its handle as HINSTANCE__*.
     internal static int GetProcAddress(HINSTANCE__* hModule, string sProcName)
     {
-        int nIndex = (int)hModule - 1;
-        if (nIndex < 0 || nIndex >= s_pModules.Count || s_pModules[nIndex] == null)
-            return 0;
-        foreach (Type oType in s_pModules[nIndex].GetExportedTypes())
-        {
-            MethodInfo oMethod = oType.GetMethod(sProcName, BindingFlags.Public | BindingFlags.Static);
-            Type oProcType = oType.GetNestedType(sProcName + "Proc");
-            if (oMethod != null && oProcType != null)
-            {
-                Delegate oProc = Delegate.CreateDelegate(oProcType, oMethod);
-                s_pEntryPoints.Add(oProc);
-                return Marshal.GetFunctionPointerForDelegate(oProc).ToInt32();
-            }
-        }
-        return 0;
+        return GetProcAddress((IntPtr)hModule, sProcName);
     }
 
     internal static bool FreeLibrary(HINSTANCE__* hModule)

@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 
 // The dialog module (ValroZo.dll) is a managed assembly with no native exports: "loading" it keeps the
 // assembly in a table (the handle is its index + 1), and its entry points are handed out as native
-// pointers of delegates kept alive here (as VstConfigurator does). FreeLibrary of the stand-in accepts
-// the handle.
+// pointers of delegates kept alive here. VstConfigurator links this file. FreeLibrary of the stand-in
+// accepts the handle.
 internal unsafe partial class Module1
 {
     private static List<Assembly> s_pModules = new List<Assembly>();
