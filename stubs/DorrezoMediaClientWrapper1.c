@@ -989,19 +989,18 @@ API void VLVPtzAbsoluteMoveWorldCoord(int h, int n, float pan, float tilt, float
 {
     VLVPtzAbsoluteMove(h, pan, tilt, zoom, b1, b2, b3);
 }
-/* a rectangle (x1, y1)-(x2, y2) drawn on an image of nImageWidth x nImageHeight: centre the view on it and zoom in
- * by its size; track type 10 is the mouse wheel (x1 its delta) */
+/* a rectangle (x1, y1)-(x2, y2) drawn on an image of nImageWidth x nImageHeight (track type 5): centre the view on
+ * it and zoom in by its size (a rectangle of a pixel or less only centres); track type 10 is the mouse wheel (x1 its
+ * delta) */
 API void VLVPtzWindowMove(int h, int nTrackType, int x1, int y1, int x2, int y2, int nImageWidth, int nImageHeight)
 {
     int w = x2 > x1 ? x2 - x1 : x1 - x2;
-    float dz = w > 0 ? (float)nImageWidth / w : 1.0f;
+    float dz = w > 1 ? (float)nImageWidth / w : 1.0f;
     static int s_nDrag[4096][4];   /* mouse drag (7 press at x1,y1 in an image w x h, 8 moved to x1,y1, 9 released) */
     if (nTrackType == 10) { MovePtz(h, 0.0f, 0.0f, x1 > 0 ? 5.0f : -5.0f, 0); return; }   /* mouse wheel: zoom step */
     if (nTrackType == 7 && h > 0 && h < 4096) { s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; s_nDrag[h][2] = nImageWidth; s_nDrag[h][3] = nImageHeight; return; }
     if (nTrackType == 8 && h > 0 && h < 4096 && s_nDrag[h][2] > 0 && s_nDrag[h][3] > 0)
     { MovePtz(h, (x1 - s_nDrag[h][0]) * 60.0f / s_nDrag[h][2], -(y1 - s_nDrag[h][1]) * 45.0f / s_nDrag[h][3], 0.0f, 0); s_nDrag[h][0] = x1; s_nDrag[h][1] = y1; return; }
-    if (nTrackType == 9 && nImageWidth > 0 && nImageHeight > 0)   /* mouse PTZ drag of ElsaLix: a step toward x1,y1 */
-    { MovePtz(h, (x1 / (float)nImageWidth - 0.5f) * 10.0f, -(y1 / (float)nImageHeight - 0.5f) * 10.0f, 0.0f, 0); return; }
     if (nTrackType == 9 || nTrackType == 8) { if (h > 0 && h < 4096) s_nDrag[h][2] = 0; return; }
     if (nImageWidth <= 0 || nImageHeight <= 0) return;
     MovePtz(h, ((x1 + x2) / 2.0f / nImageWidth - 0.5f) * 60.0f, -((y1 + y2) / 2.0f / nImageHeight - 0.5f) * 45.0f,

@@ -39,6 +39,7 @@ namespace Tests
         // Logs on from the command line, presses the main window's playback button; returns the playback window.
         static PlaybackForm Open(out MainForm f)
         {
+            Ui.SampleClientConfiguration();
             MainForm m = f = Ui.Run(() => { MainForm o = new MainForm(true, "Stub Server", "127.0.0.1", "5000", "admin", "admin", "1"); o.Show(); return o; });
             Assert.True(Ui.WaitFor(() => ((ClientInterface.MainDlg2)Field(m, "UIMainDlg")).Status == "Connected", 15000), "not connected");
             Ui.Run(() => m.BeginInvoke((MethodInvoker)delegate { Call(Field(m, "UIMainDlg"), "OnButtonPlayback", EventArgs.Empty); }));

@@ -91,6 +91,7 @@ namespace Tests
             string[] a = new string[6];
             foreach (string s in args)
                 a["-sn:-ad:-po:-un:-pa:-dc:".IndexOf(s.Substring(0, 4)) / 4] = s.Substring(4);
+            Ui.SampleClientConfiguration();
             MainForm f = Ui.Run(() => { before?.Invoke(); MainForm o = new MainForm(args.Length > 0, a[0] ?? "", a[1] ?? "", a[2] ?? "", a[3] ?? "", a[4] ?? "", a[5] ?? ""); o.Show(); return o; });
             Assert.True(Ui.WaitFor(() => !((SplashForm)Field(f, "m_oSplashForm")).bStillVisible(), 10000));
             return f;

@@ -57,6 +57,7 @@ namespace Tests
             string[] a = new string[6];
             foreach (string s in args)
                 a["-sn:-ad:-po:-un:-pa:-dc:".IndexOf(s.Substring(0, 4)) / 4] = s.Substring(4);
+            Ui.SampleClientConfiguration();
             return Ui.Run(() => { MainForm o = new MainForm(args.Length > 0, a[0] ?? "", a[1] ?? "", a[2] ?? "", a[3] ?? "", a[4] ?? "", a[5] ?? ""); o.Show(); return o; });
         }
 
@@ -174,6 +175,15 @@ namespace Tests
                 string[] lst = null;
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && (lst = Items(Panel(f, "PanelPtz"), "cbCamera")).Length == 4, 15000), Ui.Run(() => Status(f)));
                 Assert.Equal(new[] { "Entrance", "Parking", "Lobby", "Yard" }, lst);
+                // Each camera's status icons follow its server's status: no warning, the status as tooltip.
+                Func<string> icons = () => Ui.Run(() =>
+                {
+                    string r = "";
+                    foreach (GalraRo.VideoTitleBorderWnd w in (System.Collections.IList)Field(Field(Field(f, "UIMainDlg"), "videoSplitWnd1"), "MyControlArray"))
+                        r += (w.ActionIconVisible || w.WarningIconVisible ? "!" : "") + w.IconToolTip + ";";
+                    return r;
+                });
+                Assert.True(Ui.WaitFor(() => icons() == "Connected;Connected;Connected;Connected;", 5000), icons());
 
                 // The disconnect button drops the connection, a new log-on brings it back.
                 Ui.Run(() => Call(f, "UIMainDlg_ButtonDisconnectServer", null, EventArgs.Empty));
@@ -187,6 +197,42 @@ namespace Tests
             finally
             {
                 Closed(f);
+            }
+        }
+
+        [Fact]
+        public void LogOnToAGroupOfTheClientConfigurationShowsItsCamerasOnly()
+        {
+            // A group "Outside" in a client configuration of its own: the server with the group's own log-on, cameras 1 and 3.
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "h006group_" + Guid.NewGuid().ToString("N"));
+            Func<string, int, string> hex = (t, n) => BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes(t.PadRight(n, '\0'))).Replace("-", "");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllLines(System.IO.Path.Combine(dir, "client.txt"), new[] { "server=Stub Server|0|127.0.0.1|5000|admin|admin",
+                "group=" + hex("Outside", 8), "groupserver=" + hex("\0\0\0\0admin", 260) + hex("admin", 6), "groupcamera=0000000001000000", "groupcamera=0000000003000000" });
+            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", dir);
+            MainForm f = null;
+            try
+            {
+                f = Start();
+                Assert.Equal(new[] { "Stub Server", "Outside" }, Ui.Run(() => ServerList(f)));
+                Ui.Run(() =>
+                {
+                    ClientInterface.MainDlg2 dlg = (ClientInterface.MainDlg2)Field(f, "UIMainDlg");
+                    dlg.SelectServer(1);
+                    dlg.Username = "guard";
+                    dlg.Password = "";
+                    Call(f, "UIMainDlg_ButtonConnectServer", null, new GarneNix.SimpleEventArgs(0, 0));
+                });
+                string[] lst = null;
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && (lst = Items(Panel(f, "PanelPtz"), "cbCamera")).Length == 2, 15000), Ui.Run(() => Status(f)));
+                Assert.Equal(new[] { "Parking", "Yard" }, lst);
+            }
+            finally
+            {
+                if (f != null)
+                    Closed(f);
+                Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", null);
+                System.IO.Directory.Delete(dir, true);
             }
         }
 
@@ -251,7 +297,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MouseWheelZoomsAndDragMovesThePtzCameraNotTheFixedOne()
+        public void MouseWheelDragRectangleAndRightClickMoveThePtzCameraNotTheFixedOne()
         {
             MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:1");
             try
@@ -266,14 +312,21 @@ namespace Tests
                 });
                 Assert.True(Ui.WaitFor(() => f.m_nZoomPosRound == 5, 10000), Ui.Run(() => f.m_nZoomPosRound.ToString()));
 
-                // A left drag toward the upper right of the picture turns the camera right and up.
+                // A left drag toward the upper right of the picture turns the camera right and up (60 x 45 degrees a picture).
                 Ui.Run(() =>
                 {
                     Call(f, "UIMainDlg_MousePtzMoveBegin", null, new GarneNix.PositionEventArgs(0, 0, 160, 120, 0, 0, 320, 240));
                     Call(f, "UIMainDlg_MousePtzMove", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
                     Call(f, "UIMainDlg_MousePtzMoveDone", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
                 });
-                Assert.True(Ui.WaitFor(() => f.m_nPanPosRound == 4 && f.m_nTiltPosRound == 4, 10000), Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound));
+                Func<string> ptz = () => Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound + "/" + f.m_nZoomPosRound);
+                Assert.True(Ui.WaitFor(() => ptz() == "24/18/5", 10000), ptz());
+                // A rectangle a quarter of the picture wide, right of and above the centre: centred on it and zoomed 4x;
+                // a right click below left of the centre turns the camera there without zooming.
+                Ui.Run(() => Call(f, "UIMainDlg_WindowRectDrawn", null, new GarneNix.PositionEventArgs(0, 0, 200, 30, 280, 90, 320, 240)));
+                Assert.True(Ui.WaitFor(() => ptz() == "39/29/35", 10000), ptz());
+                Ui.Run(() => Call(f, "UIMainDlg_WindowRightClick", null, new GarneNix.PositionEventArgs(0, 0, 80, 180, 0, 0, 320, 240)));
+                Assert.True(Ui.WaitFor(() => ptz() == "24/18/35", 10000), ptz());
 
                 // The fixed camera "Entrance" does not zoom.
                 Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
@@ -319,6 +372,38 @@ namespace Tests
                 Assert.False(Ui.Run(playback));
                 Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 2)));
                 Assert.True(Ui.Run(playback));
+            }
+            finally
+            {
+                Closed(f);
+            }
+        }
+
+        [Fact]
+        public void SecretStringTypedShowsTheSecretSectionUntilTypedAgain()
+        {
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
+            try
+            {
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
+                // The section's own visibility (its parent panel is not on screen); the string reaches the form
+                // through the application's message filter.
+                Control oSection = Ui.Run(() => (Control)Field(Field(Panel(f, "PanelSettings"), "mainPanelSettingsBtns1"), "panel3"));
+                Func<string> state = () => Ui.Run(() => f.m_bSecretStuffVisible + " " + typeof(Control).GetField("is_visible", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSection));
+                Action type = () => Ui.Run(() =>
+                {
+                    object oFilter = Field(f, "m_pAppMessageFilter");
+                    foreach (char c in "xsecret")
+                    {
+                        object[] args = { Message.Create(f.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) };
+                        oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, args);
+                    }
+                });
+                Assert.Equal("False False", state());
+                type();
+                Assert.Equal("True True", state());
+                type();
+                Assert.Equal("False False", state());
             }
             finally
             {

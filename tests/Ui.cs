@@ -20,7 +20,11 @@ namespace Tests
                 m_invoker = new Control();
                 m_invoker.CreateControl();
                 ready.Set();
-                Application.Run();
+                // A control's exception while messages are pumped is written out, and the loop goes on for the
+                // next test (the failing test sees it through its own checks).
+                Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
+                while (true)
+                    try { Application.Run(); } catch (Exception e) { Console.Error.WriteLine(e); }
             });
             m_thread.IsBackground = true;
             m_thread.SetApartmentState(ApartmentState.STA);
@@ -45,6 +49,14 @@ namespace Tests
             T result = default(T);
             Run(() => { result = func(); });
             return result;
+        }
+
+        // The main client keeps its window, view and camera in its client configuration (bin/client.txt) at each
+        // close: each test starts it from the sample again.
+        public static void SampleClientConfiguration()
+        {
+            string sBin = AppDomain.CurrentDomain.BaseDirectory;
+            System.IO.File.Copy(System.IO.Path.Combine(sBin, "..", "stubs", "client.txt"), System.IO.Path.Combine(sBin, "client.txt"), true);
         }
 
         // Lets queued messages (BeginInvoke posts, paint, timers) run; call from inside Run.

@@ -157,6 +157,7 @@ namespace ElsaLix
 
 			LoadOemSkin();
 			FillConfigButtons();
+			UIMainDlg.ShowSecretSection(m_bSecretStuffVisible);
 			m_oFormPositionManager.RestoreWindowPositionning(this, (CConfigSystemBase*)m_pConfigClientSystem, ref nViewMode, ref nCamIdx);
 			m_nCurrentViewMode = nViewMode;
 			m_nCurrentCamIdx = nCamIdx;
@@ -609,25 +610,28 @@ namespace ElsaLix
 
 		private void UIMainDlg_WindowRectDrawn(object sender, PositionEventArgs e)
 		{
-			const int kAxisRect = 8;
+			const int kAxisRect = 5;
 			Module1.SetCameraTrackArea(m_pMultiServerInstance, m_nCurrentCamIdx, kAxisRect, (int)e.nX1, (int)e.nY1, (int)e.nX2, (int)e.nY2, (int)e.nWidth, (int)e.nHeight);
 			RefreshDisplayWindowClipping(m_nCurrentCamIdx, false);
 		}
 
 		private void UIMainDlg_WindowRightClick(object sender, PositionEventArgs e)
 		{
-			const int kAxisCenter = 7;
+			// A rectangle of no size: the camera turns to the point without zooming.
+			const int kAxisCenter = 5;
 			Module1.SetCameraTrackArea(m_pMultiServerInstance, m_nCurrentCamIdx, kAxisCenter, (int)e.nX1, (int)e.nY1, (int)e.nX1, (int)e.nY1, (int)e.nWidth, (int)e.nHeight);
 		}
 
 		private void UIMainDlg_MousePtzMoveBegin(object sender, PositionEventArgs e)
 		{
+			const int kAxisPress = 7;
+			Module1.SetCameraTrackArea(m_pMultiServerInstance, m_nCurrentCamIdx, kAxisPress, (int)e.nX1, (int)e.nY1, 0, 0, (int)e.nWidth, (int)e.nHeight);
 			RefreshDisplayWindowClipping(m_nCurrentCamIdx, true);
 		}
 
 		private void UIMainDlg_MousePtzMove(object sender, PositionEventArgs e)
 		{
-			const int kAxisMove = 9;
+			const int kAxisMove = 8;
 			Module1.SetCameraTrackArea(m_pMultiServerInstance, m_nCurrentCamIdx, kAxisMove, (int)e.nX1, (int)e.nY1, (int)e.nX2, (int)e.nY2, (int)e.nWidth, (int)e.nHeight);
 		}
 
