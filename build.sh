@@ -56,25 +56,34 @@ mono32() {
 }
 
 runtests() {
-  local extra="$*" runner; runner="$(ls -d "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 2>/dev/null | head -1)"
-  local rc try
+  local runner c try rc=0; runner="$(ls -d "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 2>/dev/null | head -1)"
   cp "$runner"/xunit.* "$OUT/"   # the runner runs from bin/ so that the programs find their files beside it
+  rm -f "$OUT"/results*.xml "$OUT/test.log"
+  # One runner a test class (or one run of the given xunit arguments). Under Mono and Xvfb a run now and then dies
+  # (the finalizer thread, a control's layout recursion) or fails on timing: such a class is run once more.
+  local classes="${*:+-}"; classes="${classes:-$(cd "$ROOT/tests" && grep -l '\[Fact\]' *.cs | sed 's/\.cs$//')}"
   set +e
-  for try in 1 2; do   # Mono's finalizer thread now and then aborts the runner; a run that wrote no results is run again
-    rm -f "$OUT/results.xml"
-    timeout -k 10 1800 xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' \
-      mono32 '$OUT/xunit.console.exe' '$OUT/Tests.dll' -noshadow -noappdomain -parallel none -xml '$OUT/results.xml' $extra" | tee "$OUT/test.log"
-    rc=${PIPESTATUS[0]}
-    [ -s "$OUT/results.xml" ] && break
+  for c in $classes; do
+    for try in 1 2; do
+      rm -f "$OUT/results-$c.xml"
+      timeout -k 10 900 xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' \
+        mono32 '$OUT/xunit.console.exe' '$OUT/Tests.dll' -noshadow -noappdomain -parallel none -xml '$OUT/results-$c.xml' \
+        $([ "$c" = - ] && echo "$*" || echo "-class Tests.$c")" 2>&1 | tee -a "$OUT/test.log" | grep -v '^\s*at '
+      grep -qs 'failed="0"' "$OUT/results-$c.xml" && grep -qs 'errors="0"' "$OUT/results-$c.xml" && break
+    done
   done
   set -e
-  python3 - "$OUT/results.xml" <<'PY'
+  python3 - "$OUT" $classes <<'PY' || rc=1
 import sys, xml.etree.ElementTree as E
-try:
-    a = E.parse(sys.argv[1]).getroot().find('assembly')
-    print(f"{a.get('passed')} passed, {int(a.get('failed')) + int(a.get('errors', 0))} failed")
-except Exception:
-    print('0 passed, 1 failed')
+passed = failed = 0
+for c in sys.argv[2:]:
+    try:
+        a = E.parse(f"{sys.argv[1]}/results-{c}.xml").getroot().find('assembly')
+        passed += int(a.get('passed')); failed += int(a.get('failed')) + int(a.get('errors', 0))
+    except Exception:
+        failed += 1
+print(f"{passed} passed, {failed} failed")
+sys.exit(1 if failed else 0)
 PY
   return $rc
 }

@@ -20,11 +20,11 @@ namespace Tests
                 m_invoker = new Control();
                 m_invoker.CreateControl();
                 ready.Set();
-                // A control's exception while messages are pumped is written out, and the loop goes on for the
-                // next test (the failing test sees it through its own checks).
-                Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
+                // A control's exception while messages are pumped is written out in a line, and the loop goes on for
+                // the next test (the failing test sees it through its own checks).
+                Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception.GetType().Name + ": " + e.Exception.Message);
                 while (true)
-                    try { Application.Run(); } catch (Exception e) { Console.Error.WriteLine(e); }
+                    try { Application.Run(); } catch (Exception e) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message); }
             });
             m_thread.IsBackground = true;
             m_thread.SetApartmentState(ApartmentState.STA);
