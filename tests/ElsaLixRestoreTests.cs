@@ -29,11 +29,7 @@ namespace Tests
         [Fact]
         public void WindowPositionViewAndCameraAreRestoredAtTheNextStart()
         {
-            // The client configuration in a temporary installed path, for this test only.
-            string dir = Path.Combine(Path.GetTempPath(), "h006restore_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "client.txt"), Path.Combine(dir, "client.txt"));
-            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", dir);
+            string dir = Ui.OwnClientConfiguration();
             Rectangle bounds = new Rectangle(120, 90, 760, 520);
             try
             {
@@ -67,8 +63,7 @@ namespace Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", null);
-                Directory.Delete(dir, true);
+                Ui.DropOwnClientConfiguration(dir);
             }
         }
     }

@@ -103,16 +103,6 @@ namespace Tests
             Ui.Run(() => { f.Close(); Ui.Pump(300); f.Close(); Ui.Pump(300); if (!f.IsDisposed) f.Dispose(); });
         }
 
-        // The client configuration in a temporary installed path, for this test only.
-        static string Settings()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "h006setup_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "client.txt"), Path.Combine(dir, "client.txt"));
-            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", dir);
-            return dir;
-        }
-
         static void Setup(MainForm f, Action<LocalSetupDlg> act)
         {
             Answer<LocalSetupForm>(form => act(Find<LocalSetupDlg>(form)));
@@ -122,7 +112,7 @@ namespace Tests
         [Fact]
         public void ClientSetupEditsServersGroupsAndDisplayKeptAtNextStart()
         {
-            string dir = Settings();
+            string dir = Ui.OwnClientConfiguration();
             string[] expected = { "Second", "Renamed", "Yard", "Lobby" };
             try
             {
@@ -216,8 +206,7 @@ namespace Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", null);
-                Directory.Delete(dir, true);
+                Ui.DropOwnClientConfiguration(dir);
             }
         }
 

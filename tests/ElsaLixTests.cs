@@ -204,12 +204,10 @@ namespace Tests
         public void LogOnToAGroupOfTheClientConfigurationShowsItsCamerasOnly()
         {
             // A group "Outside" in a client configuration of its own: the server with the group's own log-on, cameras 1 and 3.
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "h006group_" + Guid.NewGuid().ToString("N"));
+            string dir = Ui.OwnClientConfiguration();
             Func<string, int, string> hex = (t, n) => BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes(t.PadRight(n, '\0'))).Replace("-", "");
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.WriteAllLines(System.IO.Path.Combine(dir, "client.txt"), new[] { "server=Stub Server|0|127.0.0.1|5000|admin|admin",
+            System.IO.File.AppendAllLines(System.IO.Path.Combine(dir, "client.txt"), new[] {
                 "group=" + hex("Outside", 8), "groupserver=" + hex("\0\0\0\0admin", 260) + hex("admin", 6), "groupcamera=0000000001000000", "groupcamera=0000000003000000" });
-            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", dir);
             MainForm f = null;
             try
             {
@@ -231,8 +229,7 @@ namespace Tests
             {
                 if (f != null)
                     Closed(f);
-                Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", null);
-                System.IO.Directory.Delete(dir, true);
+                Ui.DropOwnClientConfiguration(dir);
             }
         }
 

@@ -53,10 +53,27 @@ namespace Tests
 
         // The main client keeps its window, view and camera in its client configuration (bin/client.txt) at each
         // close: each test starts it from the sample again.
+        static string SampleClient { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "client.txt"); } }
+
         public static void SampleClientConfiguration()
         {
-            string sBin = AppDomain.CurrentDomain.BaseDirectory;
-            System.IO.File.Copy(System.IO.Path.Combine(sBin, "..", "stubs", "client.txt"), System.IO.Path.Combine(sBin, "client.txt"), true);
+            System.IO.File.Copy(SampleClient, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "client.txt"), true);
+        }
+
+        // A client configuration for one test only (a copy of the sample) in a temporary installed path; Drop ends it.
+        public static string OwnClientConfiguration()
+        {
+            string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(sDir);
+            System.IO.File.Copy(SampleClient, System.IO.Path.Combine(sDir, "client.txt"));
+            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", sDir);
+            return sDir;
+        }
+
+        public static void DropOwnClientConfiguration(string sDir)
+        {
+            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", null);
+            System.IO.Directory.Delete(sDir, true);
         }
 
         // Lets queued messages (BeginInvoke posts, paint, timers) run; call from inside Run.
