@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 public unsafe partial class CVstConfigForm
 {
-    private bool m_bAccessLostHandled;
+    private bool m_bLossHandled;   // a lost access or connection was reported (once)
 
     // Notifications of the system connection arrive on the SDK's thread; the delegate stays
     // referenced here as long as the connection may call it.
@@ -186,14 +186,14 @@ public unsafe partial class CVstConfigForm
         while (!pForm.m_bThreadStop)
         {
             pForm.UpdatingExecute();
-            if (pForm.m_bAccessLost && !pForm.m_bAccessLostHandled)
+            if (pForm.m_bAccessLost && !pForm.m_bLossHandled)
             {
-                pForm.m_bAccessLostHandled = true;
+                pForm.m_bLossHandled = true;
                 pForm.ExecuteConfigAccessLost(new GarneNix.SimpleEventArgs(false, false), true);
             }
-            else if (!pForm.m_bAccessLostHandled && !Module1.VSCbIsConnected(pForm.m_pSystemConnection->pSystemConnection))
+            else if (!pForm.m_bLossHandled && !Module1.VSCbIsConnected(pForm.m_pSystemConnection->pSystemConnection))
             {
-                pForm.m_bAccessLostHandled = true;
+                pForm.m_bLossHandled = true;
                 pForm.ExecuteConnectionLost(new GarneNix.SimpleEventArgs(false, false), true);
             }
             Thread.Sleep(100);
