@@ -720,11 +720,11 @@ namespace GalraRo
 
 			pictureBox1.Location = oPictureBox1Rect.Location;
 			pictureBox1.Size = oPictureBox1Rect.Size;
-			pictureBox1.Visible = true;
+			pictureBox1.Visible = !oPictureBox1Rect.IsEmpty;
 
 			pictureBox2.Location = oPictureBox2Rect.Location;
 			pictureBox2.Size = oPictureBox2Rect.Size;
-			pictureBox2.Visible = true;
+			pictureBox2.Visible = !oPictureBox2Rect.IsEmpty;
 
 		}
 		/// <summary>
@@ -771,11 +771,11 @@ namespace GalraRo
 
 			pictureBox1.Location = oPictureBox1Rect.Location;
 			pictureBox1.Size = oPictureBox1Rect.Size;
-			pictureBox1.Visible = true;
+			pictureBox1.Visible = !oPictureBox1Rect.IsEmpty;
 
 			pictureBox2.Location = oPictureBox2Rect.Location;
 			pictureBox2.Size = oPictureBox2Rect.Size;
-			pictureBox2.Visible = true;
+			pictureBox2.Visible = !oPictureBox2Rect.IsEmpty;
 
 		}
 		/// <summary>
