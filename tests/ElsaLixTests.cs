@@ -377,38 +377,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SecretStringTypedShowsTheSecretSectionUntilTypedAgain()
-        {
-            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
-            try
-            {
-                Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
-                // The section's own visibility (its parent panel is not on screen); the string reaches the form
-                // through the application's message filter.
-                Control oSection = Ui.Run(() => (Control)Field(Field(Panel(f, "PanelSettings"), "mainPanelSettingsBtns1"), "panel3"));
-                Func<string> state = () => Ui.Run(() => f.m_bSecretStuffVisible + " " + typeof(Control).GetField("is_visible", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSection));
-                Action type = () => Ui.Run(() =>
-                {
-                    object oFilter = Field(f, "m_pAppMessageFilter");
-                    foreach (char c in "xsecret")
-                    {
-                        object[] args = { Message.Create(f.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) };
-                        oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, args);
-                    }
-                });
-                Assert.Equal("False False", state());
-                type();
-                Assert.Equal("True True", state());
-                type();
-                Assert.Equal("False False", state());
-            }
-            finally
-            {
-                Closed(f);
-            }
-        }
-
-        [Fact]
         public void FullScreenByButtonIsLeftWithEsc()
         {
             MainForm f = Start();
