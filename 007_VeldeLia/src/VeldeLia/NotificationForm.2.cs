@@ -423,7 +423,7 @@ namespace VeldeLia
 
 		/// <summary>
 		/// Starts the main client (ElsaLix, beside this program) on the server and camera of the
-		/// event: -sn name, -ad address, -po port, -un user, -pa password, -dc camera.
+		/// event: -sn name, -ad address, -po port, -un user, -pa password, -dc camera (if any).
 		/// </summary>
 		private unsafe void UINotificationDlg1_OpenWithClient(object sender, GarneNix.SimpleEventArgs e)
 		{
@@ -436,7 +436,10 @@ namespace VeldeLia
 			if (Module1.aae(m_pNotifMultiServerInstance, (int)e.nParam1, &oConnInfo) && Module1.aad(m_pNotifMultiServerInstance, (int)e.nParam1, pServerName, DorrezoDllMgdVars.TEXT_MAX))
 			{
 				oArguments = "\"-sn:" + new string(pServerName) + "\" \"-ad:" + new string((sbyte*)(pConnInfo + 1)) + "\" \"-po:" + *(int*)(pConnInfo + 260)
-					+ "\" \"-un:" + new string((sbyte*)(pConnInfo + 264)) + "\" \"-pa:" + new string((sbyte*)(pConnInfo + 520)) + "\" \"-dc:" + e.nParam2 + "\"";
+					+ "\" \"-un:" + new string((sbyte*)(pConnInfo + 264)) + "\" \"-pa:" + new string((sbyte*)(pConnInfo + 520)) + "\"";
+				// A server opened from the list has no camera (-1): the main client starts on the server only.
+				if (e.nParam2 > -1)
+					oArguments += " \"-dc:" + e.nParam2 + "\"";
 			}
 			WrapperDll.FreeVar((void*)pServerName);
 
