@@ -85,7 +85,7 @@ namespace VeldeLia
 			// 
 			this.UINotificationDlg1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(99)))), ((int)(((byte)(99)))), ((int)(((byte)(99)))));
 			this.UINotificationDlg1.Font = new System.Drawing.Font("Tahoma", 9.75F);
-			this.UINotificationDlg1.Location = new System.Drawing.Point(21, 15);
+			this.UINotificationDlg1.Location = new System.Drawing.Point(0, 0);
 			this.UINotificationDlg1.Name = "UINotificationDlg1";
 			this.UINotificationDlg1.Size = new System.Drawing.Size(755, 418);
 			this.UINotificationDlg1.TabIndex = 0;
