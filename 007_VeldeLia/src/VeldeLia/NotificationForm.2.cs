@@ -286,7 +286,12 @@ namespace VeldeLia
 			int nServerCount;
 
 			while (Module1.zz(m_pNotifMultiServerInstance, &nServerNo, &nState))
+			{
 				UINotificationDlg1.ServerListSetState(nServerNo, nState);
+				// A server connected again: the videos that lost their connection are reopened.
+				if (nState == 1)
+					ValidateCameraConnections();
+			}
 
 			if (Module1.aaa(m_pNotifMultiServerInstance, &nConnectedCount, &nServerCount))
 				UINotificationDlg1.SetConnectionCount(nConnectedCount, nServerCount);
