@@ -115,6 +115,19 @@ static long long ParseUtc(const char *s)
     return (long long)timegm(&tm) * 10000000LL + EPOCH_TICKS;
 }
 
+/* one event line, after its kind */
+static void ReadEvent(char *p)
+{
+    EVENT *e = &S.ev[S.nEv++];
+    e->utc = ParseUtc(NextField(&p));
+    e->cam = atoi(NextField(&p));
+    e->evt = atoi(NextField(&p));
+    e->sub = atoi(NextField(&p));
+    e->duration = atoi(NextField(&p));
+    Put(e->text, sizeof(e->text), NextField(&p));
+    e->cam2 = p ? atoi(NextField(&p)) : -1;   /* optional 8th field: second camera of the event */
+}
+
 /* reads the server file; again whenever STUB_SERVER names another file (a test may switch servers) */
 static void LoadServer(void)
 {
@@ -173,16 +186,7 @@ static void LoadServer(void)
             S.out[S.nOut++].type = atoi(NextField(&p));
         }
         else if (!strcmp(kind, "event") && S.nEv < 256)
-        {
-            EVENT *e = &S.ev[S.nEv++];
-            e->utc = ParseUtc(NextField(&p));
-            e->cam = atoi(NextField(&p));
-            e->evt = atoi(NextField(&p));
-            e->sub = atoi(NextField(&p));
-            e->duration = atoi(NextField(&p));
-            Put(e->text, sizeof(e->text), NextField(&p));
-            e->cam2 = p ? atoi(NextField(&p)) : -1;   /* optional 8th field: second camera of the event */
-        }
+            ReadEvent(p);
         else if (!strcmp(kind, "config"))
         {
             const char *c = NextField(&p);
@@ -687,6 +691,23 @@ API int VSCSetAlarmPinState(int h, int nPin, int nType, BOOL8 bState)
     return ret;
 }
 
+/* (lock held) the server file's event lines as they are now: an event line added to the file while clients are
+ * connected is handed to each of them as a new notification (lines are taken as appended) */
+static void ReloadEvents(void)
+{
+    char line[1024];
+    FILE *f = fopen(S.path, "r");
+    if (f == NULL) return;
+    S.nEv = 0;
+    while (fgets(line, sizeof(line), f))
+    {
+        char *p = line;
+        line[strcspn(line, "\r\n")] = 0;
+        if (!strcmp(NextField(&p), "event") && S.nEv < 256) ReadEvent(p);
+    }
+    fclose(f);
+}
+
 /* hands out the server file's recorded events once each, oldest first; layout as the notification client reads it:
  * +0 FILETIME (UTC), +8 int64 event bit mask, +16 sub event, +20 camera, +24 second camera (-1 unless the event line has an 8th field), +28 duration (s),
  * +32 pre-buffer (s) */
@@ -695,6 +716,7 @@ API int VSCGetLastNotification(int h, char *p)
     OBJ *o;
     BOOL8 ok = 0;
     pthread_mutex_lock(&g_lock);
+    ReloadEvents();
     if ((o = OpenObj(h, K_VSC)) != NULL && p && o->nNextEvent < S.nEv)
     {
         EVENT *e = &S.ev[o->nNextEvent++];
