@@ -10,6 +10,7 @@ namespace Tests
     {
         static Thread m_thread;
         static Control m_invoker;
+        static Exception m_failure;     // a control's exception while messages were pumped, for the running test
 
         static void Start()
         {
@@ -20,11 +21,11 @@ namespace Tests
                 m_invoker = new Control();
                 m_invoker.CreateControl();
                 ready.Set();
-                // A control's exception while messages are pumped is written out in a line, and the loop goes on for
-                // the next test (the failing test sees it through its own checks).
-                Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception.GetType().Name + ": " + e.Exception.Message);
+                // A control's exception while messages are pumped is kept for the running test, which its next Run
+                // fails, and the loop goes on for the next test.
+                Application.ThreadException += (s, e) => m_failure = e.Exception;
                 while (true)
-                    try { Application.Run(); } catch (Exception e) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message); }
+                    try { Application.Run(); } catch (Exception e) { m_failure = e; }
             });
             m_thread.IsBackground = true;
             m_thread.SetApartmentState(ApartmentState.STA);
@@ -39,6 +40,8 @@ namespace Tests
             m_invoker.Invoke((MethodInvoker)delegate
             {
                 try { action(); } catch (Exception e) { failure = e; }
+                failure = failure ?? m_failure;
+                m_failure = null;
             });
             if (failure != null)
                 throw new Exception(failure.GetType().Name + ": " + failure.Message, failure);
@@ -51,21 +54,28 @@ namespace Tests
             return result;
         }
 
-        // The main client keeps its window, view and camera in its client configuration (bin/client.txt) at each
-        // close: each test starts it from the sample again.
+        // The main client keeps its window, view and camera in its client configuration at each close: each test
+        // starts it from a fresh copy of the sample in the test run's own installed path (bin/client.txt stays as
+        // built), unless the test has a configuration of its own.
         static string SampleClient { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "client.txt"); } }
+        static readonly string m_sSampleDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
 
         public static void SampleClientConfiguration()
         {
-            System.IO.File.Copy(SampleClient, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "client.txt"), true);
+            string sDir = Environment.GetEnvironmentVariable("STUB_INSTALLED_PATH");
+            if (sDir == null || sDir == m_sSampleDir) Fresh(m_sSampleDir);
         }
 
         // A client configuration for one test only (a copy of the sample) in a temporary installed path; Drop ends it.
         public static string OwnClientConfiguration()
         {
-            string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
+            return Fresh(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N")));
+        }
+
+        static string Fresh(string sDir)
+        {
             System.IO.Directory.CreateDirectory(sDir);
-            System.IO.File.Copy(SampleClient, System.IO.Path.Combine(sDir, "client.txt"));
+            System.IO.File.Copy(SampleClient, System.IO.Path.Combine(sDir, "client.txt"), true);
             Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", sDir);
             return sDir;
         }
