@@ -95,6 +95,6 @@ case "${1:-test}" in
   runtests) shift; runtests "$@" ;;
   start) shift; prog="$1"; shift; install
     if [ -n "$DISPLAY" ]; then mono32 "$OUT/$prog.exe" "$@"; else
-      xvfb-run -a bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' mono32 '$OUT/$prog.exe' $*"; fi ;;
+      xvfb-run -a bash -c "$(declare -f mono32); RT='$RT' OUT='$OUT' ROOT='$ROOT' mono32 '$OUT/$prog.exe' \"\$@\"" - "$@"; fi ;;
   *) echo "usage: $0 [install|build|test|start <program> [args]]"; exit 2 ;;
 esac
