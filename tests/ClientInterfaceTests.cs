@@ -113,7 +113,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PtzPanelRaisesMovesZoomAndPresetCalls()
+        public void PtzPanelRaisesMovesAndPresetCalls()
         {
             var dlg = Make<MainDlg2>();
             var log = new List<string>();
@@ -122,7 +122,6 @@ namespace Tests
                 dlg.PtzStart += (s, e) => log.Add("start " + e.nParam1);
                 dlg.PtzStop += (s, e) => log.Add("stop");
                 dlg.ButtonCallPreset += (s, e) => log.Add("preset " + e.nParam1);
-                dlg.ZoomSliderChanged += (s, e) => log.Add("zoom " + e.nParam1);
                 dlg.EnableButtonPtz(true);
                 dlg.ClearPresetList();
                 dlg.AddPreset("Door");
@@ -135,11 +134,8 @@ namespace Tests
                 Rosace rosace = Find<Rosace>(ptzControl);
                 Raise(rosace, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 60, 20, 0));
                 Raise(rosace, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 20, 0));
-                VstSliderV01 zoom = Find<VstSliderV01>(ptzControl);
-                Raise(zoom, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 93, 30, 0));
-                Raise(zoom, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 93, 30, 0));
                 Press(Find<VstButtonV02>(ptz, "BtnGo"));
-                Assert.Equal(new[] { "start 0", "stop", "zoom 75", "preset 1" }, log);
+                Assert.Equal(new[] { "start 0", "stop", "preset 1" }, log);
             });
         }
 

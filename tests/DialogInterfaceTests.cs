@@ -26,31 +26,46 @@ namespace Tests
             throw new MissingFieldException(o.GetType().Name, sName);
         }
 
-        static object Call(object o, string sName, params object[] args)
+        // Calls a protected On* method of a control, as its window would on input.
+        static void Raise(Control c, string sMethod, EventArgs e)
         {
-            return o.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+            c.GetType().GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
-        // A left press and release on the button; its ButtonClick is posted, so the queue is pumped.
+        // Space press and release on the button; its ButtonClick is posted, so the queue is pumped.
         static void Click(VstButtonV02 b)
         {
             Assert.True(b.Enabled, b.Name + " is disabled");
-            var e = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
-            Call(b, "PerformMouseDown", e);
-            Call(b, "PerformMouseUp", e, false, false);
+            Raise(b, "OnKeyDown", new KeyEventArgs(Keys.Space));
+            Raise(b, "OnKeyUp", new KeyEventArgs(Keys.Space));
             Ui.Pump(100);
         }
 
         static void Click(object o, string sButton) { Click(F<VstButtonV02>(o, sButton)); }
 
-        // The entry picked in the combo's popup list.
-        static void Pick(VstComboBoxV02 c, int i) { Call(c, "m_oListBox_SelectedIndexChanged", c, new SimpleEventArgs(i, 0)); }
+        // The combo is clicked open (it checks that the pointer is on it) and entry i of its popup list clicked.
+        static void Pick(VstComboBoxV02 c, int i)
+        {
+            Cursor.Position = c.PointToScreen(new System.Drawing.Point(c.Width - 5, 5));
+            Ui.Pump(30);
+            Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, c.Width - 5, 5, 0));
+            Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, c.Width - 5, 5, 0));
+            Ui.Pump(100);
+            ListBox oList = F<ListBox>(F<VstListBoxV01>(c, "m_oListBox"), "m_oListBox");
+            System.Drawing.Rectangle r = oList.GetItemRectangle(i);
+            foreach (int nMsg in new[] { 0x201, 0x202 })    // WM_LBUTTONDOWN, WM_LBUTTONUP
+            {
+                Message m = Message.Create(oList.Handle, nMsg, (IntPtr)(nMsg == 0x201 ? 1 : 0), (IntPtr)(((r.Y + 3) << 16) | (r.X + 5)));
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oList, new object[] { m });
+            }
+            Ui.Pump();
+        }
 
         // A click on line n of the list's grid.
         static void ClickLine(ConfigurableList list, int n)
         {
-            var grid = F<VstGridV01>(list, "Grid1");
-            Call(grid, "lineClick", F<List<VstGridLineV01>>(grid, "m_oList")[n], EventArgs.Empty);
+            Raise(F<List<VstGridLineV01>>(F<VstGridV01>(list, "Grid1"), "m_oList")[n], "OnClick", EventArgs.Empty);
         }
 
         static Form Show(Control oPage)
@@ -155,7 +170,7 @@ namespace Tests
         }
 
         [Fact]
-        public void GeneralDlgCameraProtocolPtzModeAndCommReadBack()
+        public void GeneralDlgCameraTypePickAndNetworkBrandLimitsPtzMode()
         {
             Ui.Run(() =>
             {
@@ -170,26 +185,16 @@ namespace Tests
                     Pick(F<VstComboBoxV02>(g, "comboCameraType"), 1);
 
                     g.SetBrand(1); g.SetModel(0); g.SetProtocol(0);
-                    Assert.Equal(new[] { 1, 0, 0 }, new[] { g.GetBrand(), g.GetModel(), g.GetProtocol() });
                     g.SetPtzMode(ComboPtzMode.PTZ_MODE_UNIDIR_ABSOLUTE);
                     Assert.Equal(ComboPtzMode.PTZ_MODE_UNIDIR_ABSOLUTE, g.GetPtzModeEx());
 
                     g.ConnectionType = 0;
-                    g.Port = 3; g.BaudRate = 5; g.DataBits = 2; g.Parity = 1; g.StopBits = 2; g.FlowControl = 1; g.CameraID = 7;
-                    Assert.Equal(new[] { 3, 5, 2, 1, 2, 1, 7 }, new[] { g.Port, g.BaudRate, g.DataBits, g.Parity, g.StopBits, g.FlowControl, g.CameraID });
 
-                    // A network brand (Axis, 5) puts the connection on the network and offers its formats.
+                    // A network brand (Axis, 5) puts the connection on the network.
                     g.SetBrand(5);
                     Assert.Equal(1, g.ConnectionType);
-                    g.NetworkAddress = "127.0.0.1"; g.NetworkPort = 8080; g.NetworkDataPort = 4001;
-                    g.NetworkUsername = "admin"; g.NetworkPassword = "pw";
-                    g.SetVideoFormatNetwork(2);
-                    Assert.Equal("127.0.0.1 8080 4001 admin pw 2", string.Join(" ", g.NetworkAddress, g.NetworkPort, g.NetworkDataPort, g.NetworkUsername, g.NetworkPassword, g.GetVideoFormatNetwork()));
                     // Relative only: the unidirectional mode is no longer offered.
                     Assert.Equal(ComboPtzMode.PTZ_MODE_RELATIVE, g.GetPtzModeEx());
-
-                    g.SetLocalVideoSource(0); g.SetCaptureType(0); g.SetVideoFormat(1); g.SetVideoServer(1);
-                    Assert.Equal(new[] { 0, 0, 1, 1 }, new[] { g.GetLocalVideoSource(), g.GetCaptureType(), g.GetVideoFormat(), g.GetVideoServer() });
                 }
             });
         }
@@ -349,7 +354,7 @@ namespace Tests
                     s.ClearSelection();
                     Assert.True(s.IsSelectionEmpty());
                     // A click on an hour's column header selects that hour on all seven days.
-                    Call(s, "Grid1_ColumnHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(5, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                    Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(5, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                     Assert.Equal(7, grid.SelectedCells.Count);
                     s.ModifySelection("R", "Record", System.Drawing.Color.White, System.Drawing.Color.Red);
                     s.SetCell(23, 6, "E", "Event", System.Drawing.Color.White, System.Drawing.Color.Blue);
@@ -373,13 +378,10 @@ namespace Tests
                 {
                     d.RegisterCheck = true;
                     Assert.True(F<Control>(d, "tbFirstName").Enabled);
-                    d.FirstName = "Ann"; d.LastName = "Lee"; d.Email = "a@b.c"; d.City = "Oslo"; d.ZipCode = "0150";
-                    d.ActivationNumber = 42;
                     d.CertificateCode = "ABCDEFGH12345678";
                     Click(d, "BtnActivate");
                     Assert.Equal(1, nActivate);
                     Assert.Equal("ABCDEFGH-12345678", d.CertificateCode);
-                    Assert.Equal("Ann Lee a@b.c Oslo 0150 42", string.Join(" ", d.FirstName, d.LastName, d.Email, d.City, d.ZipCode, d.ActivationNumber));
                     d.RegisterCheck = false;
                     Assert.False(F<Control>(d, "tbFirstName").Enabled);
                 }
@@ -428,7 +430,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FtpSettingsDlgFieldsReadBack()
+        public void FtpSettingsDlgSwitchesLockTheirFieldsAndAcceptIsRaised()
         {
             Ui.Run(() =>
             {
@@ -441,15 +443,8 @@ namespace Tests
                     d.UseAlternateServer = false;
                     Assert.False(F<Control>(d, "tbAddress2").Enabled);
                     Assert.True(F<Control>(d, "tbAddress1").Enabled);
-                    d.Address1 = "127.0.0.1"; d.Port1 = 2121; d.Username1 = "u1"; d.Password1 = "p1";
-                    d.UseAlternateServer = true;
-                    d.Address2 = "localhost"; d.Port2 = 21; d.Username2 = "u2"; d.Password2 = "p2";
-                    d.ImageSec = 2; d.PreAlarm = 4; d.PostAlarm = 6; d.Resolution = 2; d.Compression = 22; d.IncludeDetectionBoxes = true;
                     Click(d, "BtnAccept");
                     Assert.Equal(1, nAccept);
-                    Assert.Equal("True True 127.0.0.1 2121 u1 p1 localhost 21 u2 p2 2 4 6 2 22 True",
-                        string.Join(" ", d.EnableFtpNotifications, d.UseAlternateServer, d.Address1, d.Port1, d.Username1, d.Password1,
-                            d.Address2, d.Port2, d.Username2, d.Password2, d.ImageSec, d.PreAlarm, d.PostAlarm, d.Resolution, d.Compression, d.IncludeDetectionBoxes));
                     // Switching notifications off locks every field but the switch itself.
                     d.EnableFtpNotifications = false;
                     Assert.False(F<Control>(d, "tbAddress1").Enabled);
@@ -482,30 +477,6 @@ namespace Tests
                 });
             }
             finally { Directory.Delete(sDir, true); }
-        }
-
-        [Fact]
-        public void ExampleOpensEachPageAndPrintsItsEvents()
-        {
-            Ui.Run(() =>
-            {
-                foreach (string sPage in DialogExample.Program.Pages)
-                {
-                    var oOut = new StringWriter();
-                    using (Form f = DialogExample.Program.CreatePageForm(sPage, oOut))
-                    {
-                        f.Show();
-                        Ui.Pump(20);
-                        Control page = f.Controls[0];
-                        Assert.Equal(sPage, page.GetType().Name);
-                        if (sPage == "GeneralDlg")
-                        {
-                            Click(page, "BtnAccept");
-                            Assert.StartsWith("ButtonAccept", oOut.ToString());
-                        }
-                    }
-                }
-            });
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using ElsaLix;
 using Xunit;
 
@@ -15,9 +18,28 @@ namespace Tests
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        static MainForm Start()
+        static MainForm Start(bool bLogOn = false)
         {
-            return Ui.Run(() => { MainForm o = new MainForm(false, "", "", "", "", "", ""); o.Show(); return o; });
+            return Ui.Run(() => { MainForm o = bLogOn ? new MainForm(true, "Stub Server", "127.0.0.1", "5000", "admin", "admin", "") : new MainForm(false, "", "", "", "", "", ""); o.Show(); return o; });
+        }
+
+        // Space press and release on a button of the main panel; its click is posted, so pump.
+        static void Press(MainForm f, string sButton)
+        {
+            Control b = All((Control)Field(f, "UIMainDlg")).First(c => c.Name == sButton);
+            foreach (string sMethod in new[] { "OnKeyDown", "OnKeyUp" })
+                b.GetType().GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(KeyEventArgs) }, null)
+                    .Invoke(b, new object[] { new KeyEventArgs(Keys.Space) });
+            Ui.Pump();
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
         }
 
         static void Closed(MainForm f)
@@ -33,13 +55,16 @@ namespace Tests
             Rectangle bounds = new Rectangle(120, 90, 760, 520);
             try
             {
-                MainForm f = Start();
+                MainForm f = Start(true);
                 try
                 {
-                    // Multi view with camera 2 picked, the window moved and resized.
+                    // Multi view with camera 2 picked by the panel's buttons, the window moved and resized.
+                    Assert.True(Ui.WaitFor(() => ((ClientInterface.MainDlg2)Field(f, "UIMainDlg")).Status == "Connected", 15000));
                     Ui.Run(() =>
                     {
-                        f.GetType().GetMethod("UIMainDlg_ViewChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new GarneNix.SimpleEventArgs(1, 2) });
+                        Press(f, "BtnSplit4");
+                        Press(f, "BtnViewModeRight");
+                        Press(f, "BtnViewModeRight");
                         f.Bounds = bounds;
                     });
                     Assert.True(Ui.WaitFor(() => f.Bounds == bounds), Ui.Run(() => f.Bounds.ToString()));

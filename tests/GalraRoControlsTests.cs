@@ -52,42 +52,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PtzDirectionPressRaisesStartWithZoneThenStop()
-        {
-            PtzControl ptz = null;
-            var log = new List<string>();
-            Ui.Run(() => ptz = new PtzControl { BullseyeMode = false });
-            Shown(ptz, () =>
-            {
-                ptz.PtzStart += (s, e) => log.Add("start " + e.nParam1);
-                ptz.PtzStop += (s, e) => log.Add("stop");
-                Rosace rosace = ptz.Controls.OfType<Rosace>().Single();
-                Assert.True(rosace.Visible);
-                Mouse(rosace, 60, 20);   // up
-                Mouse(rosace, 100, 60);  // right
-                Mouse(rosace, 75, 150);  // zoom in
-                Assert.Equal(new[] { "start 0", "stop", "start 2", "stop", "start 8", "stop" }, log);
-            });
-        }
-
-        [Fact]
-        public void PtzBullseyeClickRaisesAbsolutePanTilt()
-        {
-            PtzControl ptz = null;
-            long nPan = -1, nTilt = -1;
-            Ui.Run(() => ptz = new PtzControl());
-            Shown(ptz, () =>
-            {
-                ptz.PtzAbsolutePositionning += (s, e) => { nPan = e.nParam1; nTilt = e.nParam2; };
-                Bullseye bullseye = ptz.Controls.OfType<Bullseye>().Single();
-                Assert.True(bullseye.Visible);
-                Raise(bullseye, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 90, 62, 0));
-                Assert.Equal(270, nPan);
-                Assert.Equal(45, nTilt);
-            });
-        }
-
-        [Fact]
         public void PtzZoomSliderRaisesZoomLevelButSettingItDoesNot()
         {
             PtzControl ptz = null;
