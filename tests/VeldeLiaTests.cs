@@ -85,15 +85,17 @@ namespace Tests
             return Ui.WaitFor(() => ServerRows(f, out string s).Length == nRows && s.EndsWith(" " + sCount), 15000);
         }
 
+        // This run's own folder for the copies the tests change (other runs may share the machine).
+        static readonly string m_sDir = Path.Combine(Path.GetTempPath(), "VeldeLiaTests_" + Guid.NewGuid().ToString("N"));
+
         // The form as Module1.main starts it; the CMS list (cms.txt) is a copy, as closing saves the window position.
         static NotificationForm Started(bool bFreshCms = true)
         {
-            string sDir = Path.Combine(Path.GetTempPath(), "VeldeLiaTests");
-            Directory.CreateDirectory(sDir);
+            Directory.CreateDirectory(m_sDir);
             if (bFreshCms)
                 File.Copy(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("STUB_SERVER")), "cms.txt"),
-                    Path.Combine(sDir, "cms.txt"), true);
-            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", sDir);
+                    Path.Combine(m_sDir, "cms.txt"), true);
+            Environment.SetEnvironmentVariable("STUB_INSTALLED_PATH", m_sDir);
             return Ui.Run(() => { NotificationForm o = new NotificationForm(); o.Show(); return o; });
         }
 
@@ -108,7 +110,7 @@ namespace Tests
         static Action OwnServer(string sExtra, out string sCopy)
         {
             string sServer = Environment.GetEnvironmentVariable("STUB_SERVER");
-            sCopy = Path.Combine(Path.GetTempPath(), "VeldeLiaTests", "server", "server.txt");
+            sCopy = Path.Combine(m_sDir, "server", "server.txt");
             Directory.CreateDirectory(Path.GetDirectoryName(sCopy));
             File.Copy(Path.Combine(Path.GetDirectoryName(sServer), "cms.txt"), Path.Combine(Path.GetDirectoryName(sCopy), "cms.txt"), true);
             File.WriteAllText(sCopy, File.ReadAllText(sServer) + sExtra);
@@ -256,8 +258,8 @@ namespace Tests
             Ui.Run(() => Press(Named(Dlg(f), "playerButtons1"), sButton, nTimes));
         }
 
-        // Player buttons: the selected event's video stands paused; fast forward (x8 after three presses), rewind and
-        // play move its time.
+        // Player buttons: the selected event's video stands paused; fast forward and rewind (x8 after three presses each)
+        // and play move its time.
         [Fact]
         public void PlaybackButtonsPauseForwardAndReverseTheEventVideo()
         {
@@ -270,8 +272,9 @@ namespace Tests
                 Player(f, "BtnFfwd2", 3);
                 double nForward = PlaybackSeconds(f, 2000);
                 Assert.True(nForward > nPaused + 5, nPaused + " -> " + nForward);
-                Player(f, "BtnRew2");
-                Assert.True(PlaybackSeconds(f, 2000) < nForward, "reverse");
+                Player(f, "BtnRew2", 3);
+                double nReverse = PlaybackSeconds(f, 2000);
+                Assert.True(nReverse < nForward, nForward + " -> " + nReverse);
                 Player(f, "BtnPlay2");
                 double nPlay = PlaybackSeconds(f, 1000);
                 Assert.InRange(PlaybackSeconds(f, 2000) - nPlay, 1, 4);
