@@ -477,7 +477,7 @@ namespace ElsaLix
 			CUserPermissionManager* pPermissions = (CUserPermissionManager*)Module1.@new(168u);
 			Module1.memset(pPermissions, 0, 168u);
 			Module1.UpdateCameraPermissions(m_pMultiServerInstance, nCamIdx, pPermissions);
-			bool bPtz = Module1.HasGlobalBits2And8(pPermissions, nCamIdx) && Module1.GetCameraState(m_pMultiServerInstance, nCamIdx) > 0;
+			bool bPtz = Module1.HasGlobalBits2And8(pPermissions, nCamIdx) && Module1.GetCameraState(m_pMultiServerInstance, nCamIdx) == 1;
 			UIMainDlg.EnablePtzControls(nCamIdx, bPtz, bPtz);
 			UIMainDlg.EnableButtonManual(bPtz);
 			UIMainDlg.EnableMousePtz(nCamIdx, bPtz);
