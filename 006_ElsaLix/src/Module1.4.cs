@@ -452,7 +452,7 @@ internal partial class Module1
         int nServerNo = *(int*)((byte*)instance + 17316 + nCamIdx * 8);
         // Only the server number is needed here, since the count is asked of the whole server
         // rather than one camera.
-        int result = GetInputCountLocked(*(CServerInstance**)((byte*)instance + 34084 + nServerNo * 4));
+        int result = GetOutputCountLocked(*(CServerInstance**)((byte*)instance + 34084 + nServerNo * 4));
         ReleaseSemaphore(*(void**)((byte*)instance + 54924), 1, null);
         return result;
     }
@@ -467,7 +467,7 @@ internal partial class Module1
             return -1;
         }
         int nServerNo = *(int*)((byte*)instance + 17316 + nCamIdx * 8);
-        int result = GetOutputCountLocked(*(CServerInstance**)((byte*)instance + 34084 + nServerNo * 4));
+        int result = GetInputCountLocked(*(CServerInstance**)((byte*)instance + 34084 + nServerNo * 4));
         ReleaseSemaphore(*(void**)((byte*)instance + 54924), 1, null);
         return result;
     }
