@@ -694,6 +694,8 @@ namespace ElsaLix
 			// The hourglass clears itself after 5 seconds.
 			ShowHourglass(5000);
 			Module1.StopServers(m_pMultiServerInstance);
+			if(m_bMustClearPassword)
+				UIMainDlg.Password = "";
 		}
 
 		private unsafe void UIMainDlg_ButtonCallPreset(object sender, SimpleEventArgs e)
