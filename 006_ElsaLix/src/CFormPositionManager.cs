@@ -99,8 +99,8 @@ internal partial class CFormPositionManager
         }
         else if (m_nWinStateBefore == FormWindowState.Normal)
         {
-            oForm.Bounds = m_nBoundsNormal;
             oForm.FormBorderStyle = m_nBrdStyleNormal;
+            oForm.Bounds = m_nBoundsNormal;
             oForm.Left = m_nLeftNormal;
             oForm.Top = m_nTopNormal;
             oForm.Width = m_nWidthNormal;
