@@ -80,12 +80,13 @@ namespace GalraRo
         {
             base.OnMouseDown(e);
             if (VideoWndMouseDown != null) VideoWndMouseDown(this, MakePosition(e.X, e.Y, 0, 0));
-            if (e.Button != MouseButtons.Left) return;
+            // Mouse PTZ drags with the left button; while it is on, the selection rectangle is
+            // drawn with the right one (a right click without drag stays a right click).
+            if (e.Button != MouseButtons.Left && (e.Button != MouseButtons.Right || !m_bMousePtzEnabled)) return;
 
             m_oStartPoint = e.Location;
             m_oEndPoint = e.Location;
-            // Mouse PTZ also drags with the left button, so it bypasses the selection rectangle.
-            if (m_bMousePtzEnabled)
+            if (m_bMousePtzEnabled && e.Button == MouseButtons.Left)
             {
                 m_bMousePtzMoving = true;
                 if (MousePtzBegin != null) MousePtzBegin(this, MakePosition(e.X, e.Y, 0, 0));
@@ -126,19 +127,28 @@ namespace GalraRo
                     if (MousePtzDone != null) MousePtzDone(this, MakePosition(e.X, e.Y, 0, 0));
                 }
                 else if (m_bSelecting)
-                {
-                    m_bSelecting = false;
-                    m_oEndPoint = e.Location;
-                    Invalidate();
                     // A click without drag is reported too, as a rectangle of no size.
-                    if (SelectionRectDone != null) SelectionRectDone(this, MakePosition(m_oStartPoint.X, m_oStartPoint.Y, m_oEndPoint.X, m_oEndPoint.Y));
-                }
+                    EndSelection(e.Location);
                 if (VideoWndClick != null) VideoWndClick(this, MakePosition(e.X, e.Y, 0, 0));
             }
             else if (e.Button == MouseButtons.Right)
             {
-                if (VideoWndRightClick != null) VideoWndRightClick(this, MakePosition(e.X, e.Y, 0, 0));
+                if (m_bSelecting && e.Location != m_oStartPoint)
+                    EndSelection(e.Location);
+                else
+                {
+                    m_bSelecting = false;
+                    if (VideoWndRightClick != null) VideoWndRightClick(this, MakePosition(e.X, e.Y, 0, 0));
+                }
             }
+        }
+
+        private void EndSelection(Point oEndPoint)
+        {
+            m_bSelecting = false;
+            m_oEndPoint = oEndPoint;
+            Invalidate();
+            if (SelectionRectDone != null) SelectionRectDone(this, MakePosition(m_oStartPoint.X, m_oStartPoint.Y, m_oEndPoint.X, m_oEndPoint.Y));
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
