@@ -70,7 +70,7 @@ static void CallAny(void *fn, const int *a, int n)
 /* ---------------------------------------------------------------- the server file */
 
 typedef struct { char name[64], pwd[64]; unsigned global, cams; } USER;
-typedef struct { char name[64]; int bPtz; int nPresets; char presets[16][32]; } CAMERA;
+typedef struct { char name[64]; int bPtz; int nPresets; char presets[16][32]; int status; } CAMERA;
 typedef struct { char name[64]; int type; } PIN;
 typedef struct { long long utc; int cam; int evt; int sub; int duration; char text[64]; int cam2; } EVENT;
 
@@ -164,6 +164,7 @@ static void LoadServer(void)
             presets = NextField(&p);
             for (tok = strtok_r(presets, ",", &save); tok && c->nPresets < 16; tok = strtok_r(NULL, ",", &save))
                 Put(c->presets[c->nPresets++], 32, tok);
+            c->status = p ? atoi(NextField(&p)) : 0;   /* optional 5th field: the camera's status */
         }
         else if (!strcmp(kind, "input") && S.nIn < 32)
             Put(S.in[S.nIn++].name, 64, NextField(&p));
@@ -904,8 +905,9 @@ API int VLVbUseCameraPresets(int h) LOCKED(BOOL8, LiveCam(h) ? LiveCam(h)->nPres
 API int VLVGetPresetCount(int h) LOCKED(int, LiveCam(h) ? LiveCam(h)->nPresets : 0)
 API int VLVGetPresetName(int h, int n, char *name, int len)
     LOCKED(BOOL8, LiveCam(h) && n >= 0 && n < LiveCam(h)->nPresets ? (Put(name, len, LiveCam(h)->presets[n]), 1) : 0)
-/* status: two 16-bit words (4 bytes, as the main client copies them); the stand-in's cameras report no event: 0, 0 */
-API int VLVGetCameraStatus(int h, unsigned short *p) LOCKED(int, LiveCam(h) && p ? (p[0] = 0, p[1] = 0, 1) : 0)
+/* status: two 16-bit words (4 bytes, as the main client copies them): the camera's status of the server file
+ * (numbered as the main client numbers connection states), 0 */
+API int VLVGetCameraStatus(int h, unsigned short *p) LOCKED(int, LiveCam(h) && p ? (p[0] = (unsigned short)LiveCam(h)->status, p[1] = 0, 1) : 0)
 API int VLVGetManualMode(int h) LOCKED(BOOL8, OpenObj(h, K_VLV) ? (BOOL8)OpenObj(h, K_VLV)->bManual : 0)
 /* PTZ set-up of a PTZ camera: protocol 0 and calibration 0 of the server's lists (VSCGetCfgProtocol/Calibration) */
 API int VLVGetPtzInfo(int h, int *pProtocol, char *protocolName, int protocolLen, int *pCalibration, char *calibrationName,

@@ -104,7 +104,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int GetStatusText(CStatusManager* b, char* pString, int nDim)
     {
-        int nStatus = *(int*)b;
+        return GetStatusCodeText(*(int*)b, pString, nDim);
+    }
+
+    internal static int GetStatusCodeText(int nStatus, char* pString, int nDim)
+    {
         string sText = (nStatus >= 0 && nStatus < s_sStatusText.Length) ? s_sStatusText[nStatus] : "";
         int n = Math.Min(sText.Length, nDim - 1);
         for (int i = 0; i < n; i++)
@@ -358,6 +362,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Fills nCount 514-byte records: the status text of each camera, its action and warning flags.
+    /// A camera's own status (pCameraStatus, 4 bytes a camera: the first word its live viewer reports,
+    /// numbered as the connection states) stands before its server's.
     /// </summary>
     internal static void GetCameraStatusDetails(CMultiServerInstance* b, int nCount, stCameraStatus* pCameraStatus, stCameraStatusDetails* pDetails)
     {
@@ -365,8 +371,14 @@ internal unsafe partial class Module1
         for (int i = 0; i < nCount && i < 16; i++) {
             byte* pRecord = (byte*)pDetails + i * 514;
             if (i < GetCameraCount(b)) {
-                GetCameraStatusText(b, i, (char*)pRecord, 256);
-                int nStatus = GetCameraStatusCode(b, i);
+                GetCameraOwnStatus(b, i, (stCameraStatus*)((byte*)pCameraStatus + i * 4));
+                int nStatus = *(ushort*)((byte*)pCameraStatus + i * 4);
+                if (nStatus != 0)
+                    GetStatusCodeText(nStatus, (char*)pRecord, 256);
+                else {
+                    GetCameraStatusText(b, i, (char*)pRecord, 256);
+                    nStatus = GetCameraStatusCode(b, i);
+                }
                 *(pRecord + 512) = (byte)(nStatus == 1 || nStatus == 8 ? 1 : 0);
                 *(pRecord + 513) = (byte)(nStatus >= 4 && nStatus != 8 ? 1 : 0);
             }
@@ -405,6 +417,27 @@ internal unsafe partial class Module1
     internal static bool IsCameraAvailable(CServerInstance* b, int nCamNo)
     {
         return nCamNo >= 0 && nCamNo < 16 && *(CCameraInstance**)((byte*)b + 16 + nCamNo * 4) != null;
+    }
+
+    /// <summary>
+    /// The status camera nCamIdx's live viewer last reported (zeros before it is open), taken under
+    /// the same locks as its type.
+    /// </summary>
+    internal static void GetCameraOwnStatus(CMultiServerInstance* b, int nCamIdx, stCameraStatus* pCameraStatus)
+    {
+        *(int*)pCameraStatus = 0;
+        if (WaitForSingleObject(*(void**)((byte*)b + 54924), uint.MaxValue) != 0U)
+            return;
+        if (*((byte*)b + 780) != 0 && nCamIdx < *(int*)((byte*)b + 788)) {
+            CServerInstance* server = *(CServerInstance**)((byte*)b + 34084 + *(int*)((byte*)b + 17316 + nCamIdx * 8) * 4);
+            int nCamNo = *(int*)((byte*)b + 17316 + nCamIdx * 8 + 4);
+            if (server != null && WaitForSingleObject(*(int*)((byte*)server + 2900), uint.MaxValue) == 0) {
+                if (IsCameraAvailable(server, nCamNo))
+                    CameraGetCameraStatus(*(CCameraInstance**)((byte*)server + 16 + nCamNo * 4), pCameraStatus);
+                ReleaseSemaphore(*(int*)((byte*)server + 2900), 1, 0);
+            }
+        }
+        ReleaseSemaphore(*(void**)((byte*)b + 54924), 1, null);
     }
 
     internal static int GetCameraStateLocked(CServerInstance* b, int nCamNo)
