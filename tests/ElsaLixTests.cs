@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ElsaLix;
@@ -21,16 +23,51 @@ namespace Tests
 
         static string[] ServerList(MainForm f)
         {
-            GalraRo.VstComboBoxV02 cb = (GalraRo.VstComboBoxV02)Field(PanelConnect(f), "cbServer");
-            string[] lst = new string[cb.GetCount()];
-            for (int i = 0; i < lst.Length; i++)
-                lst[i] = cb.GetString(i);
-            return lst;
+            return Items(PanelConnect(f), "cbServer");
         }
 
-        static object Call(object o, string name, params object[] args)
+        // The user's input: a control's own protected input method (OnMouseDown, OnKeyDown, OnClick ...).
+        static void Raise(Control c, string sMethod, EventArgs e)
         {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, args);
+            c.GetType().GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        // A mouse event at a point given in fractions of the control's size.
+        static void Mouse(Control c, string sWhat, MouseButtons b, double x, double y)
+        {
+            Raise(c, "OnMouse" + sWhat, new MouseEventArgs(b, 1, (int)Math.Round(x * c.Width), (int)Math.Round(y * c.Height), 0));
+        }
+
+        // A skinned button pressed with the space bar (its click is posted).
+        static void Press(Control b)
+        {
+            Raise(b, "OnKeyDown", new KeyEventArgs(Keys.Space));
+            Raise(b, "OnKeyUp", new KeyEventArgs(Keys.Space));
+            Ui.Pump();
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        static T Find<T>(Control root, string sName = null) where T : Control
+        {
+            return All(root).OfType<T>().First(c => sName == null || c.Name == sName);
+        }
+
+        static Control Dlg(MainForm f) { return (Control)Field(f, "UIMainDlg"); }
+
+        static Control Pane(MainForm f, int nCam)
+        {
+            return (Control)((System.Collections.IList)Field(Field(Dlg(f), "videoSplitWnd1"), "MyControlArray"))[nCam];
+        }
+
+        // The wheel, a key: messages of the application's message filter.
+        static void Message(MainForm f, int nMsg, int nWParam)
+        {
+            object oFilter = Field(f, "m_pAppMessageFilter");
+            oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, new object[] { System.Windows.Forms.Message.Create(f.Handle, nMsg, (IntPtr)nWParam, IntPtr.Zero) });
         }
 
         static string[] Items(object oPanel, string sCombo)
@@ -160,39 +197,46 @@ namespace Tests
         }
     
         [Fact]
-        public void LogOnFromServerListShowsCamerasThenLogsOff()
+        public void LogOnFromServerListShowsCamerasAndStatusIconsThenDisconnectForgetsThePassword()
         {
             MainForm f = Start();
             try
             {
+                Control connect = null;
                 Ui.Run(() =>
                 {
-                    ClientInterface.MainDlg2 dlg = (ClientInterface.MainDlg2)Field(f, "UIMainDlg");
-                    dlg.Username = "admin";
-                    dlg.Password = "admin";
-                    Call(f, "UIMainDlg_ButtonConnectServer", null, new GarneNix.SimpleEventArgs(0, 0));
+                    connect = (Control)PanelConnect(f);
+                    // Remember Me unticked (the sample server's password was remembered), the password typed again.
+                    Raise(Find<CheckBox>(Find<GalraRo.VstCheckBoxV01>(connect, "checkRememberMe")), "OnClick", EventArgs.Empty);
+                    ((ClientInterface.MainDlg2)Dlg(f)).Password = "admin";
+                    Press(Find<GalraRo.VstButtonV02>(connect, "BtnLogin"));
                 });
                 string[] lst = null;
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && (lst = Items(Panel(f, "PanelPtz"), "cbCamera")).Length == 4, 15000), Ui.Run(() => Status(f)));
                 Assert.Equal(new[] { "Entrance", "Parking", "Lobby", "Yard" }, lst);
-                // Each camera's status icons follow its server's status: no warning, the status as tooltip.
+                // Each camera's status icons: its server's status, or its own (the sample's Lobby lost its connection).
                 Func<string> icons = () => Ui.Run(() =>
                 {
                     string r = "";
-                    foreach (GalraRo.VideoTitleBorderWnd w in (System.Collections.IList)Field(Field(Field(f, "UIMainDlg"), "videoSplitWnd1"), "MyControlArray"))
-                        r += (w.ActionIconVisible || w.WarningIconVisible ? "!" : "") + w.IconToolTip + ";";
+                    for (int i = 0; i < 4; i++)
+                    {
+                        GalraRo.VideoTitleBorderWnd w = (GalraRo.VideoTitleBorderWnd)Pane(f, i);
+                        r += (w.ActionIconVisible ? "*" : "") + (w.WarningIconVisible ? "!" : "") + w.IconToolTip + ";";
+                    }
                     return r;
                 });
-                Assert.True(Ui.WaitFor(() => icons() == "Connected;Connected;Connected;Connected;", 5000), icons());
+                Assert.True(Ui.WaitFor(() => icons() == "Connected;Connected;!Connection failed;Connected;", 5000), icons());
 
-                // The disconnect button drops the connection, a new log-on brings it back.
-                Ui.Run(() => Call(f, "UIMainDlg_ButtonDisconnectServer", null, EventArgs.Empty));
-                Assert.True(Ui.WaitFor(() => Status(f) == "Disconnected", 10000), Ui.Run(() => Status(f)));
-                Ui.Run(() => Call(f, "UIMainDlg_ButtonConnectServer", null, new GarneNix.SimpleEventArgs(0, 0)));
+                // The Disconnect button drops the connection and, Remember Me unticked, the password.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(connect, "BtnLogoff")));
+                Assert.True(Ui.WaitFor(() => Status(f) == "Disconnected" && Items(Panel(f, "PanelPtz"), "cbCamera").Length == 0, 10000), Ui.Run(() => Status(f)));
+                Assert.Equal("", Ui.Run(() => ((ClientInterface.MainDlg2)Dlg(f)).Password));
+                Ui.Run(() =>
+                {
+                    ((ClientInterface.MainDlg2)Dlg(f)).Password = "admin";
+                    Press(Find<GalraRo.VstButtonV02>(connect, "BtnLogin"));
+                });
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000), Ui.Run(() => Status(f)));
-
-                Ui.Run(() => Call(f, "UIMainDlg_ButtonConnectServer", null, new GarneNix.SimpleEventArgs(0, 0)));
-                Assert.True(Ui.WaitFor(() => Items(Panel(f, "PanelPtz"), "cbCamera").Length == 0 && !(bool)Panel(f, "PanelConnect").GetType().GetProperty("Connected").GetValue(Panel(f, "PanelConnect"))));
             }
             finally
             {
@@ -215,11 +259,11 @@ namespace Tests
                 Assert.Equal(new[] { "Stub Server", "Outside" }, Ui.Run(() => ServerList(f)));
                 Ui.Run(() =>
                 {
-                    ClientInterface.MainDlg2 dlg = (ClientInterface.MainDlg2)Field(f, "UIMainDlg");
+                    ClientInterface.MainDlg2 dlg = (ClientInterface.MainDlg2)Dlg(f);
                     dlg.SelectServer(1);
                     dlg.Username = "guard";
                     dlg.Password = "";
-                    Call(f, "UIMainDlg_ButtonConnectServer", null, new GarneNix.SimpleEventArgs(0, 0));
+                    Press(Find<GalraRo.VstButtonV02>((Control)PanelConnect(f), "BtnLogin"));
                 });
                 string[] lst = null;
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && (lst = Items(Panel(f, "PanelPtz"), "cbCamera")).Length == 2, 15000), Ui.Run(() => Status(f)));
@@ -234,42 +278,56 @@ namespace Tests
         }
 
         [Fact]
-        public void PtzPresetsManualModeAndAlarmOutputsFollowTheServer()
+        public void PtzPanelPresetsManualModeAndAlarmOutputsFollowTheServerAndAFixedCameraHasNoPtz()
         {
-            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:1");
             try
             {
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
                 // Camera 1 is the PTZ camera "Parking" with three presets.
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 1)));
                 Assert.True(Ui.WaitFor(() => Items(Panel(f, "PanelPtz"), "cbPreset").Length == 3, 10000));
                 Assert.Equal(new[] { "Gate", "Road", "Home" }, Ui.Run(() => Items(Panel(f, "PanelPtz"), "cbPreset")));
 
-                Ui.Run(() => Call(f, "UIMainDlg_PtzAbsolutePositionning", null, new GarneNix.SimpleEventArgs(90, 10)));
-                Assert.True(Ui.WaitFor(() => f.m_nPanPosRound == 90 && f.m_nTiltPosRound == 10, 10000), Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound));
-                Ui.Run(() => Call(f, "UIMainDlg_ZoomSliderChanged", null, new GarneNix.SimpleEventArgs(5, 0)));
-                Assert.True(Ui.WaitFor(() => f.m_nZoomPosRound == 5, 10000));
-                Ui.Run(() => Call(f, "UIMainDlg_ButtonManual", null, new GarneNix.SimpleEventArgs(1, 0)));
+                // A click on the bullseye turns the camera there, one on the zoom slider zooms, the Manual button switches
+                // manual mode on.
+                Control ptz = Ui.Run(() => (Control)Panel(f, "PanelPtz"));
+                GalraRo.Bullseye bullseye = Ui.Run(() => Find<GalraRo.Bullseye>(ptz));
+                GalraRo.VstSliderV01 zoom = Ui.Run(() => Find<GalraRo.VstSliderV01>(ptz));
+                Ui.Run(() =>
+                {
+                    Raise(bullseye, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 90, 40, 0));
+                    Mouse(zoom, "Down", MouseButtons.Left, 0.3, 0.5);
+                    Mouse(zoom, "Up", MouseButtons.Left, 0.3, 0.5);
+                    Press(Find<GalraRo.VstButtonV02>(ptz, "BtnManual"));
+                });
+                string sWanted = Ui.Run(() => Field(bullseye, "m_nPan") + "/" + Field(bullseye, "m_nTilt") + "/" + zoom.Value);
+                Assert.NotEqual("0/0/0", sWanted);
+                Assert.True(Ui.WaitFor(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound + "/" + f.m_nZoomPosRound == sWanted, 10000), Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound + "/" + f.m_nZoomPosRound + " for " + sWanted));
                 Assert.True(Ui.WaitFor(() => f.m_bManualMode, 10000));
 
-                // Output 1 ("Light") switched on reaches the server and comes back in the alarm panel.
-                Ui.Run(() => Call(f, "UIMainDlg_AlarmOutputClicked", null, new GarneNix.SimpleEventArgs(1, 1)));
+                // Output 1 ("Light") switched on by its button reaches the server and comes back in the alarm panel.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnSectionAlarm")));
+                Ui.Run(() => Raise(All((Control)Panel(f, "PanelAlarm")).OfType<GalraRo.VstAlarmButtonV01>().First(b => b.PinIndex == 1 && b.Clickable)
+                    .Controls.OfType<PictureBox>().First(), "OnClick", EventArgs.Empty));
                 Assert.True(Ui.WaitFor(() => ((bool[])Field(Panel(f, "PanelAlarm"), "m_bOutputState"))[1], 10000));
 
-                // The fixed camera "Entrance" does not move.
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
-                Ui.Run(() => Call(f, "UIMainDlg_PtzAbsolutePositionning", null, new GarneNix.SimpleEventArgs(45, 5)));
-                System.Threading.Thread.Sleep(1000);
-                Assert.Equal(0, Ui.Run(() => f.m_nPanPosRound));
+                // The view's left arrow goes to the fixed camera "Entrance": no PTZ controls, no mouse PTZ, no zoom rectangle.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeLeft")));
+                Assert.True(Ui.WaitFor(() => (int)Field(f, "m_nCurrentCamIdx") == 0, 5000));
+                Assert.Equal("False False False False", Ui.Run(() =>
+                {
+                    Control video = Find<GalraRo.VideoWnd>(Pane(f, 0));
+                    return Find<GalraRo.VstButtonV02>(ptz, "BtnManual").Enabled + " " + zoom.Enabled + " " + Field(video, "m_bMousePtzEnabled") + " " + Field(video, "m_bSelectionRectEnabled");
+                }));
             }
             finally
             {
                 Closed(f);
             }
         }
-    
+
         [Fact]
-        public void SingleMultiAndBigMultiViewShowFramesOfThePickedCameras()
+        public void SplitButtonsAndPaneClicksShowFramesOfThePickedCameras()
         {
             MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:2");
             try
@@ -277,15 +335,31 @@ namespace Tests
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
                 Assert.Equal(2, Ui.Run(() => (int)Field(f, "m_nCurrentCamIdx")));
                 FramesMove(f, 2);
-                // Multi view: all four cameras stream; big multi view on camera 3; back to single view on camera 0.
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(1, 2)));
+                Control split = Ui.Run(() => Find<GalraRo.SplitButtons>(Dlg(f)));
+                // 2x2: the four panes and their titles, nothing else shown over them; a click on a pane picks its camera.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(split, "BtnSplit4")));
+                Assert.Equal("Entrance Parking Lobby Yard", Ui.Run(() =>
+                {
+                    Control oSplitWnd = (Control)Field(Dlg(f), "videoSplitWnd1");
+                    return string.Join(" ", oSplitWnd.Controls.Cast<Control>().Where(c => c.Visible && !c.Name.StartsWith("pictureBoxCorner")).OrderBy(c => c.Top * 10000 + c.Left)
+                        .Select(c => c is GalraRo.VideoTitleBorderWnd && Find<Label>(c, "labelCameraName").Visible ? Find<Label>(c, "labelCameraName").Text : c.Name));
+                }));
+                Ui.Run(() =>
+                {
+                    Control video = Find<GalraRo.VideoWnd>(Pane(f, 3));
+                    Mouse(video, "Down", MouseButtons.Left, 0.5, 0.5);
+                    Mouse(video, "Up", MouseButtons.Left, 0.5, 0.5);
+                });
+                Assert.Equal(3, Ui.Run(() => (int)Field(f, "m_nCurrentCamIdx")));
                 for (int i = 0; i < 4; i++)
                     FramesMove(f, i);
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(2, 3)));
-                Assert.Equal(3, Ui.Run(() => (int)Field(f, "m_nCurrentCamIdx")));
+                // Big multi view on camera 3, then single view.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(split, "BtnSplitMulti")));
+                Assert.Equal(2, Ui.Run(() => (int)Field(f, "m_nCurrentViewMode")));
                 FramesMove(f, 3);
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
-                FramesMove(f, 0);
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(split, "BtnSplit1")));
+                Assert.Equal(0, Ui.Run(() => (int)Field(f, "m_nCurrentViewMode")));
+                FramesMove(f, 3);
             }
             finally
             {
@@ -294,42 +368,48 @@ namespace Tests
         }
 
         [Fact]
-        public void MouseWheelDragRectangleAndRightClickMoveThePtzCameraNotTheFixedOne()
+        public void WheelLeftDragRightDragRectangleAndRightClickMoveThePtzCameraNotTheFixedOne()
         {
             MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin", "-dc:1");
             try
             {
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
-                // The wheel reaches the form through the application's message filter.
-                Ui.Run(() =>
-                {
-                    object oFilter = Field(f, "m_pAppMessageFilter");
-                    object[] args = { Message.Create(f.Handle, 0x020A, (IntPtr)(120 << 16), IntPtr.Zero) };
-                    oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, args);
-                });
-                Assert.True(Ui.WaitFor(() => f.m_nZoomPosRound == 5, 10000), Ui.Run(() => f.m_nZoomPosRound.ToString()));
-
-                // A left drag toward the upper right of the picture turns the camera right and up (60 x 45 degrees a picture).
-                Ui.Run(() =>
-                {
-                    Call(f, "UIMainDlg_MousePtzMoveBegin", null, new GarneNix.PositionEventArgs(0, 0, 160, 120, 0, 0, 320, 240));
-                    Call(f, "UIMainDlg_MousePtzMove", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
-                    Call(f, "UIMainDlg_MousePtzMoveDone", null, new GarneNix.PositionEventArgs(0, 0, 288, 24, 0, 0, 320, 240));
-                });
+                Assert.True(Ui.WaitFor(() => (bool)Field(Find<GalraRo.VideoWnd>(Pane(f, 1)), "m_bMousePtzEnabled"), 10000));
+                Ui.Run(() => Message(f, 0x020A, 120 << 16));
                 Func<string> ptz = () => Ui.Run(() => f.m_nPanPosRound + "/" + f.m_nTiltPosRound + "/" + f.m_nZoomPosRound);
+                Assert.True(Ui.WaitFor(() => ptz() == "0/0/5", 10000), ptz());
+
+                // A left drag of the picture's centre toward its upper right turns the camera right and up (60 x 45
+                // degrees a picture).
+                Control video = Ui.Run(() => Find<GalraRo.VideoWnd>(Pane(f, 1)));
+                Ui.Run(() =>
+                {
+                    Mouse(video, "Down", MouseButtons.Left, 0.5, 0.5);
+                    Mouse(video, "Move", MouseButtons.Left, 0.9, 0.1);
+                    Mouse(video, "Up", MouseButtons.Left, 0.9, 0.1);
+                });
                 Assert.True(Ui.WaitFor(() => ptz() == "24/18/5", 10000), ptz());
-                // A rectangle a quarter of the picture wide, right of and above the centre: centred on it and zoomed 4x;
-                // a right click below left of the centre turns the camera there without zooming.
-                Ui.Run(() => Call(f, "UIMainDlg_WindowRectDrawn", null, new GarneNix.PositionEventArgs(0, 0, 200, 30, 280, 90, 320, 240)));
+                // A rectangle drawn with the right button, a quarter of the picture wide, right of and above the centre:
+                // centred on it and zoomed 4x; a right click below left of the centre turns the camera there.
+                Ui.Run(() =>
+                {
+                    Mouse(video, "Down", MouseButtons.Right, 0.625, 0.125);
+                    Mouse(video, "Move", MouseButtons.Right, 0.875, 0.375);
+                    Mouse(video, "Up", MouseButtons.Right, 0.875, 0.375);
+                });
                 Assert.True(Ui.WaitFor(() => ptz() == "39/29/35", 10000), ptz());
-                Ui.Run(() => Call(f, "UIMainDlg_WindowRightClick", null, new GarneNix.PositionEventArgs(0, 0, 80, 180, 0, 0, 320, 240)));
+                Ui.Run(() =>
+                {
+                    Mouse(video, "Down", MouseButtons.Right, 0.25, 0.75);
+                    Mouse(video, "Up", MouseButtons.Right, 0.25, 0.75);
+                });
                 Assert.True(Ui.WaitFor(() => ptz() == "24/18/35", 10000), ptz());
 
                 // The fixed camera "Entrance" does not zoom.
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 0)));
-                Ui.Run(() => f.MouseWheelScrolled(120));
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeLeft")));
+                Ui.Run(() => Message(f, 0x020A, 120 << 16));
                 System.Threading.Thread.Sleep(1000);
-                Assert.Equal(0, Ui.Run(() => f.m_nZoomPosRound));
+                Assert.Equal("0/0/0", ptz());
             }
             finally
             {
@@ -338,17 +418,41 @@ namespace Tests
         }
 
         [Fact]
-        public void AlarmInputSwitchedAtTheServerUpdatesTheButtons()
+        public void AlarmButtonsFollowTheServersPinsAndAnInputSwitchedThere()
         {
-            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
+            // A server of three inputs and one output.
+            string sOld = Environment.GetEnvironmentVariable("STUB_SERVER"), sServer = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(sServer, System.IO.File.ReadAllText(sOld ?? "server.txt").Replace("output|Light|1", "input|Gate contact"));
+            Environment.SetEnvironmentVariable("STUB_SERVER", sServer);
+            MainForm f = null;
             try
             {
+                f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:admin", "-pa:admin");
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected", 15000));
-                Assert.True(Ui.WaitFor(() => (int)Field(Panel(f, "PanelAlarm"), "m_nInputCount") == 2, 10000));
-                SwitchInput(1, true);
-                Assert.True(Ui.WaitFor(() => ((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[1], 10000));
-                SwitchInput(1, false);
-                Assert.True(Ui.WaitFor(() => !((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[1], 10000));
+                Func<string> counts = () => Ui.Run(() => Field(Panel(f, "PanelAlarm"), "m_nInputCount") + " in " + Field(Panel(f, "PanelAlarm"), "m_nOutputCount") + " out");
+                Assert.True(Ui.WaitFor(() => counts() == "3 in 1 out", 10000), counts());
+                SwitchInput(2, true);
+                Assert.True(Ui.WaitFor(() => ((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[2], 10000));
+                SwitchInput(2, false);
+                Assert.True(Ui.WaitFor(() => !((bool[])Field(Panel(f, "PanelAlarm"), "m_bInputState"))[2], 10000));
+            }
+            finally
+            {
+                if (f != null)
+                    Closed(f);
+                Environment.SetEnvironmentVariable("STUB_SERVER", sOld);
+                System.IO.File.Delete(sServer);
+            }
+        }
+
+        [Fact]
+        public void TheViewerSeesItsCameraLive()
+        {
+            MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:viewer", "-pa:viewer", "-dc:0");
+            try
+            {
+                Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && ((Control)Field(Dlg(f), "BtnPlayback")).Enabled, 15000), Ui.Run(() => Status(f)));
+                FramesMove(f, 0);
             }
             finally
             {
@@ -363,11 +467,11 @@ namespace Tests
             MainForm f = Start("-sn:Stub Server", "-ad:127.0.0.1", "-po:5000", "-un:installer", "-pa:installer", "-dc:0");
             try
             {
-                Func<bool> playback = () => ((Control)Field(Field(f, "UIMainDlg"), "BtnPlayback")).Enabled;
+                Func<bool> playback = () => ((Control)Field(Dlg(f), "BtnPlayback")).Enabled;
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && playback(), 15000), Ui.Run(() => Status(f)));
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 1)));
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeRight")));
                 Assert.False(Ui.Run(playback));
-                Ui.Run(() => Call(f, "UIMainDlg_ViewChanged", null, new GarneNix.SimpleEventArgs(0, 2)));
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeRight")));
                 Assert.True(Ui.Run(playback));
             }
             finally
@@ -377,22 +481,18 @@ namespace Tests
         }
 
         [Fact]
-        public void FullScreenByButtonIsLeftWithEsc()
+        public void FullScreenByButtonIsLeftWithEscToTheSameWindow()
         {
             MainForm f = Start();
             try
             {
-                Ui.Run(() => Call(f, "UIMainDlg_ButtonFullscreen", null, EventArgs.Empty));
+                System.Drawing.Rectangle oBounds = Ui.Run(() => f.Bounds);
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnFullscreen")));
                 Assert.True(Ui.Run(() => (bool)Field(f, "m_bFullScreen") && f.FormBorderStyle == FormBorderStyle.None));
-
                 // ESC reaches the form through the application's message filter.
-                Ui.Run(() =>
-                {
-                    object oFilter = Field(f, "m_pAppMessageFilter");
-                    object[] args = { Message.Create(f.Handle, 0x0100, (IntPtr)(int)Keys.Escape, IntPtr.Zero) };
-                    oFilter.GetType().GetMethod("PreFilterMessage").Invoke(oFilter, args);
-                });
+                Ui.Run(() => { Message(f, 0x0100, (int)Keys.Escape); Ui.Pump(); });
                 Assert.False(Ui.Run(() => (bool)Field(f, "m_bFullScreen") || f.FormBorderStyle == FormBorderStyle.None));
+                Assert.Equal(oBounds, Ui.Run(() => f.Bounds));
             }
             finally
             {
