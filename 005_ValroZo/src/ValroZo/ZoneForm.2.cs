@@ -392,7 +392,8 @@ namespace ValroZo
 		}
 
 		/// <summary>
-		/// A zone added in the dialog gets its entry, of the current type, under the given name.
+		/// A zone added in the dialog gets its entry, of the current type, under the given name, and
+		/// is drawn next.
 		/// </summary>
 		private void zoneDlg1_ZoneAdded(object sender, GarneNix.StringEventArgs e)
 		{
@@ -408,6 +409,9 @@ namespace ValroZo
 						CopyName(e.oString, (sbyte*)pZone);
 						ConfigCore.UpdateEntryAt(pZoneList, pZoneList->Count - 1, pZone);
 					}
+					// The clicks on the video place the points of the new zone.
+					m_nEditingMode = 1;
+					SwitchEditingMode();
 				}
 				Module1.ReleaseMutex(*(int*)m_pZonesMutex);
 			}

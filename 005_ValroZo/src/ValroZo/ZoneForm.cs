@@ -263,6 +263,16 @@ namespace ValroZo
 			// m_bOpened stays false until FillGUI has finished for the new camera.
 			m_bOpened = false;
 
+			// The PTZ controls and the zone types follow the camera's type (1 PTZ, 2 fixed).
+			int nCamType = 0;
+			CVstSystemConnectionWrapper* pSystemConnection = base.m_pSystemConnection;
+			if(pSystemConnection->m_bConnectionOpened != 0)
+			{
+				nCamType = Module1.VSCGetCameraType(pSystemConnection ->m_nSystemConnection, base.m_nCamNo);
+			}
+			zoneDlg1.EnablePtzControls(nCamType == 1, nCamType == 1, nCamType == 1);
+			zoneDlg1.EnableZoneTypes(true, true, true, GetDimensionType(nCamType, 0, 0) == 3, true, true);
+
 			CVstLiveViewer* LiveViewer = base.m_pLiveViewer;
 			if(LiveViewer ->m_bConnectionOpened !=0)
 			{
