@@ -6,15 +6,19 @@
  * The video server is a plain text file named by the environment variable STUB_SERVER (sample: stubs/server.txt):
  * server name and version, users with passwords and permissions, cameras, alarm inputs/outputs, recorded events.
  * Open/log-on checks user and password against it; the address must be this machine (localhost/127.0.0.1, or the
- * connection's local flag set), else 11 (not reachable); 101 unknown user, 102 wrong password, 105 no permission for
- * the camera, 106 configuration held by another connection. Each handle keeps its state (PTZ position, manual
- * mode, alarm outputs, configuration access and the configuration file it hands out and stores on save). A thread
+ * connection's local flag set) and the port its control port, else 11 (not reachable); 101 unknown user, 102 wrong
+ * password, 105 no permission for the camera, 106 configuration held by another connection. Each handle keeps its
+ * state (PTZ position, manual mode, alarm outputs, the configuration file it hands out). The configuration access
+ * holder and the stored configuration are kept beside the server file (<server file>.access, <server file>.cfg), as
+ * the server keeps them for every process that connects. A thread
  * of its own delivers computed RGB24 test frames (320x240, 5 per second) and notifications to the callbacks
  * registered with VSCSetNotifyCallback, VLVSetCallbacks, VPVSetCallbacks and VJSSetCallback (registration functions
  * of this stand-in: the native layer that registered them is not part of the suite). Display functions accept frames without drawing them. Client and
  * CMS configuration live in plain files under the installed path (STUB_INSTALLED_PATH, else the folder of
  * STUB_SERVER). Licence activation always refuses. */
+#include <errno.h>
 #include <pthread.h>
+#include <signal.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -84,8 +88,7 @@ static struct
     PIN in[32], out[32]; int nIn, nOut;
     unsigned inStates, outStates;
     EVENT ev[256]; int nEv;
-    char cfgStore[512];               /* the server's configuration file (copied on save) */
-    int cfgHolder;                    /* connection holding configuration access */
+    char cfgStore[512];               /* the server's configuration file (copied on save), beside the server file */
 } S;
 
 static pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -126,6 +129,7 @@ static void LoadServer(void)
     memset(&S, 0, sizeof(S));
     S.bLoaded = 1;
     Put(S.path, sizeof(S.path), path);
+    snprintf(S.cfgStore, sizeof(S.cfgStore), "%.500s.cfg", path);
     strcpy(S.name, "Server");
     strcpy(S.version, "2.7.6");
     S.ctrlPort = 5000; S.streamPort = 5001;
@@ -227,6 +231,7 @@ typedef struct
     void *pfnVideo, *pfnNotify, *pCtx;
     int nPos, bWithPos;               /* nPos handed to the frame callback (VPV always, VLV when bWithPos) */
     char cfgFile[512];
+    int bCfgAccess;                   /* was given configuration access: hears (13) when another takes it */
     /* live viewer */
     float pan, tilt, zoom;
     int bManual;
@@ -315,6 +320,48 @@ static pthread_t g_thread;
 static int g_bThread;
 static void StartThread(void);
 
+/* configuration access has one holder among all processes that open the server file: the file beside it
+ * "<server file>.access" names it as "<pid> <handle>"; a holder whose process has ended or whose connection is
+ * closed holds nothing. (lock held) The holder: its handle when it is a connection of this process, -1 when it
+ * is one of another process, 0 when none holds. */
+static int CfgHolder(void)
+{
+    char file[600];
+    int pid = 0, h = 0;
+    FILE *f;
+    snprintf(file, sizeof(file), "%s.access", S.path);
+    if ((f = fopen(file, "r")) == NULL) return 0;
+    if (fscanf(f, "%d %d", &pid, &h) != 2) pid = 0;
+    fclose(f);
+    if (pid == (int)getpid()) return Get(h, K_VSC) && Get(h, K_VSC)->bOpen ? h : 0;
+    return pid > 0 && (kill(pid, 0) == 0 || errno == EPERM) ? -1 : 0;
+}
+
+/* (lock held) makes connection h of this process the holder (0: none) */
+static void SetCfgHolder(int h)
+{
+    char file[600];
+    FILE *f;
+    snprintf(file, sizeof(file), "%s.access", S.path);
+    if (h == 0) unlink(file);
+    else if ((f = fopen(file, "w")) != NULL) { fprintf(f, "%d %d\n", (int)getpid(), h); fclose(f); }
+}
+
+/* (lock held) the delivery thread watches the holder, so that h hears (13) when another connection takes it */
+static int GrantCfgAccess(int h)
+{
+    SetCfgHolder(h);
+    Get(h, K_VSC)->bCfgAccess = 1;
+    StartThread();
+    return 0;
+}
+
+static void ReleaseCfgAccess(OBJ *o, int h)
+{
+    if (CfgHolder() == h) SetCfgHolder(0);
+    o->bCfgAccess = 0;
+}
+
 /* (lock held) lets a callback in progress on this handle return first, for at most half a second: a callback that
  * waits for the closing thread (a synchronous Invoke onto the UI thread) must not deadlock the close */
 static OBJ *WaitCallback(int h, int kind)
@@ -340,7 +387,7 @@ static int DeleteObj(int h, int kind)
     o = WaitCallback(h, kind);
     if (o)
     {
-        if (S.cfgHolder == h) S.cfgHolder = 0;
+        ReleaseCfgAccess(o, h);
         ClearConfig(o);
         free(o->frame);
         free(o->zoomed);
@@ -372,6 +419,7 @@ static void FillTestFrame(unsigned char *p, int cam, unsigned n)
 }
 
 static void DeliverNotifications(void);
+static void WatchCfgAccess(void);
 static int g_nQueueCount;
 
 static void *DeliveryThread(void *arg)
@@ -383,6 +431,7 @@ static void *DeliveryThread(void *arg)
         int i;
         usleep(50000);
         DeliverNotifications();
+        WatchCfgAccess();
         /* ends once no handle has a callback and nothing is queued (StartThread, always under the lock, starts a new
          * one): a thread that has called into Mono keeps the runtime from exiting while it lives */
         pthread_mutex_lock(&g_lock);
@@ -508,6 +557,19 @@ static void DeliverNotifications(void)
     }
 }
 
+/* (delivery thread) a connection whose configuration access another connection, of any process, took over hears
+ * of it: notification 13 */
+static void WatchCfgAccess(void)
+{
+    int i, n = 0, handles[MAX_OBJ], holder;
+    pthread_mutex_lock(&g_lock);
+    holder = CfgHolder();
+    for (i = 0; i < MAX_OBJ; i++)
+        if (g_aObj[i] && g_aObj[i]->bCfgAccess && holder != i + 1) { g_aObj[i]->bCfgAccess = 0; handles[n++] = i + 1; }
+    pthread_mutex_unlock(&g_lock);
+    for (i = 0; i < n; i++) Notify(handles[i], 13, 0);
+}
+
 /* ---------------------------------------------------------------- connection (shared by VSC, VLV, VPV) */
 
 /* bLocal (the first flag of the Set*ConnectionInfo calls) names the server on this machine, whatever the address */
@@ -522,7 +584,8 @@ static void SetConnection(OBJ *o, int bLocal, const char *ip, int port, int cam,
     o->cam = cam;
 }
 
-/* log-on against the server file: 0, 11 (not this machine), 101 (user), 102 (password), 105 (camera) */
+/* log-on against the server file: 0, 11 (not this machine or not its control port), 101 (user), 102 (password),
+ * 105 (camera) */
 static int OpenConnection(int h, int kind)
 {
     OBJ *o;
@@ -532,6 +595,7 @@ static int OpenConnection(int h, int kind)
     o = Get(h, kind);
     if (o == NULL) ret = -1;
     else if (!o->bLocal && !IsLocalAddress(o->addr)) ret = 11;
+    else if (o->port != S.ctrlPort) ret = 11;
     else if ((o->pUser = FindUser(o->user)) == NULL) ret = 101;
     else if (strcmp(o->pUser->pwd, o->pwd) != 0) ret = 102;
     else if (kind != K_VSC && (o->cam < 0 || o->cam >= S.nCams)) ret = 105;
@@ -554,9 +618,9 @@ static void CloseConnection(int h, int kind)
     o = WaitCallback(h, kind);
     if (o)
     {
+        ReleaseCfgAccess(o, h);
         o->bOpen = 0;
         o->nPlaySpeed = 0;
-        if (S.cfgHolder == h) S.cfgHolder = 0;
     }
     pthread_mutex_unlock(&g_lock);
 }
@@ -718,19 +782,11 @@ API int VSCEnableBandwidthTransmission(int h, BOOL8 b) LOCKED(BOOL8, OpenObj(h, 
 API int VSCGetCameraBandwidth(int h, int cam, char *p)
     LOCKED(BOOL8, OpenObj(h, K_VSC) && p && cam >= 0 && cam < S.nCams ? (memset(p, 0, 64), *(int *)p = 1000, 1) : 0)
 
-/* configuration access: one holder; forcing takes it over and tells the former holder (notification 13) */
+/* configuration access: one holder (see CfgHolder); forcing takes it over, and the former holder hears of it */
 API int VSCRequestCfgAccess(int h, BOOL8 bWizard)
-    LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (S.cfgHolder != 0 && S.cfgHolder != h) ? 106 : (S.cfgHolder = h, 0))
-API int VSCRequestCfgAccessForce(int h, BOOL8 bWizard)
-{
-    int old = 0, ret = -1;
-    pthread_mutex_lock(&g_lock);
-    if (OpenObj(h, K_VSC)) { old = S.cfgHolder; S.cfgHolder = h; ret = 0; }
-    pthread_mutex_unlock(&g_lock);
-    if (old && old != h) Notify(old, 13, 0);
-    return ret;
-}
-API int VSCReleaseCfgAccess(int h) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (S.cfgHolder == h ? (S.cfgHolder = 0) : 0))
+    LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (CfgHolder() != 0 && CfgHolder() != h) ? 106 : GrantCfgAccess(h))
+API int VSCRequestCfgAccessForce(int h, BOOL8 bWizard) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : GrantCfgAccess(h))
+API int VSCReleaseCfgAccess(int h) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (ReleaseCfgAccess(OpenObj(h, K_VSC), h), 0))
 
 static int CopyFile(const char *from, const char *to)
 {
@@ -752,7 +808,7 @@ API int VSCRequestCfgFull(int h)
     pthread_mutex_lock(&g_lock);
     if ((o = OpenObj(h, K_VSC)) != NULL)
     {
-        if (S.cfgHolder != h) ret = 106;
+        if (CfgHolder() != h) ret = 106;
         else
         {
             snprintf(o->cfgFile, sizeof(o->cfgFile), "/tmp/stubcfg-%d-%d.cfg", (int)getpid(), h);
@@ -764,25 +820,19 @@ API int VSCRequestCfgFull(int h)
 }
 API int VSCGetCfgFile(int h, char *name, int len)
     LOCKED(BOOL8, OpenObj(h, K_VSC) && OpenObj(h, K_VSC)->cfgFile[0] ? (Put(name, len, OpenObj(h, K_VSC)->cfgFile), 1) : 0)
-/* stores the given file as the server's configuration (kept for this process in /tmp) */
+/* stores the given file as the server's configuration (the file beside the server file, read by the next process) */
 API int VSCRequestCfgFullSave(int h, const char *file, int nControlPort, int nStreamPort)
 {
     int ret = -1;
     pthread_mutex_lock(&g_lock);
     if (OpenObj(h, K_VSC))
     {
-        if (S.cfgHolder != h) ret = 106;
-        else
+        if (CfgHolder() != h) ret = 106;
+        else if (CopyFile(file ? file : "", S.cfgStore))
         {
-            char store[512];
-            snprintf(store, sizeof(store), "/tmp/stubcfg-%d-server.cfg", (int)getpid());
-            if (CopyFile(file ? file : "", store))
-            {
-                strcpy(S.cfgStore, store);
-                if (nControlPort) S.ctrlPort = nControlPort;
-                if (nStreamPort) S.streamPort = nStreamPort;
-                ret = 0;
-            }
+            if (nControlPort) S.ctrlPort = nControlPort;
+            if (nStreamPort) S.streamPort = nStreamPort;
+            ret = 0;
         }
     }
     pthread_mutex_unlock(&g_lock);
