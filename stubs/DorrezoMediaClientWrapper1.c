@@ -73,7 +73,7 @@ static void CallAny(void *fn, const int *a, int n)
 
 /* ---------------------------------------------------------------- the server file */
 
-typedef struct { char name[64], pwd[64]; unsigned global, cams; } USER;
+typedef struct { char name[64], pwd[64]; unsigned global, cams, camRights; } USER;
 typedef struct { char name[64]; int bPtz; int nPresets; char presets[16][32]; int status; } CAMERA;
 typedef struct { char name[64]; int type; } PIN;
 typedef struct { long long utc; int cam; int evt; int sub; int duration; char text[64]; int cam2; } EVENT;
@@ -158,6 +158,7 @@ static void LoadServer(void)
             Put(u->pwd, sizeof(u->pwd), NextField(&p));
             u->global = (unsigned)strtoul(NextField(&p), NULL, 16);
             u->cams = (unsigned)strtoul(NextField(&p), NULL, 16);
+            u->camRights = p ? (unsigned)strtoul(NextField(&p), NULL, 16) : 0xFFFFFFFFu;
         }
         else if (!strcmp(kind, "camera") && S.nCams < 64)
         {
@@ -710,7 +711,7 @@ API int VSCGetPreset(int h, int cam, int n, char *name, int len)
                       ? (Put(name, len, S.cams[cam].presets[n]), 1) : 0)
 API unsigned VSCGetGlobalPermissions(int h) LOCKED(unsigned, OpenObj(h, K_VSC) ? OpenObj(h, K_VSC)->pUser->global : 0)
 API unsigned VSCGetCameraPermissions(int h, int cam)
-    LOCKED(unsigned, OpenObj(h, K_VSC) && cam >= 0 && cam < 32 ? ((OpenObj(h, K_VSC)->pUser->cams >> cam) & 1 ? 0xFFFFFFFFu : 0) : 0)
+    LOCKED(unsigned, OpenObj(h, K_VSC) && cam >= 0 && cam < 32 ? ((OpenObj(h, K_VSC)->pUser->cams >> cam) & 1 ? OpenObj(h, K_VSC)->pUser->camRights : 0) : 0)
 
 API int VSCGetAlarmInputCount(int h) LOCKED(int, OpenObj(h, K_VSC) ? S.nIn : 0)
 API int VSCGetAlarmOutputCount(int h) LOCKED(int, OpenObj(h, K_VSC) ? S.nOut : 0)

@@ -453,6 +453,7 @@ namespace Tests
             {
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && ((Control)Field(Dlg(f), "BtnPlayback")).Enabled, 15000), Ui.Run(() => Status(f)));
                 FramesMove(f, 0);
+                Assert.False(Ui.Run(() => Find<GalraRo.VstButtonV02>(Dlg(f), "BtnSectionSettings").Enabled));
             }
             finally
             {
