@@ -102,8 +102,8 @@ namespace ElsaLix
 					continue;
 				*pName = 0;
 				Module1.GetCameraName(m_pMultiPlaybackViewer, i, pName, 256);
-				UIPlaybackDlg1.SetCameraName(nCamIdx, new string(pName));
-				UIPlaybackDlg1.SetCameraType(nCamIdx, Module1.PlaybackGetCameraType((CVstPlaybackViewer*)*(int*)((byte*)m_pMultiPlaybackViewer + 2064 + i * 1044 + 4)));
+				UIPlaybackDlg1.SetCameraName(i, new string(pName));
+				UIPlaybackDlg1.SetCameraType(i, Module1.PlaybackGetCameraType((CVstPlaybackViewer*)*(int*)((byte*)m_pMultiPlaybackViewer + 2064 + i * 1044 + 4)));
 			}
 		}
 
