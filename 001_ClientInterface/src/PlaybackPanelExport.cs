@@ -7,8 +7,8 @@ using GarneNix;
 namespace ClientInterface
 {
 	/// <summary>
-	/// Export side panel of the playback window. Export type 0 exports still images of the current
-	/// frame (moved and zoomed with the image buttons), type 1 exports a video clip between the start
+	/// Export side panel of the playback window. Export type 1 exports still images of the current
+	/// frame (moved and zoomed with the image buttons), type 0 exports a video clip between the start
 	/// and end times. Times are entered in local time and handed out in UTC. Settings applied by code
 	/// raise no events.
 	/// </summary>
@@ -118,7 +118,7 @@ namespace ClientInterface
 			SliderQuality.Maximum = 100;
 			SliderQuality.Value = 75;
 			m_bInternalModif = false;
-			SetExportType(0);
+			SetExportType(1);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -269,15 +269,16 @@ namespace ClientInterface
 		#region Public Functions
 
 		/// <summary>
-		/// 0 = images, 1 = video. Shows the matching settings; raises nothing.
+		/// 1 = images, 0 = video, as PlaybackPanel turns type 1 into page 2, the page that shows the
+		/// screenshot. Shows the matching settings; raises nothing.
 		/// </summary>
 		public void SetExportType(int nType)
 		{
 			m_nExportType = (nType == 1) ? 1 : 0;
-			BtnTypeImage.Pushed = (m_nExportType == 0);
-			BtnTypeVideo.Pushed = (m_nExportType == 1);
-			panelImage.Visible = (m_nExportType == 0);
-			panelVideo.Visible = (m_nExportType == 1);
+			BtnTypeImage.Pushed = (m_nExportType == 1);
+			BtnTypeVideo.Pushed = (m_nExportType == 0);
+			panelImage.Visible = (m_nExportType == 1);
+			panelVideo.Visible = (m_nExportType == 0);
 		}
 
 		public int GetExportType()
@@ -334,7 +335,7 @@ namespace ClientInterface
 		/// </summary>
 		public void GetExportStartUtcTime(ref int nYear, ref int nMonth, ref int nDay, ref int nHour, ref int nMinute, ref int nSecond, ref int nMilliseconds)
 		{
-			if (m_nExportType == 0)
+			if (m_nExportType == 1)
 				SplitSystemTime(ref m_oUtcFrameTime, ref nYear, ref nMonth, ref nDay, ref nHour, ref nMinute, ref nSecond, ref nMilliseconds);
 			else
 				GetUtcFromPickers(dtStartDate, dtStartTime, ref nYear, ref nMonth, ref nDay, ref nHour, ref nMinute, ref nSecond, ref nMilliseconds);
@@ -342,7 +343,7 @@ namespace ClientInterface
 
 		public void GetExportEndUtcTime(ref int nYear, ref int nMonth, ref int nDay, ref int nHour, ref int nMinute, ref int nSecond, ref int nMilliseconds)
 		{
-			if (m_nExportType == 0)
+			if (m_nExportType == 1)
 				SplitSystemTime(ref m_oUtcFrameTime, ref nYear, ref nMonth, ref nDay, ref nHour, ref nMinute, ref nSecond, ref nMilliseconds);
 			else
 				GetUtcFromPickers(dtEndDate, dtEndTime, ref nYear, ref nMonth, ref nDay, ref nHour, ref nMinute, ref nSecond, ref nMilliseconds);
@@ -386,12 +387,12 @@ namespace ClientInterface
 		{
 			if (sender == BtnTypeImage || sender == BtnTypeVideo)
 			{
-				SetExportType(sender == BtnTypeVideo ? 1 : 0);
+				SetExportType(sender == BtnTypeImage ? 1 : 0);
 				OnExportTypeChanged(new EventArgs());
 			}
 			else if (sender == BtnExport)
 			{
-				if (m_nExportType == 0)
+				if (m_nExportType == 1)
 					OnButtonExportImage(new EventArgs());
 				else
 					OnButtonExportVideo(new EventArgs());
