@@ -191,9 +191,9 @@ namespace ClientInterface
 			this.BtnDown = NewButton("BtnDown", "", "Down", 76, 80, 72);
 			this.BtnZoomIn = NewButton("BtnZoomIn", "", "+", 0, 80, 72);
 			this.BtnZoomOut = NewButton("BtnZoomOut", "", "-", 152, 80, 72);
-			this.lbResolution = NewLabel("lbResolution", "LB_EXPORT_RESOLUTION", "Resolution:", 3, 170);
+			this.lbResolution = NewLabel("lbResolution", "LB_EXPORT_RESOLUTION", "Resolution:", 3, 202);
 			this.ComboResolution = new GalraRo.VstComboBoxV02();
-			this.BtnExport = NewButton("BtnExport", "BTN_EXPORT", "Export...", 3, 220, 110);
+			this.BtnExport = NewButton("BtnExport", "BTN_EXPORT", "Export...", 3, 252, 110);
 			this.panelVideo.SuspendLayout();
 			this.panelImage.SuspendLayout();
 			this.SuspendLayout();
@@ -225,7 +225,7 @@ namespace ClientInterface
 			this.panelVideo.Controls.Add(this.SliderQuality);
 			this.panelVideo.Location = new System.Drawing.Point(3, 48);
 			this.panelVideo.Name = "panelVideo";
-			this.panelVideo.Size = new System.Drawing.Size(227, 120);
+			this.panelVideo.Size = new System.Drawing.Size(227, 152);
 			// 
 			// panelImage
 			// 
@@ -242,7 +242,7 @@ namespace ClientInterface
 			// 
 			// ComboResolution
 			// 
-			this.ComboResolution.Location = new System.Drawing.Point(3, 190);
+			this.ComboResolution.Location = new System.Drawing.Point(3, 222);
 			this.ComboResolution.Name = "ComboResolution";
 			this.ComboResolution.Size = new System.Drawing.Size(224, 23);
 			this.ComboResolution.SelectedIndexChanged += this.ComboResolution_SelectedIndexChanged;
@@ -259,7 +259,7 @@ namespace ClientInterface
 			this.Controls.Add(this.BtnExport);
 			this.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.Name = "PlaybackPanelExport";
-			this.Size = new System.Drawing.Size(233, 262);
+			this.Size = new System.Drawing.Size(233, 294);
 			this.panelVideo.ResumeLayout(false);
 			this.panelImage.ResumeLayout(false);
 			this.ResumeLayout(false);
