@@ -406,8 +406,8 @@ static void *DeliveryThread(void *arg)
                 if (o->kind == K_VPV)
                 {
                     /* an export runs through its range in five frames, 10 s of video a frame at most (status 1
-                     * creating, 3 the end), else playback
-                     * moves by the speed times 200 ms a frame */
+                     * creating, 2 done; an empty or reversed range writes nothing and ends as 3, empty selection),
+                     * else playback moves by the speed times 200 ms a frame */
                     int status = 0;
                     long long size = 0;
                     if (o->nExportState == 1)
@@ -420,9 +420,9 @@ static void *DeliveryThread(void *arg)
                         status = 1;
                         if (utc >= o->exportStop)
                         {
-                            FILE *f = fopen(o->exportFile, "wb");
+                            FILE *f = o->exportStop > o->exportStart ? fopen(o->exportFile, "wb") : NULL;
                             if (f) { fprintf(f, "stub export of camera %d, quality %d, resolution %d\n", o->cam + 1, o->nExportQuality, o->nExportResolution); fclose(f); }
-                            status = 3;
+                            status = o->exportStop > o->exportStart ? 2 : 3;
                             o->nExportState = 0;
                         }
                     }
@@ -1040,8 +1040,8 @@ API void VLVSetManualMode(int h, BOOL8 b)
 API int VPVCreate(void) { return NewObj(K_VPV); }
 API int VPVDelete(int h) { return (BOOL8)DeleteObj(h, K_VPV); }
 /* registers the frame callback (ctx, nPos, RGB24 buffer, width, height, frame flags, export status (1 running,
- * 2 done), int64 export file size, int64 frame time (FILETIME UTC), objects, object count), the notification
- * callback (ctx, type, sub type) and the position handed back as nPos */
+ * 2 done, 3 empty selection), int64 export file size, int64 frame time (FILETIME UTC), objects, object count), the
+ * notification callback (ctx, type, sub type) and the position handed back as nPos */
 API void VPVSetCallbacks(int h, void *pfnVideo, void *pfnNotify, void *pContext, int nPos)
 {
     OBJ *o;
