@@ -1127,7 +1127,8 @@ API void VPVExportStop(int h)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* the event log of the UTC day holding `t`, as a "VSTLOGFILE 004" file: "HH:MM:SS +0000 Cnn ALARM  EVTnn SUBnn text" */
+/* the event log of the UTC day holding `t`, as a "VSTLOGFILE 004" file: "HH:MM:SS +0000 Cnn ALARM  EVTnn SUBnn text";
+ * the log numbers an event one above its bit of the event mask (bit 1 signal lost is EVT02, bit 6 motion EVT07) */
 static int WriteLogFile(OBJ *o, long long t)
 {
     long long day = (t - EPOCH_TICKS) / 10000000LL / 86400, i;
@@ -1141,7 +1142,7 @@ static int WriteLogFile(OBJ *o, long long t)
         long long secs = (S.ev[i].utc - EPOCH_TICKS) / 10000000LL;
         if (secs / 86400 != day) continue;
         fprintf(f, "%02lld:%02lld:%02lld +0000 C%02d ALARM  EVT%02d SUB%02d %s\n", secs % 86400 / 3600, secs % 3600 / 60,
-                secs % 60, S.ev[i].cam + 1, S.ev[i].evt % 100, S.ev[i].sub % 100, S.ev[i].text);
+                secs % 60, S.ev[i].cam + 1, (S.ev[i].evt + 1) % 100, S.ev[i].sub % 100, S.ev[i].text);
     }
     fclose(f);
     return 0;
