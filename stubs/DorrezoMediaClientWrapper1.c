@@ -1651,8 +1651,8 @@ static void SetFrame(OBJ *o, const unsigned char *p, int w, int hh)
     free(o->frame);
     o->frame = malloc((size_t)w * hh * 3);
     memcpy(o->frame, p, (size_t)w * hh * 3);
+    if (o->fw != w || o->fh != hh) { o->cx = w / 2; o->cy = hh / 2; }   /* the zoom stays on the next frame */
     o->fw = w; o->fh = hh;
-    o->cx = w / 2; o->cy = hh / 2;
 }
 /* the original frame is RGB24; the zoomed frame is the same buffer (zoom is kept as a factor only) */
 API void VSMSetOriginalFrame(int h, unsigned char *p, int w, int hh, void *pTime, void *pList, int a, int b)
@@ -1677,15 +1677,19 @@ API unsigned char *VSMGetOriginalFrame(int h, int *pw, int *ph)
 }
 /* the part of the original around the centre point at the zoom factor, scaled to the screenshot format (the
  * original size until VSMSetScreenshotFormat) */
+static void ZoomedPart(OBJ *o, int *x0, int *y0, int *cw, int *ch)
+{
+    double z = o->zoomFactor < 1.0 ? 1.0 : o->zoomFactor;
+    *cw = (int)(o->fw / z); *ch = (int)(o->fh / z); *x0 = o->cx - *cw / 2; *y0 = o->cy - *ch / 2;
+    if (*x0 > o->fw - *cw) *x0 = o->fw - *cw;
+    if (*y0 > o->fh - *ch) *y0 = o->fh - *ch;
+    if (*x0 < 0) *x0 = 0;
+    if (*y0 < 0) *y0 = 0;
+}
 static unsigned char *ZoomedFrame(OBJ *o, int *pw, int *ph)
 {
-    int w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh, x, y;
-    double z = o->zoomFactor < 1.0 ? 1.0 : o->zoomFactor;
-    int cw = (int)(o->fw / z), ch = (int)(o->fh / z), x0 = o->cx - cw / 2, y0 = o->cy - ch / 2;
-    if (x0 > o->fw - cw) x0 = o->fw - cw;
-    if (y0 > o->fh - ch) y0 = o->fh - ch;
-    if (x0 < 0) x0 = 0;
-    if (y0 < 0) y0 = 0;
+    int w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh, x, y, x0, y0, cw, ch;
+    ZoomedPart(o, &x0, &y0, &cw, &ch);
     free(o->zoomed);
     o->zoomed = malloc((size_t)w * hh * 3);
     for (y = 0; y < hh; y++)
@@ -1774,13 +1778,13 @@ static void Zoom(int h, double factor, int bAbsolute)
 API void VSMZoomIn(int h) { Zoom(h, 1.25, 0); }
 API void VSMZoomOut(int h) { Zoom(h, 0.8, 0); }
 API void VSMZoomTo(int h, double f) { Zoom(h, f, 1); }
-static void MoveCenter(int h, int dx, int dy, int bAbsolute)
+static void MoveCenter(int h, int dx, int dy)
 {
     OBJ *o;
     pthread_mutex_lock(&g_lock);
     if ((o = Get(h, K_VSM)) != NULL)
     {
-        o->cx = bAbsolute ? dx : o->cx + dx; o->cy = bAbsolute ? dy : o->cy + dy;
+        o->cx += dx; o->cy += dy;
         if (o->cx < 0) o->cx = 0;
         if (o->cy < 0) o->cy = 0;
         if (o->cx > o->fw) o->cx = o->fw;
@@ -1788,14 +1792,38 @@ static void MoveCenter(int h, int dx, int dy, int bAbsolute)
     }
     pthread_mutex_unlock(&g_lock);
 }
-API void VSMMoveLeft(int h) { MoveCenter(h, -8, 0, 0); }
-API void VSMMoveRight(int h) { MoveCenter(h, 8, 0, 0); }
-API void VSMMoveUp(int h) { MoveCenter(h, 0, -8, 0); }
-API void VSMMoveDown(int h) { MoveCenter(h, 0, 8, 0); }
-API void VSMSetCenterPointFromOriginal(int h, int x, int y) { MoveCenter(h, x, y, 1); }
-API void VSMSetCenterPointFromZoomed(int h, int x, int y) { MoveCenter(h, x, y, 1); }
-API void VSMSetZoomRectFromOriginal(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
-API void VSMSetZoomRectFromZoomed(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
+API void VSMMoveLeft(int h) { MoveCenter(h, -8, 0); }
+API void VSMMoveRight(int h) { MoveCenter(h, 8, 0); }
+API void VSMMoveUp(int h) { MoveCenter(h, 0, -8); }
+API void VSMMoveDown(int h) { MoveCenter(h, 0, 8); }
+/* centres the zoomed part on a point or a rectangle of the original or of the zoomed frame (the screenshot format's
+ * size); a rectangle is zoomed to, so that the zoomed part (in the original's proportions) just holds it */
+static void ZoomTo(int h, int x1, int y1, int x2, int y2, int bZoomed)
+{
+    OBJ *o;
+    pthread_mutex_lock(&g_lock);
+    if ((o = Get(h, K_VSM)) != NULL && o->frame)
+    {
+        if (bZoomed)
+        {
+            int x0, y0, cw, ch, w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh;
+            ZoomedPart(o, &x0, &y0, &cw, &ch);
+            x1 = x0 + x1 * cw / w; x2 = x0 + x2 * cw / w; y1 = y0 + y1 * ch / hh; y2 = y0 + y2 * ch / hh;
+        }
+        o->cx = (x1 + x2) / 2; o->cy = (y1 + y2) / 2;
+        if (x1 != x2 && y1 != y2)
+        {
+            double zx = (double)o->fw / abs(x2 - x1), zy = (double)o->fh / abs(y2 - y1);
+            o->zoomFactor = zx < zy ? zx : zy;
+            if (o->zoomFactor < 1.0) o->zoomFactor = 1.0;
+        }
+    }
+    pthread_mutex_unlock(&g_lock);
+}
+API void VSMSetCenterPointFromOriginal(int h, int x, int y) { ZoomTo(h, x, y, x, y, 0); }
+API void VSMSetCenterPointFromZoomed(int h, int x, int y) { ZoomTo(h, x, y, x, y, 1); }
+API void VSMSetZoomRectFromOriginal(int h, int x1, int y1, int x2, int y2) { ZoomTo(h, x1, y1, x2, y2, 0); }
+API void VSMSetZoomRectFromZoomed(int h, int x1, int y1, int x2, int y2) { ZoomTo(h, x1, y1, x2, y2, 1); }
 API void VSMSetMinMaxZoomFactor(int h, double f, int n) { }
 API void VSMAutoCenter(int h, BOOL8 b) { }
 API void VSMIncludeColorRects(int h, BOOL8 b) { }
