@@ -357,7 +357,8 @@ static int DeleteObj(int h, int kind)
 
 static unsigned g_nFrame;
 
-/* a test picture: checkerboard in the camera's colours with a bar that moves each frame */
+/* a test picture: checkerboard in the camera's colours with a bar that moves each frame (a recorded frame: each 200 ms
+ * of its time, so that a time of the recording always shows the same picture) */
 static void FillTestFrame(unsigned char *p, int cam, unsigned n)
 {
     int x, y, bar = (int)(n * 8 % FRAME_W);
@@ -396,6 +397,7 @@ static void *DeliveryThread(void *arg)
             OBJ *o;
             void *fn = NULL, *ctx;
             int args[13], n = 0, cam;
+            unsigned nPicture = g_nFrame;
             long long utc = 0;
             pthread_mutex_lock(&g_lock);
             o = g_aObj[i];
@@ -437,6 +439,7 @@ static void *DeliveryThread(void *arg)
                     args[n++] = (int)size; args[n++] = (int)(size >> 32);
                     args[n++] = (int)utc; args[n++] = (int)(utc >> 32);
                     args[n++] = 0; args[n++] = 0;
+                    nPicture = (unsigned)(utc / 2000000);
                 }
                 else
                 {
@@ -451,7 +454,7 @@ static void *DeliveryThread(void *arg)
             }
             pthread_mutex_unlock(&g_lock);
             if (fn == NULL) continue;
-            FillTestFrame(frame, cam, g_nFrame);
+            FillTestFrame(frame, cam, nPicture);
             CallAny(fn, args, n);
             pthread_mutex_lock(&g_lock);
             if (g_aObj[i] == o) o->bInCallback = 0;
