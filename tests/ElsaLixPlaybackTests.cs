@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,13 +8,13 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ElsaLix;
-using GarneNix;
 using Xunit;
 
 namespace Tests
 {
     // The playback window of the main client (006) as its main window opens it, against the stand-in server's recording
-    // (server.txt: events at 08:15 (camera 1), 09:30 (camera 2) and 17:45 (camera 3) on 2026-12-01 UTC).
+    // (server.txt: events at 08:15 (camera 1, motion), 09:30 (camera 2, signal lost) and 17:45 (camera 3, motion) on
+    // 2026-12-01 UTC). Every step goes through the input event of the control the user uses.
     public unsafe class ElsaLixPlaybackTests
     {
         static readonly DateTime Day = new DateTime(2026, 12, 1);
@@ -27,13 +29,29 @@ namespace Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
-        static void Set(object o, string name, object value) { o.GetType().GetProperty(name).SetValue(o, value); }
-
         static object Call(object o, string name, params object[] args)
         {
-            Type t = o.GetType();
-            while (t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) t = t.BaseType;
-            return t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        // Raises a control's own input event (OnMouseDown, OnKeyUp, OnClick ...).
+        static void Raise(object c, string sMethod, EventArgs e)
+        {
+            typeof(Control).GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static void Mouse(object c, string sMethod, int x, int y) { Raise(c, sMethod, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+
+        // Space press and release on a skinned button: its ButtonClick is posted and runs once the UI thread goes on
+        // (pumped here unless the button opens a modal dialog, which must run after this call).
+        static void Press(object oButton, bool bPump = true)
+        {
+            Ui.Run(() =>
+            {
+                Raise(oButton, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                Raise(oButton, "OnKeyUp", new KeyEventArgs(Keys.Space));
+                if (bPump) Ui.Pump(300);
+            });
         }
 
         // Logs on from the command line, presses the main window's playback button; returns the playback window.
@@ -42,7 +60,7 @@ namespace Tests
             Ui.SampleClientConfiguration();
             MainForm m = f = Ui.Run(() => { MainForm o = new MainForm(true, "Stub Server", "127.0.0.1", "5000", "admin", "admin", "1"); o.Show(); return o; });
             Assert.True(Ui.WaitFor(() => ((ClientInterface.MainDlg2)Field(m, "UIMainDlg")).Status == "Connected", 15000), "not connected");
-            Ui.Run(() => m.BeginInvoke((MethodInvoker)delegate { Call(Field(m, "UIMainDlg"), "OnButtonPlayback", EventArgs.Empty); }));
+            Press(Ui.Run(() => Field(Field(m, "UIMainDlg"), "BtnPlayback")), false);
             PlaybackForm p = null;
             Assert.True(Ui.WaitFor(() => (p = (PlaybackForm)Application.OpenForms["PlaybackForm"]) != null && p.Visible, 10000), "no playback window");
             Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bDownloadingLog"), 10000), "first log not loaded");
@@ -51,7 +69,10 @@ namespace Tests
 
         static void Closed(MainForm f, PlaybackForm p)
         {
-            Ui.Run(() => { if (p != null && !p.IsDisposed) Call(Dlg(p), "OnButtonClose", EventArgs.Empty); });
+            // an icon shown for a moment (skip, replay) is put back by the dialog's timer, which after a close would
+            // reach the disposed video windows
+            if (p != null) Ui.WaitFor(() => p.IsDisposed || !(bool)Field(Dlg(p), "m_bMustResetPlaybackIcon"));
+            if (p != null && Ui.Run(() => !p.IsDisposed)) Press(Ui.Run(() => Field(Dlg(p), "BtnClose")));
             Ui.WaitFor(() => p == null || p.IsDisposed, 5000);
             Ui.Run(() => { f.Close(); Ui.Pump(300); f.Close(); Ui.Pump(300); if (!f.IsDisposed) f.Dispose(); });
         }
@@ -60,17 +81,41 @@ namespace Tests
 
         static object Panel(PlaybackForm p) { return Field(Dlg(p), "playbackPanel1"); }
 
-        static object LogWnd(PlaybackForm p) { return Field(Field(Panel(p), "playbackPanelLog1"), "eventLogWnd1"); }
+        static object Export(PlaybackForm p) { return Field(Panel(p), "playbackPanelExport1"); }
 
-        // The lines of the event log list.
-        static string[] Log(PlaybackForm p)
+        static object ExportControl(PlaybackForm p, string sName) { return Ui.Run(() => Field(Export(p), sName)); }
+
+        // The list box inside the event log window.
+        static ListBox LogList(PlaybackForm p)
         {
-            return Ui.Run(() =>
+            return (ListBox)Field(Field(Field(Field(Panel(p), "playbackPanelLog1"), "eventLogWnd1"), "ListBox1"), "m_oListBox");
+        }
+
+        static string[] Log(PlaybackForm p) { return Ui.Run(() => LogList(p).Items.Cast<object>().Select(o => o.ToString()).ToArray()); }
+
+        // A click on a line of the event log.
+        static void PickEvent(PlaybackForm p, int nLine)
+        {
+            Ui.Run(() =>
             {
-                object lb = Field(LogWnd(p), "ListBox1");
-                int n = (int)Call(lb, "GetCount");
-                return Enumerable.Range(0, n).Select(i => Call(lb, "Get", i).ToString()).ToArray();
+                Rectangle r = LogList(p).GetItemRectangle(nLine);
+                Mouse(LogList(p), "OnMouseDown", r.X + 20, r.Y + r.Height / 2);
+                Mouse(LogList(p), "OnMouseUp", r.X + 20, r.Y + r.Height / 2);
             });
+        }
+
+        // A click on a day of the calendar (shown at that day's month); the log of the day is downloaded.
+        static void PickDay(PlaybackForm p, DateTime day, bool bWait = true)
+        {
+            Ui.Run(() =>
+            {
+                GalraRo.VstCalendar c = (GalraRo.VstCalendar)Field(Panel(p), "vstCalendar1");
+                c.SelectDate(day);
+                Ui.Pump(100);
+                Rectangle r = (Rectangle)Call(c, "DATERECT", day), m = (Rectangle)((ArrayList)Field(c, "LISTR"))[0];
+                Mouse(c, "OnMouseDown", r.X + r.Width / 2, m.Y + r.Y + r.Height / 2);
+            });
+            if (bWait) Assert.True(Ui.WaitFor(() => ((Control)Dlg(p)).Enabled && !(bool)Field(p, "m_bDownloadingLog"), 10000), "log download did not end");
         }
 
         // UTC time of the last frame the server sent to window nPos (CVstTime: +48 UTC FILETIME).
@@ -91,26 +136,10 @@ namespace Tests
             return (FrameTime(p, 0) - t).TotalSeconds;
         }
 
-        // A day in the calendar (the log of that day is downloaded), then a time on the slider (seconds of the local day).
-        static void PickDayAndTime(PlaybackForm p, DateTime day, int nSeconds)
-        {
-            Ui.Run(() => Call(Panel(p), "vstCalendar1_SELCHANGE", day, day));
-            Assert.True(Ui.WaitFor(() => ((Control)Dlg(p)).Enabled && !(bool)Field(p, "m_bDownloadingLog"), 10000), "log download did not end");
-            Ui.Run(() =>
-            {
-                Set(Field(Dlg(p), "Slider1"), "Value", nSeconds);
-                Call(Dlg(p), "Slider1_ValueChanged", null, new SimpleEventArgs(nSeconds, 0L));
-            });
-        }
-
         // The player buttons: Play, Pause, Ffwd, Rew, Skip, Replay.
-        static void Press(PlaybackForm p, string sButton)
-        {
-            Ui.Run(() => Call(Field(Dlg(p), "playerButtons1"), "Btn" + sButton + "2_ButtonClick", null, null));
-            Thread.Sleep(300);
-        }
+        static void Player(PlaybackForm p, string sButton) { Press(Ui.Run(() => Field(Field(Dlg(p), "playerButtons1"), "Btn" + sButton + "2"))); }
 
-        // Answers the save dialog the program opens with a file name.
+        // Answers the save dialog the program opens with a file name and its Save button.
         static void SaveAs(string sFile)
         {
             Form d = null;
@@ -119,213 +148,264 @@ namespace Tests
             {
                 object fd = Field(d, "owner");
                 ((ComboBox)Field(fd, "fileNameComboBox")).Text = sFile;
-                Call(fd, "OnClickOpenSaveButton", null, EventArgs.Empty);
+                Raise(Field(fd, "openSaveButton"), "OnClick", EventArgs.Empty);
             });
         }
 
-        static object Export(PlaybackForm p) { return Field(Panel(p), "playbackPanelExport1"); }
-
-        static void Click(object oPanel, string sButton)
+        // Presses Export... of the export page and answers the save dialog.
+        static void ExportTo(PlaybackForm p, string sFile)
         {
-            Ui.Run(() => Call(oPanel, "Button_ButtonClick", Field(oPanel, sButton), null));
+            Press(ExportControl(p, "BtnExport"), false);
+            SaveAs(sFile);
         }
 
-        // A button that opens a modal dialog: pressed from a posted message, so the test goes on while the dialog runs.
-        static void ClickLater(PlaybackForm p, string sButton)
+        static readonly System.Collections.Generic.List<string> m_oTempFiles = new System.Collections.Generic.List<string>();
+
+        // A file name in the temporary folder, deleted at the end of the test.
+        static string Temp(string sExt)
         {
-            object oPanel = Ui.Run(() => Export(p));
-            Ui.Run(() => p.BeginInvoke((MethodInvoker)delegate { Call(oPanel, "Button_ButtonClick", Field(oPanel, sButton), null); }));
+            string s = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + sExt);
+            m_oTempFiles.Add(s);
+            return s;
         }
 
-        static string Temp(string sExt) { return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + sExt); }
-
-        static int[] BmpSize(string sFile)
+        // Width, height and the RGB pixels (row by row from the top) of a 24-bit BMP file.
+        static int[,] Bmp(string sFile)
         {
             byte[] b = File.ReadAllBytes(sFile);
-            return new[] { BitConverter.ToInt32(b, 18), BitConverter.ToInt32(b, 22) };
+            int w = BitConverter.ToInt32(b, 18), h = BitConverter.ToInt32(b, 22), row = (w * 3 + 3) & ~3;
+            int[,] px = new int[w, h];
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++)
+                    px[x, y] = BitConverter.ToInt32(new byte[] { b[54 + (h - 1 - y) * row + x * 3], b[55 + (h - 1 - y) * row + x * 3], b[56 + (h - 1 - y) * row + x * 3], 0 }, 0);
+            return px;
         }
 
-        [Fact]
-        public void PlaysPausesWindsAndStepsFourCamerasInStep()
+        // Runs a test in the playback window (moved first to the stand-in's recording day at its first event, 08:15),
+        // then closes it and the main window and deletes the test's files.
+        static void InPlayback(bool bAtFirstEvent, Action<PlaybackForm> test)
         {
             MainForm f;
             PlaybackForm p = Open(out f);
             try
             {
-                PickDayAndTime(p, Day, 8 * 3600);
-                Thread.Sleep(500);
-                Assert.Equal(Day.AddHours(8).ToUniversalTime(), FrameTime(p, 0));
-                Press(p, "Play");
+                if (bAtFirstEvent)
+                {
+                    PickDay(p, Day);
+                    PickEvent(p, 0);
+                    Assert.True(Ui.WaitFor(() => FrameTime(p, 0) == new DateTime(2026, 12, 1, 8, 15, 0, DateTimeKind.Utc), 3000), "not at the first event");
+                }
+                test(p);
+            }
+            finally
+            {
+                Closed(f, p);
+                m_oTempFiles.ForEach(File.Delete);
+                m_oTempFiles.Clear();
+            }
+        }
+
+        [Fact]
+        public void PlaysPausesWindsAndSteps()
+        {
+            InPlayback(true, p =>
+            {
+                Player(p, "Play");
                 Assert.InRange(Moved(p), 0.4, 2.0);
-                Press(p, "Pause");
+                Player(p, "Pause");
                 Assert.InRange(Moved(p), -0.3, 0.3);
                 foreach (int nSpeed in new[] { 2, 4, 8 })
                 {
-                    Press(p, "Ffwd");
+                    Player(p, "Ffwd");
                     Assert.InRange(Moved(p), nSpeed * 0.4, nSpeed * 2.0);
                 }
                 foreach (int nSpeed in new[] { 2, 4, 8 })
                 {
-                    Press(p, "Rew");
+                    Player(p, "Rew");
                     Assert.InRange(Moved(p), -nSpeed * 2.0, -nSpeed * 0.4);
                 }
-                Press(p, "Pause");
+                Player(p, "Pause");
                 DateTime t0 = FrameTime(p, 0);
-                Press(p, "Skip");
+                Player(p, "Skip");
                 Assert.Equal(t0.AddSeconds(30), FrameTime(p, 0));
-                Press(p, "Replay");
+                Player(p, "Replay");
                 Assert.Equal(t0, FrameTime(p, 0));
-
-                // four windows: cameras 2, 3, 4 put into windows 2, 3, 4, then all played together
-                object oSplit = Field(Dlg(p), "splitButtons1");
-                Ui.Run(() => Call(oSplit, "BtnSplit_ButtonClick", Field(oSplit, "BtnSplit4"), null));
-                for (int i = 1; i < 4; i++)
-                {
-                    int n = i;
-                    Ui.Run(() => Call(Dlg(p), "videoSplitWnd1_CameraClickEvent", null, new SimpleEventArgs(n, 0L)));
-                    Ui.Run(() => Call(Field(Dlg(p), "multiCameraSelector1"), "cameraSelector1_ButtonCamera", null, new SimpleEventArgs(n, 0L)));
-                    Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bSwitching")));
-                }
-                Press(p, "Play");
-                Thread.Sleep(1500);
-                DateTime[] t = Enumerable.Range(0, 4).Select(i => FrameTime(p, i)).ToArray();
-                Assert.True(t.All(x => x > t0 && (x - t[0]).Duration() < TimeSpan.FromSeconds(0.5)), string.Join(" ", t));
-            }
-            finally
-            {
-                Closed(f, p);
-            }
+            });
         }
 
         [Fact]
-        public void DownloadsTheDaysEventLogCancelsFiltersAndJumpsToAnEvent()
+        public void FourCamerasClickedIntoTheFourWindowsPlayInStepUnderTheirNames()
         {
-            MainForm f;
-            PlaybackForm p = Open(out f);
-            try
+            InPlayback(true, p =>
+            {
+                DateTime t0 = FrameTime(p, 0);
+                Press(Ui.Run(() => Field(Field(Dlg(p), "splitButtons1"), "BtnSplit4")));
+                IList oWindows = Ui.Run(() => (IList)Field(Field(Dlg(p), "videoSplitWnd1"), "MyControlArray"));
+                for (int i = 1; i < 4; i++)
+                {
+                    // a click into window i selects it, a camera button puts the next camera into it
+                    object oVideo = Ui.Run(() => Field(Field(oWindows[i], "VideoWnd1"), "videoWnd1"));
+                    Ui.Run(() => { Mouse(oVideo, "OnMouseDown", 50, 50); Mouse(oVideo, "OnMouseUp", 50, 50); Ui.Pump(); });
+                    Assert.Equal(i, Ui.Run(() => (int)Field(Dlg(p), "m_nWndPos")));
+                    Press(Ui.Run(() => ((IList)Field(Field(Field(Dlg(p), "multiCameraSelector1"), "cameraSelector1"), "MyControlArray"))[(i + 1) % 4]));
+                    Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bSwitching")));
+                }
+                Assert.Equal(new[] { 1, 2, 3, 0 }, Ui.Run(() => (int[])Field(p, "m_nCamIdx")));
+                Assert.Equal(new[] { "Parking", "Lobby", "Yard", "Entrance" },
+                    Ui.Run(() => oWindows.Cast<GalraRo.VideoTitleBorderWnd>().Select(w => w.CameraName).ToArray()));
+
+                Player(p, "Play");
+                Thread.Sleep(1500);
+                DateTime[] t = Enumerable.Range(0, 4).Select(i => FrameTime(p, i)).ToArray();
+                Assert.True(t.All(x => x > t0 && (x - t[0]).Duration() < TimeSpan.FromSeconds(0.5)), string.Join(" ", t));
+            });
+        }
+
+        [Fact]
+        public void DownloadsTheDaysEventLogUnderTheEventsNamesCancelsFiltersAndJumpsToAnEvent()
+        {
+            InPlayback(false, p =>
             {
                 // the download shows its progress and can be cancelled: the log of the day does not come
-                Ui.Run(() => Call(Panel(p), "vstCalendar1_SELCHANGE", Day, Day));
+                PickDay(p, Day, false);
                 Form oProgress = Ui.Run(() => (Form)Field(p, "m_pProgressForm"));
                 Assert.True(Ui.Run(() => oProgress.Visible && !((Control)Dlg(p)).Enabled));
-                Ui.Run(() => Call(oProgress, "BtnCancel_Click", null, null));
+                Ui.Run(() => Raise(Field(oProgress, "m_oBtnCancel"), "OnClick", EventArgs.Empty));
                 Assert.True(Ui.WaitFor(() => !oProgress.Visible && ((Control)Dlg(p)).Enabled), "progress still shown");
                 Thread.Sleep(1500);
                 Assert.DoesNotContain(Log(p), s => s.Contains("Cam 0"));
 
-                // Refresh downloads it again: the three recorded events
-                Ui.Run(() => Call(Field(Panel(p), "playbackPanelLog1"), "BtnRefresh_ButtonClick", null, null));
+                // Refresh downloads it again: the three recorded events under their own names
+                Press(Ui.Run(() => Field(Field(Panel(p), "playbackPanelLog1"), "BtnRefresh")));
                 Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bDownloadingLog"), 5000));
                 string[] lines = Log(p);
                 Assert.Equal(3, lines.Length);
-                Assert.StartsWith("08:15:00   Cam 01", lines[0]);
-                Assert.StartsWith("09:30:00   Cam 02", lines[1]);
-                Assert.StartsWith("17:45:00   Cam 03", lines[2]);
+                Assert.Matches("^08:15:00 +Cam 01 .*Motion Detection", lines[0]);
+                Assert.Matches("^09:30:00 +Cam 02 .*Signal Lost", lines[1]);
+                Assert.Matches("^17:45:00 +Cam 03 .*Motion Detection", lines[2]);
 
                 // without camera 1 the list keeps the events of cameras 2 and 3
-                Ui.Run(() => Set(((Array)Field(Field(Field(Panel(p), "playbackPanelLog1"), "eventLogFilters1"), "m_oCheckCamera")).GetValue(0), "Checked", false));
-                Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bDownloadingLog"), 5000));
-                lines = Log(p);
-                Assert.Equal(2, lines.Length);
-                Assert.StartsWith("09:30:00   Cam 02", lines[0]);
+                Ui.Run(() => Raise(Field(((Array)Field(Field(Field(Panel(p), "playbackPanelLog1"), "eventLogFilters1"), "m_oCheckCamera")).GetValue(0), "m_oGlyph"), "OnClick", EventArgs.Empty));
+                Assert.True(Ui.WaitFor(() => !(bool)Field(p, "m_bDownloadingLog") && Log(p).Length == 2, 5000));
+                Assert.StartsWith("09:30:00   Cam 02", Log(p)[0]);
 
                 // choosing the event moves playback to it
-                Ui.Run(() => { Set(Field(LogWnd(p), "ListBox1"), "SelectedIndex", 0); Call(LogWnd(p), "ListBox1_SelectedIndexChanged", null, null); });
+                PickEvent(p, 0);
                 Assert.True(Ui.WaitFor(() => FrameTime(p, 0) == new DateTime(2026, 12, 1, 9, 30, 0, DateTimeKind.Utc), 3000), FrameTime(p, 0).ToString("o"));
-            }
-            finally
-            {
-                Closed(f, p);
-            }
+            });
         }
 
         [Fact]
-        public void ScreenshotOfARectangleZoomedAndMovedIsSaved()
+        public void TheImagesPageShowsTheScreenshotWhoseDrawnRectangleIsSaved()
         {
-            MainForm f;
-            PlaybackForm p = Open(out f);
-            string sWhole = Temp(".bmp"), sZoomed = Temp(".bmp");
-            try
+            InPlayback(true, p =>
             {
-                PickDayAndTime(p, Day, 8 * 3600);
-                Thread.Sleep(500);
-                Ui.Run(() => Call(Panel(p), "BtnExport_ButtonClick", null, null));
-                Click(Export(p), "BtnTypeImage");
-                Ui.Run(() => { Set(Field(Export(p), "ComboResolution"), "SelectedIndex", 1); Call(Export(p), "ComboResolution_SelectedIndexChanged", null, null); });
-                ClickLater(p, "BtnExport");
-                SaveAs(sWhole);
+                string sWhole = Temp(".bmp"), sRect = Temp(".bmp");
+                Control oScreenshot = Ui.Run(() => (Control)Field(Dlg(p), "ScreenshotWnd1"));
+                Press(Ui.Run(() => Field(Panel(p), "BtnExport")));
+                Press(ExportControl(p, "BtnTypeVideo"));
+                Assert.False(Ui.Run(() => oScreenshot.Visible));
+                Press(ExportControl(p, "BtnTypeImage"));
+                Assert.True(Ui.Run(() => oScreenshot.Visible));
+
+                // medium resolution: the 320x240 frame saved as 160x120
+                Ui.Run(() => Raise(Field(Export(p), "ComboResolution"), "OnKeyDown", new KeyEventArgs(Keys.Down)));
+                ExportTo(p, sWhole);
                 Assert.True(Ui.WaitFor(() => File.Exists(sWhole)), "no image");
-                Assert.Equal(new[] { 160, 120 }, BmpSize(sWhole));
+                int[,] whole = Bmp(sWhole);
+                Assert.Equal(new[] { 160, 120 }, new[] { whole.GetLength(0), whole.GetLength(1) });
 
-                // a rectangle drawn in the screenshot window, zoomed in and moved: another part of the frame
-                Ui.Run(() => Call(Dlg(p), "ScreenshotWnd1_ScreenshotWndRectDrawn", null, new PositionEventArgs(0, 0, 20, 20, 100, 80, 320, 240)));
-                Click(Export(p), "BtnZoomIn");
-                Click(Export(p), "BtnRight");
-                ClickLater(p, "BtnExport");
-                SaveAs(sZoomed);
-                Assert.True(Ui.WaitFor(() => File.Exists(sZoomed)), "no zoomed image");
-                Assert.Equal(new[] { 160, 120 }, BmpSize(sZoomed));
-                Assert.NotEqual(File.ReadAllBytes(sWhole), File.ReadAllBytes(sZoomed));
-            }
-            finally
+                // the rectangle 40,30-80,60 drawn with the mouse on the screenshot: saved, it fills the image
+                object oVideo = Ui.Run(() => Field(oScreenshot, "videoWnd1"));
+                Ui.Run(() => { Mouse(oVideo, "OnMouseDown", 40, 30); Mouse(oVideo, "OnMouseMove", 80, 60); Mouse(oVideo, "OnMouseUp", 80, 60); });
+                ExportTo(p, sRect);
+                Assert.True(Ui.WaitFor(() => File.Exists(sRect)), "no image of the rectangle");
+                int[,] rect = Bmp(sRect);
+                for (int x = 0; x < 40; x++)
+                    for (int y = 0; y < 30; y++)
+                        Assert.True(whole[40 + x, 30 + y] == rect[4 * x, 4 * y], x + "," + y);
+            });
+        }
+
+        // Starts an export of 08:00 to 08:00 + nSeconds on the video page; returns the export window.
+        static ExportForm ExportVideo(PlaybackForm p, string sFile, int nSeconds)
+        {
+            Ui.Run(() =>
             {
-                Closed(f, p);
-                File.Delete(sWhole);
-                File.Delete(sZoomed);
-            }
+                foreach (string s in new[] { "dtStartDate", "dtEndDate" }) ((GalraRo.VstDateTimePickerV01)Field(Export(p), s)).Value = Day;
+                ((GalraRo.VstDateTimePickerV01)Field(Export(p), "dtStartTime")).Value = Day.AddHours(8);
+                ((GalraRo.VstDateTimePickerV01)Field(Export(p), "dtEndTime")).Value = Day.AddHours(8).AddSeconds(nSeconds);
+            });
+            ExportTo(p, sFile);
+            ExportForm e = null;
+            Assert.True(Ui.WaitFor(() => (e = (ExportForm)Application.OpenForms["ExportForm"]) != null && e.Visible), "no export window");
+            return e;
+        }
+
+        static object ExportDlg(ExportForm e) { return Ui.Run(() => Field(e, "exportDlg1")); }
+
+        static string EndedStatus(ExportForm e)
+        {
+            Assert.True(Ui.WaitFor(() => ((Control)Field(ExportDlg(e), "BtnClose")).Enabled, 5000), "export did not end");
+            return Ui.Run(() => ((Control)Field(ExportDlg(e), "LabelStatusValue")).Text);
+        }
+
+        static void CloseExport(ExportForm e, string sButton)
+        {
+            Ui.Run(() => Raise(Field(ExportDlg(e), sButton), "OnClick", EventArgs.Empty));
+            Assert.True(Ui.WaitFor(() => e.IsDisposed));
+        }
+
+        static void VideoPage(PlaybackForm p)
+        {
+            Press(Ui.Run(() => Field(Panel(p), "BtnExport")));
+            Press(ExportControl(p, "BtnTypeVideo"));
         }
 
         [Fact]
-        public void ExportsAClipWithProgressAndAborts()
+        public void ExportsARecordedRangeAtTheQualityOfTheSliderShown()
         {
-            MainForm f;
-            PlaybackForm p = Open(out f);
-            string sClip = Temp(".avi"), sAborted = Temp(".avi");
-            try
+            InPlayback(true, p =>
             {
-                PickDayAndTime(p, Day, 8 * 3600);
-                Thread.Sleep(500);
-                Ui.Run(() => Call(Panel(p), "BtnExport_ButtonClick", null, null));
-                Click(Export(p), "BtnTypeVideo");
+                string sClip = Temp(".avi");
+                VideoPage(p);
+                // the slider lies inside its page, and a click on it sets the quality
+                Control oSlider = (Control)ExportControl(p, "SliderQuality");
+                Assert.True(Ui.Run(() => oSlider.Visible && oSlider.Parent.ClientRectangle.Contains(oSlider.Bounds)));
                 Ui.Run(() =>
                 {
-                    Set(Field(Export(p), "dtStartDate"), "Value", Day);
-                    Set(Field(Export(p), "dtEndDate"), "Value", Day);
-                    Set(Field(Export(p), "dtStartTime"), "Value", Day.AddHours(8));
-                    Set(Field(Export(p), "dtEndTime"), "Value", Day.AddHours(8).AddSeconds(30));
-                    Set(Field(Export(p), "SliderQuality"), "Value", 60);
-                    Call(Export(p), "SliderQuality_ValueChanged", null, null);
-                    Set(Field(Export(p), "ComboResolution"), "SelectedIndex", 1);
-                    Call(Export(p), "ComboResolution_SelectedIndexChanged", null, null);
+                    int x = (int)Call(oSlider, "GetThumbCenter", 60);
+                    Mouse(oSlider, "OnMouseDown", x, 20);
+                    Mouse(oSlider, "OnMouseUp", x, 20);
                 });
-                ClickLater(p, "BtnExport");
-                SaveAs(sClip);
-                ExportForm e = null;
-                Assert.True(Ui.WaitFor(() => (e = (ExportForm)Application.OpenForms["ExportForm"]) != null && e.Visible), "no export window");
-                object oDlg = Ui.Run(() => Field(e, "exportDlg1"));
-                Assert.Equal("2026-12-01 08:00:00.000", Ui.Run(() => ((Control)Field(oDlg, "LabelStartTimeValue")).Text));
-                Assert.True(Ui.WaitFor(() => ((Control)Field(oDlg, "BtnClose")).Enabled, 5000), "export did not end");
-                Assert.False(Ui.Run(() => ((Control)Field(oDlg, "BtnAbort")).Enabled));
-                Assert.Equal("stub export of camera 2, quality 60, resolution 1\n", File.ReadAllText(sClip));
-                Ui.Run(() => Call(e, "exportDlg1_ButtonClose", null, null));
-                Assert.True(Ui.WaitFor(() => e.IsDisposed));
 
-                // an hour aborted at once: no file
-                Ui.Run(() => Set(Field(Export(p), "dtEndTime"), "Value", Day.AddHours(9)));
-                ClickLater(p, "BtnExport");
-                SaveAs(sAborted);
-                Assert.True(Ui.WaitFor(() => (e = (ExportForm)Application.OpenForms["ExportForm"]) != null && e.Visible), "no export window");
-                Ui.Run(() => Call(e, "exportDlg1_ButtonAbort", null, null));
-                Assert.True(Ui.WaitFor(() => e.IsDisposed));
-                Thread.Sleep(1500);
-                Assert.False(File.Exists(sAborted));
-            }
-            finally
+                ExportForm e = ExportVideo(p, sClip, 30);
+                Assert.Equal("2026-12-01 08:00:00.000", Ui.Run(() => ((Control)Field(ExportDlg(e), "LabelStartTimeValue")).Text));
+                Assert.Equal("Completed", EndedStatus(e));
+                Assert.False(Ui.Run(() => ((Control)Field(ExportDlg(e), "BtnAbort")).Enabled));
+                Assert.Equal("stub export of camera 2, quality 60, resolution 0\n", File.ReadAllText(sClip));
+                CloseExport(e, "BtnClose");
+            });
+        }
+
+        [Fact]
+        public void AnEmptyRangeOrAnAbortedExportWritesNoFile()
+        {
+            InPlayback(true, p =>
             {
-                Closed(f, p);
-                File.Delete(sClip);
-                File.Delete(sAborted);
-            }
+                string sEmpty = Temp(".avi"), sAborted = Temp(".avi");
+                VideoPage(p);
+                ExportForm e = ExportVideo(p, sEmpty, 0);
+                Assert.Equal("Failed: Empty Selection", EndedStatus(e));
+                CloseExport(e, "BtnClose");
+
+                // an hour aborted at once
+                e = ExportVideo(p, sAborted, 3600);
+                CloseExport(e, "BtnAbort");
+                Thread.Sleep(1500);
+                Assert.False(File.Exists(sEmpty));
+                Assert.False(File.Exists(sAborted));
+            });
         }
     }
 }
