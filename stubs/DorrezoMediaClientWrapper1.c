@@ -410,7 +410,8 @@ static int DeleteObj(int h, int kind)
 
 static unsigned g_nFrame;
 
-/* a test picture: checkerboard in the camera's colours with a bar that moves each frame */
+/* a test picture: checkerboard in the camera's colours with a bar that moves each frame (a recorded frame: each 200 ms
+ * of its time, so that a time of the recording always shows the same picture) */
 static void FillTestFrame(unsigned char *p, int cam, unsigned n)
 {
     int x, y, bar = (int)(n * 8 % FRAME_W);
@@ -451,6 +452,7 @@ static void *DeliveryThread(void *arg)
             OBJ *o;
             void *fn = NULL, *ctx;
             int args[13], n = 0, cam;
+            unsigned nPicture = g_nFrame;
             long long utc = 0;
             pthread_mutex_lock(&g_lock);
             o = g_aObj[i];
@@ -461,8 +463,8 @@ static void *DeliveryThread(void *arg)
                 if (o->kind == K_VPV)
                 {
                     /* an export runs through its range in five frames, 10 s of video a frame at most (status 1
-                     * creating, 3 the end), else playback
-                     * moves by the speed times 200 ms a frame */
+                     * creating, 2 done; an empty or reversed range writes nothing and ends as 3, empty selection),
+                     * else playback moves by the speed times 200 ms a frame */
                     int status = 0;
                     long long size = 0;
                     if (o->nExportState == 1)
@@ -475,9 +477,9 @@ static void *DeliveryThread(void *arg)
                         status = 1;
                         if (utc >= o->exportStop)
                         {
-                            FILE *f = fopen(o->exportFile, "wb");
+                            FILE *f = o->exportStop > o->exportStart ? fopen(o->exportFile, "wb") : NULL;
                             if (f) { fprintf(f, "stub export of camera %d, quality %d, resolution %d\n", o->cam + 1, o->nExportQuality, o->nExportResolution); fclose(f); }
-                            status = 3;
+                            status = o->exportStop > o->exportStart ? 2 : 3;
                             o->nExportState = 0;
                         }
                     }
@@ -492,6 +494,7 @@ static void *DeliveryThread(void *arg)
                     args[n++] = (int)size; args[n++] = (int)(size >> 32);
                     args[n++] = (int)utc; args[n++] = (int)(utc >> 32);
                     args[n++] = 0; args[n++] = 0;
+                    nPicture = (unsigned)(utc / 2000000);
                 }
                 else
                 {
@@ -506,7 +509,7 @@ static void *DeliveryThread(void *arg)
             }
             pthread_mutex_unlock(&g_lock);
             if (fn == NULL) continue;
-            FillTestFrame(frame, cam, g_nFrame);
+            FillTestFrame(frame, cam, nPicture);
             CallAny(fn, args, n);
             pthread_mutex_lock(&g_lock);
             if (g_aObj[i] == o) o->bInCallback = 0;
@@ -1115,8 +1118,8 @@ API void VLVSetManualMode(int h, BOOL8 b)
 API int VPVCreate(void) { return NewObj(K_VPV); }
 API int VPVDelete(int h) { return (BOOL8)DeleteObj(h, K_VPV); }
 /* registers the frame callback (ctx, nPos, RGB24 buffer, width, height, frame flags, export status (1 running,
- * 2 done), int64 export file size, int64 frame time (FILETIME UTC), objects, object count), the notification
- * callback (ctx, type, sub type) and the position handed back as nPos */
+ * 2 done, 3 empty selection), int64 export file size, int64 frame time (FILETIME UTC), objects, object count), the
+ * notification callback (ctx, type, sub type) and the position handed back as nPos */
 API void VPVSetCallbacks(int h, void *pfnVideo, void *pfnNotify, void *pContext, int nPos)
 {
     OBJ *o;
@@ -1202,7 +1205,8 @@ API void VPVExportStop(int h)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* the event log of the UTC day holding `t`, as a "VSTLOGFILE 004" file: "HH:MM:SS +0000 Cnn ALARM  EVTnn SUBnn text" */
+/* the event log of the UTC day holding `t`, as a "VSTLOGFILE 004" file: "HH:MM:SS +0000 Cnn ALARM  EVTnn SUBnn text";
+ * the log numbers an event one above its bit of the event mask (bit 1 signal lost is EVT02, bit 6 motion EVT07) */
 static int WriteLogFile(OBJ *o, long long t)
 {
     long long day = (t - EPOCH_TICKS) / 10000000LL / 86400, i;
@@ -1216,7 +1220,7 @@ static int WriteLogFile(OBJ *o, long long t)
         long long secs = (S.ev[i].utc - EPOCH_TICKS) / 10000000LL;
         if (secs / 86400 != day) continue;
         fprintf(f, "%02lld:%02lld:%02lld +0000 C%02d ALARM  EVT%02d SUB%02d %s\n", secs % 86400 / 3600, secs % 3600 / 60,
-                secs % 60, S.ev[i].cam + 1, S.ev[i].evt % 100, S.ev[i].sub % 100, S.ev[i].text);
+                secs % 60, S.ev[i].cam + 1, (S.ev[i].evt + 1) % 100, S.ev[i].sub % 100, S.ev[i].text);
     }
     fclose(f);
     return 0;
@@ -1725,8 +1729,8 @@ static void SetFrame(OBJ *o, const unsigned char *p, int w, int hh)
     free(o->frame);
     o->frame = malloc((size_t)w * hh * 3);
     memcpy(o->frame, p, (size_t)w * hh * 3);
+    if (o->fw != w || o->fh != hh) { o->cx = w / 2; o->cy = hh / 2; }   /* the zoom stays on the next frame */
     o->fw = w; o->fh = hh;
-    o->cx = w / 2; o->cy = hh / 2;
 }
 /* the original frame is RGB24; the zoomed frame is the same buffer (zoom is kept as a factor only) */
 API void VSMSetOriginalFrame(int h, unsigned char *p, int w, int hh, void *pTime, void *pList, int a, int b)
@@ -1751,15 +1755,19 @@ API unsigned char *VSMGetOriginalFrame(int h, int *pw, int *ph)
 }
 /* the part of the original around the centre point at the zoom factor, scaled to the screenshot format (the
  * original size until VSMSetScreenshotFormat) */
+static void ZoomedPart(OBJ *o, int *x0, int *y0, int *cw, int *ch)
+{
+    double z = o->zoomFactor < 1.0 ? 1.0 : o->zoomFactor;
+    *cw = (int)(o->fw / z); *ch = (int)(o->fh / z); *x0 = o->cx - *cw / 2; *y0 = o->cy - *ch / 2;
+    if (*x0 > o->fw - *cw) *x0 = o->fw - *cw;
+    if (*y0 > o->fh - *ch) *y0 = o->fh - *ch;
+    if (*x0 < 0) *x0 = 0;
+    if (*y0 < 0) *y0 = 0;
+}
 static unsigned char *ZoomedFrame(OBJ *o, int *pw, int *ph)
 {
-    int w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh, x, y;
-    double z = o->zoomFactor < 1.0 ? 1.0 : o->zoomFactor;
-    int cw = (int)(o->fw / z), ch = (int)(o->fh / z), x0 = o->cx - cw / 2, y0 = o->cy - ch / 2;
-    if (x0 > o->fw - cw) x0 = o->fw - cw;
-    if (y0 > o->fh - ch) y0 = o->fh - ch;
-    if (x0 < 0) x0 = 0;
-    if (y0 < 0) y0 = 0;
+    int w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh, x, y, x0, y0, cw, ch;
+    ZoomedPart(o, &x0, &y0, &cw, &ch);
     free(o->zoomed);
     o->zoomed = malloc((size_t)w * hh * 3);
     for (y = 0; y < hh; y++)
@@ -1848,13 +1856,13 @@ static void Zoom(int h, double factor, int bAbsolute)
 API void VSMZoomIn(int h) { Zoom(h, 1.25, 0); }
 API void VSMZoomOut(int h) { Zoom(h, 0.8, 0); }
 API void VSMZoomTo(int h, double f) { Zoom(h, f, 1); }
-static void MoveCenter(int h, int dx, int dy, int bAbsolute)
+static void MoveCenter(int h, int dx, int dy)
 {
     OBJ *o;
     pthread_mutex_lock(&g_lock);
     if ((o = Get(h, K_VSM)) != NULL)
     {
-        o->cx = bAbsolute ? dx : o->cx + dx; o->cy = bAbsolute ? dy : o->cy + dy;
+        o->cx += dx; o->cy += dy;
         if (o->cx < 0) o->cx = 0;
         if (o->cy < 0) o->cy = 0;
         if (o->cx > o->fw) o->cx = o->fw;
@@ -1862,14 +1870,38 @@ static void MoveCenter(int h, int dx, int dy, int bAbsolute)
     }
     pthread_mutex_unlock(&g_lock);
 }
-API void VSMMoveLeft(int h) { MoveCenter(h, -8, 0, 0); }
-API void VSMMoveRight(int h) { MoveCenter(h, 8, 0, 0); }
-API void VSMMoveUp(int h) { MoveCenter(h, 0, -8, 0); }
-API void VSMMoveDown(int h) { MoveCenter(h, 0, 8, 0); }
-API void VSMSetCenterPointFromOriginal(int h, int x, int y) { MoveCenter(h, x, y, 1); }
-API void VSMSetCenterPointFromZoomed(int h, int x, int y) { MoveCenter(h, x, y, 1); }
-API void VSMSetZoomRectFromOriginal(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
-API void VSMSetZoomRectFromZoomed(int h, int x1, int y1, int x2, int y2) { MoveCenter(h, (x1 + x2) / 2, (y1 + y2) / 2, 1); }
+API void VSMMoveLeft(int h) { MoveCenter(h, -8, 0); }
+API void VSMMoveRight(int h) { MoveCenter(h, 8, 0); }
+API void VSMMoveUp(int h) { MoveCenter(h, 0, -8); }
+API void VSMMoveDown(int h) { MoveCenter(h, 0, 8); }
+/* centres the zoomed part on a point or a rectangle of the original or of the zoomed frame (the screenshot format's
+ * size); a rectangle is zoomed to, so that the zoomed part (in the original's proportions) just holds it */
+static void ZoomTo(int h, int x1, int y1, int x2, int y2, int bZoomed)
+{
+    OBJ *o;
+    pthread_mutex_lock(&g_lock);
+    if ((o = Get(h, K_VSM)) != NULL && o->frame)
+    {
+        if (bZoomed)
+        {
+            int x0, y0, cw, ch, w = o->outW > 0 ? o->outW : o->fw, hh = o->outH > 0 ? o->outH : o->fh;
+            ZoomedPart(o, &x0, &y0, &cw, &ch);
+            x1 = x0 + x1 * cw / w; x2 = x0 + x2 * cw / w; y1 = y0 + y1 * ch / hh; y2 = y0 + y2 * ch / hh;
+        }
+        o->cx = (x1 + x2) / 2; o->cy = (y1 + y2) / 2;
+        if (x1 != x2 && y1 != y2)
+        {
+            double zx = (double)o->fw / abs(x2 - x1), zy = (double)o->fh / abs(y2 - y1);
+            o->zoomFactor = zx < zy ? zx : zy;
+            if (o->zoomFactor < 1.0) o->zoomFactor = 1.0;
+        }
+    }
+    pthread_mutex_unlock(&g_lock);
+}
+API void VSMSetCenterPointFromOriginal(int h, int x, int y) { ZoomTo(h, x, y, x, y, 0); }
+API void VSMSetCenterPointFromZoomed(int h, int x, int y) { ZoomTo(h, x, y, x, y, 1); }
+API void VSMSetZoomRectFromOriginal(int h, int x1, int y1, int x2, int y2) { ZoomTo(h, x1, y1, x2, y2, 0); }
+API void VSMSetZoomRectFromZoomed(int h, int x1, int y1, int x2, int y2) { ZoomTo(h, x1, y1, x2, y2, 1); }
 API void VSMSetMinMaxZoomFactor(int h, double f, int n) { }
 API void VSMAutoCenter(int h, BOOL8 b) { }
 API void VSMIncludeColorRects(int h, BOOL8 b) { }
