@@ -89,6 +89,7 @@ static struct
     unsigned inStates, outStates;
     EVENT ev[256]; int nEv;
     char cfgStore[512];               /* the server's configuration file (copied on save), beside the server file */
+    char cfgAccess[512];              /* the file naming the configuration access holder, beside the server file */
 } S;
 
 static pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -143,6 +144,7 @@ static void LoadServer(void)
     S.bLoaded = 1;
     Put(S.path, sizeof(S.path), path);
     snprintf(S.cfgStore, sizeof(S.cfgStore), "%.500s.cfg", path);
+    snprintf(S.cfgAccess, sizeof(S.cfgAccess), "%.500s.access", path);
     strcpy(S.name, "Server");
     strcpy(S.version, "2.7.6");
     S.ctrlPort = 5000; S.streamPort = 5001;
@@ -332,11 +334,9 @@ static void StartThread(void);
  * is one of another process, 0 when none holds. */
 static int CfgHolder(void)
 {
-    char file[600];
     int pid = 0, h = 0;
     FILE *f;
-    snprintf(file, sizeof(file), "%s.access", S.path);
-    if ((f = fopen(file, "r")) == NULL) return 0;
+    if ((f = fopen(S.cfgAccess, "r")) == NULL) return 0;
     if (fscanf(f, "%d %d", &pid, &h) != 2) pid = 0;
     fclose(f);
     if (pid == (int)getpid()) return Get(h, K_VSC) && Get(h, K_VSC)->bOpen ? h : 0;
@@ -346,11 +346,9 @@ static int CfgHolder(void)
 /* (lock held) makes connection h of this process the holder (0: none) */
 static void SetCfgHolder(int h)
 {
-    char file[600];
     FILE *f;
-    snprintf(file, sizeof(file), "%s.access", S.path);
-    if (h == 0) unlink(file);
-    else if ((f = fopen(file, "w")) != NULL) { fprintf(f, "%d %d\n", (int)getpid(), h); fclose(f); }
+    if (h == 0) unlink(S.cfgAccess);
+    else if ((f = fopen(S.cfgAccess, "w")) != NULL) { fprintf(f, "%d %d\n", (int)getpid(), h); fclose(f); }
 }
 
 /* (lock held) the delivery thread watches the holder, so that h hears (13) when another connection takes it */
@@ -567,14 +565,17 @@ static void DeliverNotifications(void)
 }
 
 /* (delivery thread) a connection whose configuration access another connection, of any process, took over hears
- * of it: notification 13 */
+ * of it: notification 13 (the holder is read only while a connection of this process was given access) */
 static void WatchCfgAccess(void)
 {
-    int i, n = 0, handles[MAX_OBJ], holder;
+    int i, n = 0, handles[MAX_OBJ], holder = -2;
     pthread_mutex_lock(&g_lock);
-    holder = CfgHolder();
     for (i = 0; i < MAX_OBJ; i++)
-        if (g_aObj[i] && g_aObj[i]->bCfgAccess && holder != i + 1) { g_aObj[i]->bCfgAccess = 0; handles[n++] = i + 1; }
+    {
+        if (g_aObj[i] == NULL || !g_aObj[i]->bCfgAccess) continue;
+        if (holder == -2) holder = CfgHolder();
+        if (holder != i + 1) { g_aObj[i]->bCfgAccess = 0; handles[n++] = i + 1; }
+    }
     pthread_mutex_unlock(&g_lock);
     for (i = 0; i < n; i++) Notify(handles[i], 13, 0);
 }
