@@ -18,7 +18,7 @@ install() {
   local pkgs="mono-runtime libmono-system-windows-forms4.0-cil libmono-system-design4.0-cil
     libmono-system-data-linq4.0-cil libmono-system-ldap4.0-cil
     libmono-microsoft-visualc10.0-cil libmono-system-runtime-serialization4.0-cil libmono-system-xml-linq4.0-cil
-    libmono-system-net-http4.0-cil mono-devel xvfb xauth $CCPKG"
+    libmono-system-net-http4.0-cil mono-devel xvfb xauth fonts-wine $CCPKG"
   local libs="libc6 zlib1g libgssapi-krb5-2 libx11-6 libxrender1 libxext6 libcairo2 libexif12 libfontconfig1 libgif7
     libglib2.0-0 libharfbuzz0b libjpeg62-turbo libpango-1.0-0 libpangocairo-1.0-0 libpng16-16 libtiff6"
   local missing=""
@@ -29,6 +29,8 @@ install() {
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends $missing
   fi
+  # the forms' font Tahoma comes with Wine's fonts, in a folder fontconfig does not search
+  [ -e /usr/local/share/fonts/tahoma.ttf ] || { mkdir -p /usr/local/share/fonts; ln -s /usr/share/wine/fonts/tahoma*.ttf /usr/local/share/fonts/; }
   if [ ! -x "$RT/usr/bin/mono-sgen" ]; then
     local tmp; tmp="$(mktemp -d)"; chmod 755 "$tmp"
     (cd "$tmp" && apt-get download mono-runtime-sgen:$ARCH mono-runtime-common:$ARCH libgdiplus:$ARCH)
