@@ -197,7 +197,7 @@ namespace ClientInterface
 			this.groupServer.Controls.Add(this.tbPassword);
 			this.groupServer.Location = new System.Drawing.Point(10, 50);
 			this.groupServer.Name = "groupServer";
-			this.groupServer.Size = new System.Drawing.Size(384, 310);
+			this.groupServer.Size = new System.Drawing.Size(384, 316);
 			// 
 			// groupAbout
 			// 
