@@ -189,6 +189,14 @@ namespace Tests
         }
 
         [Fact]
+        public void APortThatIsNoNumberFailsToConnect()
+        {
+            Form1 f = Launch("1", "0", "1", "localhost", "abc", "admin", "admin", "0", "0");
+            Assert.Equal(new[] { "Connection Failed", "The connection with the server failed." }, AnswerMessageBox(DialogResult.OK));
+            Assert.Equal(11, WaitForExit(f));
+        }
+
+        [Fact]
         public void AConfiguratorOfAnotherProcessHoldsTheConfigurationUntilTakenOver()
         {
             // Another configurator, a process of its own, has the zone dialog open on the server.

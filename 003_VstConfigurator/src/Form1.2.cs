@@ -10,19 +10,24 @@ namespace VstConfigurator
         /// <summary>
         /// Launch parameters in the order of the command line: dialog id, camera, local server
         /// (0/1), address, port, username, password, force access (0/1), owner window. Missing
-        /// ones keep their defaults.
+        /// ones keep their defaults; a number that is not one reads 0.
         /// </summary>
         public void SetLaunchParameters(string[] args)
         {
-            if (args.Length > 0) m_nId = int.Parse(args[0]);
-            if (args.Length > 1) m_nCamNo = int.Parse(args[1]);
+            if (args.Length > 0) m_nId = Number(args[0]);
+            if (args.Length > 1) m_nCamNo = Number(args[1]);
             if (args.Length > 2) m_bLocalServer = args[2] != "0";
             if (args.Length > 3) CopyString(args[3], m_pAddress);
-            if (args.Length > 4) m_nPort = int.Parse(args[4]);
+            if (args.Length > 4) m_nPort = Number(args[4]);
             if (args.Length > 5) CopyString(args[5], m_pUsername);
             if (args.Length > 6) CopyString(args[6], m_pPassword);
             if (args.Length > 7) m_bForceAccess = args[7] != "0";
-            if (args.Length > 8) m_hOwner = (HWND__*)int.Parse(args[8]);
+            if (args.Length > 8) m_hOwner = (HWND__*)Number(args[8]);
+        }
+
+        private static int Number(string sValue)
+        {
+            return Int32.TryParse(sValue, out int n) ? n : 0;
         }
 
         private static void CopyString(string sValue, char* pDest)
