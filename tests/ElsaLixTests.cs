@@ -268,6 +268,8 @@ namespace Tests
                 string[] lst = null;
                 Assert.True(Ui.WaitFor(() => Status(f) == "Connected" && (lst = Items(Panel(f, "PanelPtz"), "cbCamera")).Length == 2, 15000), Ui.Run(() => Status(f)));
                 Assert.Equal(new[] { "Parking", "Yard" }, lst);
+                // The group's cameras sit at other numbers than on their server; admin may still play them back.
+                Assert.True(Ui.WaitFor(() => ((Control)Field(Dlg(f), "BtnPlayback")).Enabled, 10000));
             }
             finally
             {
@@ -311,13 +313,14 @@ namespace Tests
                     .Controls.OfType<PictureBox>().First(), "OnClick", EventArgs.Empty));
                 Assert.True(Ui.WaitFor(() => ((bool[])Field(Panel(f, "PanelAlarm"), "m_bOutputState"))[1], 10000));
 
-                // The view's left arrow goes to the fixed camera "Entrance": no PTZ controls, no mouse PTZ, no zoom rectangle.
-                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeLeft")));
-                Assert.True(Ui.WaitFor(() => (int)Field(f, "m_nCurrentCamIdx") == 0, 5000));
-                Assert.Equal("False False False False", Ui.Run(() =>
+                // The view's right arrow goes to the fixed camera "Lobby": no PTZ controls, presets, mouse PTZ or zoom rectangle.
+                Ui.Run(() => Press(Find<GalraRo.VstButtonV02>(Dlg(f), "BtnViewModeRight")));
+                Assert.True(Ui.WaitFor(() => (int)Field(f, "m_nCurrentCamIdx") == 2, 5000));
+                Assert.Equal("False False False False False False", Ui.Run(() =>
                 {
                     Control video = Find<GalraRo.VideoWnd>(Pane(f, 0));
-                    return Find<GalraRo.VstButtonV02>(ptz, "BtnManual").Enabled + " " + zoom.Enabled + " " + Field(video, "m_bMousePtzEnabled") + " " + Field(video, "m_bSelectionRectEnabled");
+                    return Find<GalraRo.VstButtonV02>(ptz, "BtnManual").Enabled + " " + zoom.Enabled + " " + Find<Control>(ptz, "cbPreset").Enabled + " "
+                        + Find<Control>(ptz, "BtnGo").Enabled + " " + Field(video, "m_bMousePtzEnabled") + " " + Field(video, "m_bSelectionRectEnabled");
                 }));
             }
             finally

@@ -44,11 +44,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Camera enabled, global bit value 2 and camera bit value 1: the base every other check builds on.
+    /// Camera enabled and camera bit value 1: the base every other check builds on.
     /// </summary>
     internal static bool HasBaseAccess(CUserPermissionManager* b, int nCamNo)
     {
-        return nCamNo >= 0 && nCamNo < 32 && IsCameraEnabled(b, nCamNo) && (GetGlobalPermission(b) & 2u) != 0 && (GetCameraPermission(b, nCamNo) & 1u) != 0;
+        return nCamNo >= 0 && nCamNo < 32 && IsCameraEnabled(b, nCamNo) && (GetCameraPermission(b, nCamNo) & 1u) != 0;
     }
 
     private static bool HasCameraBit(CUserPermissionManager* b, int nCamNo, uint nBit)
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
 
     internal static bool HasGlobalBits2And8(CUserPermissionManager* b, int nCamNo)
     {
-        return HasBaseAccess(b, nCamNo) && (GetGlobalPermission(b) & 8u) != 0;
+        return HasBaseAccess(b, nCamNo) && (GetGlobalPermission(b) & 2u) != 0 && (GetGlobalPermission(b) & 8u) != 0;
     }
 
     #endregion

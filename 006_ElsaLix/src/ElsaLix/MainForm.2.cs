@@ -480,6 +480,7 @@ namespace ElsaLix
 			bool bPtz = Module1.HasGlobalBits2And8(pPermissions, nCamIdx) && Module1.GetCameraState(m_pMultiServerInstance, nCamIdx) == 1;
 			UIMainDlg.EnablePtzControls(nCamIdx, bPtz, bPtz);
 			UIMainDlg.EnableButtonManual(bPtz);
+			UIMainDlg.EnableManualPresetCall(bPtz);
 			UIMainDlg.EnableMousePtz(nCamIdx, bPtz);
 			UIMainDlg.EnableDrawingRect(nCamIdx, bPtz);
 			Module1.delete(pPermissions);
