@@ -264,12 +264,7 @@ namespace ValroZo
 			m_bOpened = false;
 
 			// The PTZ controls and the zone types follow the camera's type (1 PTZ, 2 fixed).
-			int nCamType = 0;
-			CVstSystemConnectionWrapper* pSystemConnection = base.m_pSystemConnection;
-			if(pSystemConnection->m_bConnectionOpened != 0)
-			{
-				nCamType = Module1.VSCGetCameraType(pSystemConnection ->m_nSystemConnection, base.m_nCamNo);
-			}
+			int nCamType = GetCameraType(base.m_nCamNo);
 			zoneDlg1.EnablePtzControls(nCamType == 1, nCamType == 1, nCamType == 1);
 			zoneDlg1.EnableZoneTypes(true, true, true, GetDimensionType(nCamType, 0, 0) == 3, true, true);
 
@@ -297,18 +292,18 @@ namespace ValroZo
 			// Always fills 16 slots. A closed system connection reports type 0 for each one.
 			for (i=0; i<16; i++)
 			{
-				int nCamType;
-				CVstSystemConnectionWrapper* pSystemConnection = base.m_pSystemConnection;
-				if(pSystemConnection->m_bConnectionOpened != 0)
-				{
-					nCamType = Module1.VSCGetCameraType(pSystemConnection ->m_nSystemConnection, i);
-				}
-				else
-				{
-					nCamType = 0;
-				}
-				zoneDlg1.SetCameraType(i, nCamType);
+				zoneDlg1.SetCameraType(i, GetCameraType(i));
 			}
+		}
+
+		private unsafe int GetCameraType(int nCamNo)
+		{
+			CVstSystemConnectionWrapper* pSystemConnection = base.m_pSystemConnection;
+			if(pSystemConnection->m_bConnectionOpened != 0)
+			{
+				return Module1.VSCGetCameraType(pSystemConnection ->m_nSystemConnection, nCamNo);
+			}
+			return 0;
 		}
 		private unsafe void LockUnavailableCameras()
 		{
