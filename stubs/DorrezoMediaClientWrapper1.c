@@ -810,9 +810,15 @@ API int VSCEnableBandwidthTransmission(int h, BOOL8 b) LOCKED(BOOL8, OpenObj(h, 
 API int VSCGetCameraBandwidth(int h, int cam, char *p)
     LOCKED(BOOL8, OpenObj(h, K_VSC) && p && cam >= 0 && cam < S.nCams ? (memset(p, 0, 64), *(int *)p = 1000, 1) : 0)
 
+/* (lock held) access for h unless another connection holds it (106) */
+static int RequestCfgAccess(int h)
+{
+    int holder = CfgHolder();
+    return holder != 0 && holder != h ? 106 : GrantCfgAccess(h);
+}
+
 /* configuration access: one holder (see CfgHolder); forcing takes it over, and the former holder hears of it */
-API int VSCRequestCfgAccess(int h, BOOL8 bWizard)
-    LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (CfgHolder() != 0 && CfgHolder() != h) ? 106 : GrantCfgAccess(h))
+API int VSCRequestCfgAccess(int h, BOOL8 bWizard) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : RequestCfgAccess(h))
 API int VSCRequestCfgAccessForce(int h, BOOL8 bWizard) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : GrantCfgAccess(h))
 API int VSCReleaseCfgAccess(int h) LOCKED(int, !OpenObj(h, K_VSC) ? -1 : (ReleaseCfgAccess(OpenObj(h, K_VSC), h), 0))
 
