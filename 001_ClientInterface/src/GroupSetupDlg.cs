@@ -1214,9 +1214,12 @@ namespace ClientInterface
 				string oUsername = ServerForm.m_sUsername;
 				string oPassword = ServerForm.m_sPassword;
 				
+				// A different server has its own camera list, so the cameras chosen for this entry
+				// are dropped.
+				if (m_nGroupServer[nIndex] != nServer)
+					RemoveAllGroupCameraForServer(nIndex);
 				ModifyMemGroupServer(nIndex, nServer, oUsername, oPassword);
-				// Only the row text changes. Cameras keep their group position, so they now refer
-				// to the newly chosen server.
+				// Only the row text changes; the row keeps its group position.
 				ModifyUIGroupServer(nIndex, nServer);			
 			}
 		
