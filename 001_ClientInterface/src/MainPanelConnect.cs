@@ -150,7 +150,7 @@ namespace ClientInterface
 			ApplyConnectionState();
 			ApplyCheckRememberMe();
 
-			this.BtnLogoff.Visible = false;
+			this.BtnLogoff.Visible = this.m_bConnected;
 
 			// This overrides any RemoteMode or RememberMeVisible value set before Load.
 			// CmdLineMode is kept.
