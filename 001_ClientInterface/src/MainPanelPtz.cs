@@ -80,6 +80,7 @@ namespace ClientInterface
         public MainPanelPtz()
         {
             InitializeComponent();
+            m_bBullseyeMode = ptzControl1.BullseyeMode;
         }
 
         private void MainPanelPtz_Load(object sender, EventArgs e)
@@ -88,8 +89,8 @@ namespace ClientInterface
 
             PositionControls();
 
-            // Applies the stored bullseye flag after load. This replaces the designer value set on
-            // ptzControl1.
+            // Applies the stored bullseye flag after load. The flag starts from the designer value
+            // set on ptzControl1.
             PtzBullseyeMode = m_bBullseyeMode;
         }
 
@@ -293,6 +294,7 @@ namespace ClientInterface
 
             set
             {
+                m_bBullseyeMode = value;
                 ptzControl1.BullseyeMode = value;
             }
         }
