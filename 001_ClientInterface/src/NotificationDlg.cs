@@ -39,6 +39,7 @@ namespace ClientInterface
 		private int m_nCameraCount = 0;
 		private int m_nWndPos = 0;
 		private bool m_bLockedUI = false;
+		private int m_nSplitMode = 0;
 
 		SolreNor.CIniFileTools       m_oIniFile                  = new SolreNor.CIniFileTools();
 		private   string             m_oOemIniPath               = "";
@@ -765,6 +766,7 @@ namespace ClientInterface
 
 		private void ChangeSplitMode(int nMode, bool bRaiseEvent)
 		{
+			m_nSplitMode = nMode;
 			splitButtons1.SetSplitMode(nMode);
 			videoSplitWnd1.SetViewMode(nMode);
 
@@ -829,6 +831,13 @@ namespace ClientInterface
 
 		private void splitButtons1_SplitChanged(object sender, GarneNix.SimpleEventArgs e)
 		{
+			// The pressed button has already latched; while locked, the mode on view is put back.
+			if (m_bLockedUI)
+			{
+				splitButtons1.SetSplitMode(m_nSplitMode);
+				return;
+			}
+
 			int nMode = (int)e.nParam1;
 			ChangeSplitMode(nMode, true);
 		}
