@@ -208,7 +208,6 @@ namespace ClientInterface
             m_nWidthCol2 = (int)oSizeF.Width + 20;
 
             Clear(1);
-            AddNew(2323,0,1,1,0,1,12,3, "2011-12-24", "12:32:22", "Premier");
         }
 
 
@@ -659,8 +658,11 @@ namespace ClientInterface
                 // as Ack.
                 if (e.ClickedItem.Name == "MenuOpen")
                 {
-                    NotificationEventArgs oArg = PrepareEventNotification(n);
-                    OnOpenWithClient(oArg);
+                    if (n >= 0)
+                    {
+                        NotificationEventArgs oArg = PrepareEventNotification(n);
+                        OnOpenWithClient(oArg);
+                    }
                 }
                 else
                 {
@@ -744,8 +746,8 @@ namespace ClientInterface
         public void SelectLast(Boolean bRaiseEvent)
         {
             int nSelectedIndex = ListBox1.GetCount()-1;
-            // Clamped to 0 so an empty count never yields -1.
-            if (nSelectedIndex < 0) nSelectedIndex = 0;
+            // An empty list leaves the selection as it is.
+            if (nSelectedIndex < 0) return;
             ListBoxSelectInternal(nSelectedIndex, bRaiseEvent);
         }
         public void SelectNone()
