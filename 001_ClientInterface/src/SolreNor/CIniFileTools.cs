@@ -57,7 +57,7 @@ namespace SolreNor
 
             m_sPath = sBasePath;
             nLen = m_sPath.Length;
-            if( (m_sPath[(int)(nLen-1)]!='\\') && (sSubPath[sSubPath.Length-1]!='\\') )
+            if( (m_sPath[(int)(nLen-1)]!='\\') && ((sSubPath.Length == 0) || (sSubPath[0]!='\\')) )
             {
                 m_sPath += "\\";
             }
