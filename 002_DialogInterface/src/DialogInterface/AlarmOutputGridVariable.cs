@@ -327,7 +327,7 @@ namespace DialogInterface
                 grid1.ListAdd(nLineNo, nCol, m_oZoneTypeList[i].m_sName);
             }
 
-            nZoneType = SolreNor.GlobalTools.Clamp(nZoneType, 0, nCount);
+            nZoneType = SolreNor.GlobalTools.Clamp(nZoneType, 0, nCount - 1);
             grid1.SetSelectedIndex(nLineNo, nCol, nZoneType);
 
             nCol = 1;
@@ -338,7 +338,7 @@ namespace DialogInterface
                 grid1.ListAdd(nLineNo, nCol, m_oZoneTypeList[nZoneType].m_oPatternList[i].m_sName);
             }
 
-            nZonePatternNo = SolreNor.GlobalTools.Clamp(nZonePatternNo, 0, nCount);
+            nZonePatternNo = SolreNor.GlobalTools.Clamp(nZonePatternNo, 0, Math.Max(nCount - 1, 0));
             grid1.SetSelectedIndex(nLineNo, nCol, nZonePatternNo);
 
             nCol = 2;
@@ -353,7 +353,7 @@ namespace DialogInterface
                     grid1.ListAdd(nLineNo, nCol, m_oZoneTypeList[nZoneType].m_oPatternList[nZonePatternNo].m_oZoneList[i].m_sName);
                 }
 
-                nZoneNo = SolreNor.GlobalTools.Clamp(nZoneNo, 0, nCount);
+                nZoneNo = SolreNor.GlobalTools.Clamp(nZoneNo, 0, Math.Max(nCount - 1, 0));
                 grid1.SetSelectedIndex(nLineNo, nCol, nZoneNo);
             }
 
