@@ -186,8 +186,9 @@ namespace DialogInterface
 
         public void DoneAddModel()
         {
-            // This rebuilds only the protocol drop-down. Models are matched to a brand in
-            // FillSublistModel, which runs from DoneAddBrand, SelectBrandById and a brand change.
+            // This rebuilds the model and protocol drop-downs. Models are matched to a brand in
+            // FillSublistModel, which also runs from DoneAddBrand, SelectBrandById and a brand change.
+            FillSublistModel();
             FillSublistProtocol();
         }
 
