@@ -264,7 +264,7 @@ namespace DialogInterface
 		public string GetCell(int nCol,int nRow)
 		{
 			if(nCol<0||nCol>=24||nRow<0||nRow>=7||!m_bLoaded) return null;
-			return Grid1[nCol,nRow].Value.ToString();
+			return Grid1[nCol,nRow].Value==null?null:Grid1[nCol,nRow].Value.ToString();
 		}
 
 		/**************************************************************************/
