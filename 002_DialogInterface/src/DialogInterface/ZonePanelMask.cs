@@ -44,9 +44,6 @@ namespace DialogInterface
             // two: if PTZ is on, editing picks which; if PTZ is off, only panelEdit shows.
             panelEdit.Top = ptzControl1.Top;
 
-            List1.AddLine("Premier", 0, 1);
-            List1.AddLine("Deuxième", 0, 1);
-
             EnableControls();
         }
 
