@@ -41,7 +41,7 @@ namespace SolreNor
         // backslash. A null or empty base path leaves the stored path unchanged, and a null sub
         // path with a non-empty base throws.
         if ((m_sPath[m_sPath.Length - 1] != '\\') &&
-            (sSubPath.Length == 0 || sSubPath[sSubPath.Length - 1] != '\\'))
+            (sSubPath.Length == 0 || sSubPath[0] != '\\'))
         {
           m_sPath += @"\";
         }
