@@ -192,6 +192,12 @@ namespace GalraRo
             if (m_bIndiceColVisible) m_nColWidth -= m_nIndiceColWidth;
             // Keeps the width at least 1 when the control is narrower than the index column.
             if (m_nColWidth < 1) m_nColWidth = 1;
+            // In icon mode a button takes the arrow buttons' width (44). Otherwise it takes
+            // BtnCustom2's width (90).
+            if (m_bBtnAddAsIcon) BtnAdd.Width = BtnUp.Width;
+            else BtnAdd.Width = BtnCustom2.Width;
+            if (m_bBtnDeleteAsIcon) BtnDelete.Width = BtnUp.Width;
+            else BtnDelete.Width = BtnCustom2.Width;
             int nBtnCol = this.Width - BtnAdd.Width;
             // The button column is aligned to whichever of Add and Delete is wider. These two
             // change width between icon and text mode.
@@ -238,12 +244,6 @@ namespace GalraRo
             // curY is still 0 only when no button is visible. In that case the grid takes the full
             // width.
             bool bNoBtnVisible = (curY == 0);
-            // In icon mode a button takes the arrow buttons' width (44). Otherwise it takes
-            // BtnCustom2's width (90).
-            if (m_bBtnAddAsIcon) BtnAdd.Width = BtnUp.Width;
-            else BtnAdd.Width = BtnCustom2.Width;
-            if (m_bBtnDeleteAsIcon) BtnDelete.Width = BtnUp.Width;
-            else BtnDelete.Width = BtnCustom2.Width;
             // Example: Width 541 and Add at 90 wide gives nBtnCol 451 and a grid width of 451 - 16
             // = 435.
             int nGridWidth = nBtnCol - m_nBtnHorizontalPadding;
@@ -403,7 +403,7 @@ namespace GalraRo
                 Grid1.SetText(nLineNo, nCurCol, (nLineNo + 1).ToString());
                 nCurCol++;
             }
-            if (m_bDoubleClickEditable)
+            if (m_bDoubleClickEditable && nLineNo >= m_nLockedRows)
             {
                 if (m_bComboBoxMode)
                     Grid1.AddCell(nLineNo, VstGridV01.CellTypes.CELL_LIST_RW, m_nColWidth, 0, true);
