@@ -682,7 +682,7 @@ namespace GalraRo
 						if (bOut) j = XYinMonthYear(e.X, e.Y);
 							else
 							{
-								SelectionStart = d;
+								if (mSelectionMode != SMode.Free) SelectionStart = d;
 								CREATESELECTION(d, true);
 							}
 						
