@@ -139,7 +139,11 @@ namespace GalraRo
             // The new box is added before the old one is removed. Its handlers were wired only
             // after its Text was copied, so the copy does not rewrite m_sText.
             Controls.Add(textBox1);
-            if (oldTextBox != null) Controls.Remove(oldTextBox);
+            if (oldTextBox != null)
+            {
+                Controls.Remove(oldTextBox);
+                oldTextBox.Dispose();
+            }
         }
 
         // This really is not to be fiddled with, 
