@@ -277,7 +277,8 @@ namespace GalraRo
 		/// </summary>
 		private void DuplicateVideoWnd_VideoWndRightClickEvent(object sender, GarneNix.PositionEventArgs e)
 		{
-			PerformVideoWndRightClick(sender, e, m_nCurrentCamera);
+			GarneNix.PositionEventArgs oMyEvent = new GarneNix.PositionEventArgs(m_nCurrentCamera, 0, e.nX1, e.nY1, e.nX2, e.nY2, e.nWidth, e.nHeight);
+			PerformVideoWndRightClick(sender, oMyEvent, m_nCurrentCamera);
 		}
 		private void PerformVideoWndRightClick(object sender, GarneNix.PositionEventArgs e, int nCamNo)
 		{
@@ -308,7 +309,8 @@ namespace GalraRo
 		/// </summary>
 		private void DuplicateVideoWnd_VideoWndClickEvent(object sender, GarneNix.PositionEventArgs e)
 		{
-			PerformVideoWndClick(sender, e, m_nCurrentCamera);
+			GarneNix.PositionEventArgs oMyEvent = new GarneNix.PositionEventArgs(m_nCurrentCamera, 0, e.nX1, e.nY1, e.nX2, e.nY2, e.nWidth, e.nHeight);
+			PerformVideoWndClick(sender, oMyEvent, m_nCurrentCamera);
 		}
 		private void PerformVideoWndClick(object sender, GarneNix.PositionEventArgs e, int nCamNo)
 		{
@@ -480,7 +482,7 @@ namespace GalraRo
 			if (m_nCurrentCamera < m_nCameraCount && m_nCurrentCamera != nCamera)
 			{
 				MyControlArray[m_nCurrentCamera].SetFocusRect(false);
-				if (m_nViewMode == 0) MyControlArray[m_nCurrentCamera].Visible = false;
+				if (m_nViewMode == 0 || m_nViewMode == 3) MyControlArray[m_nCurrentCamera].Visible = false;
 			}
 
 			if (nCamera < 0 || nCamera >= m_nCameraCount) return;
