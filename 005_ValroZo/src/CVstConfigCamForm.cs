@@ -421,6 +421,9 @@ public partial class CVstConfigCamForm : CVstConfigForm
             m_nJoystickPtzPanDirSpeed = 0;
             m_nJoystickPtzTiltDirSpeed = 0;
             m_nJoystickPtzZoomDirSpeed = 0;
+            m_nJoystickPtzPanDirSpeedForce = 0;
+            m_nJoystickPtzTiltDirSpeedForce = 0;
+            m_nJoystickPtzZoomDirSpeedForce = 0;
             m_bJoystickPtzMustStop = true;           
         }
         else
