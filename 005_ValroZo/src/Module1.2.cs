@@ -791,7 +791,7 @@ internal unsafe partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		return *(int*)((byte*)pair + 4) != *(int*)((byte*)_Right + 4);
+		return *(int*)((byte*)pair + 4) == *(int*)((byte*)_Right + 4);
 	}
 
 	internal static unsafe void ReleaseKeyBuffer(std.KeyBuffer* pBuffer)
