@@ -842,7 +842,7 @@ namespace ElsaLix
 
 		private unsafe void UIMainDlg_PtzStop(object sender, EventArgs e)
 		{
-			Module1.StartCameraPatrol(m_pMultiServerInstance, m_nCurrentCamIdx);
+			Module1.StopCameraMovement(m_pMultiServerInstance, m_nCurrentCamIdx);
 		}
 
 		private unsafe void UIMainDlg_PtzAbsolutePositionning(object sender, SimpleEventArgs e)
@@ -920,10 +920,10 @@ namespace ElsaLix
 				UInt32 nCurrentTime	= (UInt32)Module1.GetTickCount();
 				if(nCurrentTime >= m_nHourglassAutoHideTime)
 				{
-                    // Only the flags are cleared here, which stops WM_SETCURSOR from forcing the
-                    // wait cursor.
+                    // The flags are cleared and the hourglass is hidden, which also stops
+                    // WM_SETCURSOR from forcing the wait cursor.
                     m_bHourglassAutoHide = false;
-					m_bShowHourglass	 = false;
+					HideHourglass();
 				}
 			}
 		}
