@@ -320,7 +320,7 @@ namespace ElsaLix
                 m_pProgressForm.SetTitle(m_sLbProgressTitle);
                 if (bDayChanged)
                 {
-                    if (m_pCameraElement[nCamIdx].bLocalServer)
+                    if (nCamIdx != -1 && m_pCameraElement[nCamIdx].bLocalServer)
                         m_pProgressForm.SetDesc(m_sLbProgressDescLocal);
                     else
                         m_pProgressForm.SetDesc(m_sLbProgressDescRemote);
@@ -409,7 +409,8 @@ namespace ElsaLix
             }
 
             FillCameraInfo();
-            UIPlaybackDlg1.SetMainCameraNo(m_pCameraElement[nCamIdx].nCamNo);
+            if (m_nCamIdx[m_nWndPos] != -1)
+                UIPlaybackDlg1.SetMainCameraNo(m_pCameraElement[m_nCamIdx[m_nWndPos]].nCamNo);
             int year = 0;
             UIPlaybackDlg1.GetDateTime(ref year, ref month, ref day, ref second);
 
@@ -938,9 +939,9 @@ namespace ElsaLix
             m_nWndPos = (int)e.nParam1;
             Module1.SetActivePosition(m_pMultiPlaybackViewer, m_nWndPos);
             camidx = m_nCamIdx[m_nWndPos];
-            UIPlaybackDlg1.SetMainCameraNo(m_pCameraElement[camidx].nCamNo);
             if (camidx == -1)
                 return;
+            UIPlaybackDlg1.SetMainCameraNo(m_pCameraElement[camidx].nCamNo);
             FillCameraInfo();
             // In group mode another position may show another server, so playback is paused and
             // the log is marked for reload.
