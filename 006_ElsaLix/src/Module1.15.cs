@@ -914,7 +914,7 @@ internal partial class Module1
 		{
 			pSubPath += 1;
 		}
-		Module1.strcpy_s((sbyte*)((int)pFullPathFile + (int)num), 260U, pSubPath);
+		Module1.strcpy_s((sbyte*)((int)pFullPathFile + (int)num), 260U - num, pSubPath);
 	}
 
 	internal unsafe static void AppendPathWithSubPath(sbyte* pPath, sbyte* pSubPath)
@@ -930,9 +930,7 @@ internal partial class Module1
 		{
 			pSubPath += 1;
 		}
-		// The size passed is 260 from the insertion point, not the space left, so pPath must have
-		// room beyond its current length.
-		Module1.strcpy_s((sbyte*)((int)pPath + (int)num), 260U, pSubPath);
+		Module1.strcpy_s((sbyte*)((int)pPath + (int)num), 260U - num, pSubPath);
 	}
 
 	internal unsafe static void AppendPathWithFilename(sbyte* pPath, sbyte* pFilename)
@@ -944,7 +942,7 @@ internal partial class Module1
 			*(sbyte*)((int)pPath + (int)(num + 1U)) = 0;
 			num += 1U;
 		}
-		Module1.strcpy_s((sbyte*)((int)pPath + (int)num), 260U, pFilename);
+		Module1.strcpy_s((sbyte*)((int)pPath + (int)num), 260U - num, pFilename);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
