@@ -481,9 +481,9 @@ internal partial class Module1
             int red = *pRGB24;
             pRGB24++;
             short value = 0;
-            value = (short)(value | red << 10);
-            value = (short)(value | green << 5);
-            value = (short)(value | blue);
+            value = (short)(value | (red >> 3) << 10);
+            value = (short)(value | (green >> 3) << 5);
+            value = (short)(value | (blue >> 3));
             *target = (ushort)value;
             target++;
         }
@@ -503,9 +503,9 @@ internal partial class Module1
             pRGB32++;
             pRGB32++;
             short value = 0;
-            value = (short)(value | red << 10);
-            value = (short)(value | green << 5);
-            value = (short)(value | blue);
+            value = (short)(value | (red >> 3) << 10);
+            value = (short)(value | (green >> 3) << 5);
+            value = (short)(value | (blue >> 3));
             *target = (ushort)value;
             target++;
         }
