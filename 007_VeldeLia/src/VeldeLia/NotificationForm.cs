@@ -222,6 +222,7 @@ namespace VeldeLia
 			else
 			{
 				WrapperDll.SetDorrezoTimeAsUtc(m_pSyncTime, nUtcInitialTime);
+				m_nLastSyncTime = WrapperDll.GetTickCount();
 				WrapperDll.StartPlaybackInSyncMode(m_pMultiPlaybackViewer, nUtcInitialTime);
 				m_bSyncMode = true;
 			}
