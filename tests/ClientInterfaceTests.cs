@@ -308,6 +308,9 @@ namespace Tests
             Shown(dlg, () =>
             {
                 dlg.ButtonAccept += (s, e) => accepted = true;
+                // The host hands over the servers and their cameras, as GroupSetupForm does.
+                foreach (string name in new[] { "A", "B", "C" }) dlg.AddServer(name);
+                foreach (string name in new[] { "B1", "B2", "B3" }) dlg.AddCamera(1, name);
                 dlg.SetGroupName("Lobby");
                 dlg.SetGroupUsername("guard");
                 dlg.SetGroupPassword("secret");

@@ -692,22 +692,6 @@ namespace ClientInterface
 			// Forces a real change so SwitchStep sets every panel and button.
 			m_nStep = 0;
 			SwitchStep(1);
-
-			// Populate the servers for demo purpose
-			AddServer("Premier Serveur");
-			AddServer("Deuxième Serveur");
-			AddServer("3ième Serveur");
-
-			// Populate the cameras for demo purpose
-			AddCamera(0, "A1");
-			AddCamera(0, "A2");
-			AddCamera(0, "A3");
-			AddCamera(0, "A4");
-			AddCamera(1, "B1");
-			AddCamera(1, "B2");
-			AddCamera(1, "B3");
-			AddCamera(2, "C1");
-			AddCamera(2, "C2");
 		}
 
 		private void SwitchStep(int nNewStep)

@@ -143,8 +143,6 @@ namespace ClientInterface
 			// The image list must be attached before entries are added. Index 0 is the server icon
 			// and index 1 is the group icon, matching ServerListAdd.
 			this.cbServer.ImageList = this.imageList1;
-			this.ServerListAdd("Server 1", false);
-			this.ServerListAdd("Group 1", true);
 
 			PositionControls();
 			ApplyConnectionState();

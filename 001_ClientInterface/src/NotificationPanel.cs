@@ -36,16 +36,7 @@ namespace ClientInterface
             // Default startup
             SetStatus("Communicating with server", false, false, true);
             ServerListClear();
-            // Testing only
-            stNotifServerElement xSvr;
-            xSvr = new stNotifServerElement();
-            xSvr.sName = "First item";
-            ServerListAdd(ref xSvr);
-            ServerListSetState(0, 2);
-            SetConnectionCount(208, 255);
             ListClear(1);
-            ListAddNew(1111, 0, 1, 1, 0, 1, 30, 3, "2011-12-24", "12:32:22", "First");
-            ListAddNew(2222, 1, 2, 2, 1, -1, 15, 5, "2011-12-24", "12:32:22", "Second");
             // Start internal timer for blink output.
             timer1.Interval = 500;
             timer1.Enabled = true;

@@ -128,11 +128,6 @@ namespace VeldeLia
 			}
 			ResizeAllVideos();
 			ClearCameraInfo();
-
-			// The dialog starts with sample rows; the list shows the empty-list line until the
-			// first notification arrives.
-			UINotificationDlg1.ServerListClear();
-			UINotificationDlg1.ListClear(1);
 			StartServerConnections();
 			timer1.Start();
 		}
