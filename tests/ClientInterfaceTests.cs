@@ -90,6 +90,12 @@ namespace Tests
                 Ui.Pump();
                 Press(Find<VstButtonV02>(connect, "BtnLogoff"));
                 Assert.Equal(new[] { "logon 1", "remember 1", "logoff" }, log);
+                // A panel connected before it loads offers Logoff, not Login.
+                var early = new MainPanelConnect { Connected = true };
+                dlg.FindForm().Controls.Add(early);
+                Ui.Pump();
+                Assert.True(Find<VstButtonV02>(early, "BtnLogoff").Visible);
+                Assert.False(Find<VstButtonV02>(early, "BtnLogin").Visible);
             });
         }
 
@@ -347,6 +353,24 @@ namespace Tests
                 dlg.GetGroupCamera(0, ref nServer, ref nCamera);
                 Assert.Equal("0 1", $"{nServer} {nCamera}");
                 Assert.Equal("guard", dlg.GetGroupUsername());
+                // A row moved to another server drops the cameras chosen on the old one.
+                Press(Find<VstButtonV02>(dlg, "BtnBack"));
+                ConfigurableList rows = Find<ConfigurableList>(dlg, "ListServers");
+                rows.SelectLine(0);
+                Timer modify = new Timer { Interval = 100 };
+                modify.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<GroupSetupServerForm>().FirstOrDefault();
+                    if (form == null) return;
+                    modify.Stop();
+                    form.SetServer(2);
+                    Press(Find<VstButtonV02>(form, "BtnAccept"));
+                };
+                modify.Start();
+                Press(Find<VstButtonV02>(rows, "BtnModify"));
+                dlg.GetGroupServer(0, ref nServer, ref sUser, ref sPassword);
+                Assert.Equal(2, nServer);
+                Assert.Equal(0, dlg.GetGroupCameraCount());
             });
         }
 
@@ -359,6 +383,8 @@ namespace Tests
             {
                 dlg.NotificationSelected += (s, e) => selected.Add(e.nUtcTimeID);
                 dlg.ListClear(0);
+                dlg.ListSelectLast(true);
+                Assert.Empty(selected);
                 long t0 = new DateTime(2024, 1, 2, 8, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
                 for (int i = 0; i < 3; i++)
                     Assert.True(dlg.ListAddNew(t0 + i * 10000000L, i, 1, 0, i, -1, 30, 5).bAddedNew);
@@ -370,6 +396,15 @@ namespace Tests
                 Assert.True(dlg.ListIsAcked(t0 + 10000000L, 1));
                 Assert.False(dlg.ListIsAcked(t0, 0));
                 Assert.Equal(new[] { t0 + 10000000L, t0 + 20000000L, t0 + 10000000L }, selected);
+                // A split button pressed while the host has locked the dialog changes nothing.
+                var splits = new List<long>();
+                dlg.SplitChanged += (s, e) => splits.Add(e.nParam1);
+                SplitButtons split = Find<SplitButtons>(dlg);
+                dlg.LockUI();
+                Press(Find<VstButtonV02>(split, "BtnSplit1"));
+                dlg.UnlockUI();
+                Assert.Empty(splits);
+                Assert.Equal(1, split.GetSplitMode());
             });
         }
 

@@ -277,6 +277,10 @@ namespace Tests
                     Assert.Equal("0 0 0 2 3 1 5", string.Join(" ", nType, nPattern, nZone, nObject, nRelays, nActions, nPresence));
                     Click(a, "BtnDelete");
                     Assert.Equal(1, a.GetAlarmOutputVariableCount());
+                    // A pattern and zone that the type does not have are clamped to its last ones.
+                    a.AddAlarmOutputVariable(0, 1, 1, 2, 0x3, 0x01, 5);
+                    a.GetAlarmOutputVariable(1, ref nType, ref nPattern, ref nZone, ref nObject, ref nRelays, ref nActions, ref nPresence);
+                    Assert.Equal("0 0 0 2 3 1 5", string.Join(" ", nType, nPattern, nZone, nObject, nRelays, nActions, nPresence));
                 }
             });
         }
@@ -353,6 +357,7 @@ namespace Tests
                     Assert.Equal(7, grid.RowCount);
                     s.ClearSelection();
                     Assert.True(s.IsSelectionEmpty());
+                    Assert.Null(s.GetCell(0, 0));
                     // A click on an hour's column header selects that hour on all seven days.
                     Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(5, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                     Assert.Equal(7, grid.SelectedCells.Count);
