@@ -2,35 +2,35 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Fans a seek out to all four playback positions. Each position's record is 1044 bytes,
-	/// starting at offset 2064, and is skipped unless yv accepts that position.
+	/// starting at offset 2064, and is skipped unless IsPositionActive accepts that position.
 	/// </summary>
-	internal unsafe static void zm(CMultiPlaybackViewer* pThis, long nUtcTime) {
+	internal unsafe static void SetAllPlaybackSyncTime(CMultiPlaybackViewer* pThis, long nUtcTime) {
 		int nPos = 0;
 		while (nPos < 4) {
-			if (yv(pThis, nPos)) {
-				aph(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcTime);
+			if (IsPositionActive(pThis, nPos)) {
+				PlaybackSetSyncTime(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcTime);
 			}
 			nPos = nPos + 1;
 		}
 	}
 
 	/// <summary>
-	/// Forwards an export request only for a position that yv accepts. A rejected position is
+	/// Forwards an export request only for a position that IsPositionActive accepts. A rejected position is
 	/// ignored silently, with no error returned.
 	/// </summary>
-	internal unsafe static void zn(CMultiPlaybackViewer* pThis, int nPos, long nUtcStartTime, long nUtcStopTime, sbyte* pFileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportDetectionBoxes, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportTimestamp, int nQuality, int nResolution) {
-		if (yv(pThis, nPos)) {
-			apm(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcStartTime, nUtcStopTime, pFileName, bExportDetectionBoxes, bExportTimestamp, nQuality, nResolution);
+	internal unsafe static void ExportPlaybackClip(CMultiPlaybackViewer* pThis, int nPos, long nUtcStartTime, long nUtcStopTime, sbyte* pFileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportDetectionBoxes, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportTimestamp, int nQuality, int nResolution) {
+		if (IsPositionActive(pThis, nPos)) {
+			PlaybackExportStart(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4), nUtcStartTime, nUtcStopTime, pFileName, bExportDetectionBoxes, bExportTimestamp, nQuality, nResolution);
 		}
 	}
 
 	/// <summary>
-	/// Forwards to the same per-position handle as the seek and export calls, again only when yv
+	/// Forwards to the same per-position handle as the seek and export calls, again only when IsPositionActive
 	/// accepts the position.
 	/// </summary>
-	internal unsafe static void zo(CMultiPlaybackViewer* pThis, int nPos) {
-		if (yv(pThis, nPos)) {
-			apn(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4));
+	internal unsafe static void StopPlaybackClipExport(CMultiPlaybackViewer* pThis, int nPos) {
+		if (IsPositionActive(pThis, nPos)) {
+			PlaybackExportStop(*(int*)((nint)pThis + 2064 + nPos * 1044 + 4));
 		}
 	}
 

@@ -24,7 +24,7 @@ internal partial class Module1 {
 	/// A position is used only when it is 0 to 3, marked active and holds a viewer handle.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool yv(CMultiPlaybackViewer* pThis, int nPos) {
+	internal unsafe static bool IsPositionActive(CMultiPlaybackViewer* pThis, int nPos) {
 		if (nPos < 0 || nPos >= 4) {
 			return false;
 		}
@@ -34,15 +34,15 @@ internal partial class Module1 {
 		return *(int*)((nint)pThis + 2064 + nPos * 1044 + 4) != 0;
 	}
 
-	internal unsafe static void aph(int hVPV, long nUtcTime) {
+	internal unsafe static void PlaybackSetSyncTime(int hVPV, long nUtcTime) {
 		VPVSetSyncTime(hVPV, nUtcTime);
 	}
 
-	internal unsafe static void apm(int hVPV, long nUtcStartTime, long nUtcStopTime, sbyte* pFileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportDetectionBoxes, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportTimestamp, int nQuality, int nResolution) {
+	internal unsafe static void PlaybackExportStart(int hVPV, long nUtcStartTime, long nUtcStopTime, sbyte* pFileName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportDetectionBoxes, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExportTimestamp, int nQuality, int nResolution) {
 		VPVExportStart(hVPV, nUtcStartTime, nUtcStopTime, pFileName, bExportDetectionBoxes, bExportTimestamp, nQuality, nResolution);
 	}
 
-	internal unsafe static void apn(int hVPV) {
+	internal unsafe static void PlaybackExportStop(int hVPV) {
 		VPVExportStop(hVPV);
 	}
 

@@ -114,7 +114,7 @@ internal class WrapperDll
 	/// </summary>
 	public static unsafe bool ResumePlaybackCameraIfPaused(CMultiPlaybackViewer* pMultiPlaybackViewer, int nPos)
 	{
-		if (!Module1.yv(pMultiPlaybackViewer, nPos))
+		if (!Module1.IsPositionActive(pMultiPlaybackViewer, nPos))
 			return false;
 
 		int hVPV = *(int*)((byte*)pMultiPlaybackViewer + 2064 + nPos * 1044 + 4);
@@ -127,7 +127,7 @@ internal class WrapperDll
 
 	public static unsafe bool ResumeLiveCameraIfPaused(CMultiLiveViewer* pMultiLiveViewer, int nPos)
 	{
-		if (!Module1.yv((CMultiPlaybackViewer*)pMultiLiveViewer, nPos))
+		if (!Module1.IsPositionActive((CMultiPlaybackViewer*)pMultiLiveViewer, nPos))
 			return false;
 
 		int hVLV = *(int*)((byte*)pMultiLiveViewer + 2064 + nPos * 1044 + 4);
@@ -142,7 +142,7 @@ internal class WrapperDll
 	{
 		for (int i=0;i<4;i++)
 		{
-			if (Module1.yv(pMultiPlaybackViewer, i))
+			if (Module1.IsPositionActive(pMultiPlaybackViewer, i))
 				Module1.VPVSyncStop(*(int*)((byte*)pMultiPlaybackViewer + 2064 + i * 1044 + 4));
 		}
 	}
@@ -151,7 +151,7 @@ internal class WrapperDll
 	{
 		for (int i=0;i<4;i++)
 		{
-			if (Module1.yv(pMultiPlaybackViewer, i))
+			if (Module1.IsPositionActive(pMultiPlaybackViewer, i))
 				Module1.VPVPlaybackAbsolute(*(int*)((byte*)pMultiPlaybackViewer + 2064 + i * 1044 + 4), nUtcTime);
 		}
 	}
@@ -160,14 +160,14 @@ internal class WrapperDll
 	{
 		for (int i=0;i<4;i++)
 		{
-			if (Module1.yv(pMultiPlaybackViewer, i))
+			if (Module1.IsPositionActive(pMultiPlaybackViewer, i))
 				Module1.VPVSyncStart(*(int*)((byte*)pMultiPlaybackViewer + 2064 + i * 1044 + 4), nUtcTime);
 		}
 	}
 
 	public static unsafe void SetPlaybackSyncTime(CMultiPlaybackViewer* pMultiPlaybackViewer, long nUtcTime)
 	{
-		Module1.zm(pMultiPlaybackViewer, nUtcTime);
+		Module1.SetAllPlaybackSyncTime(pMultiPlaybackViewer, nUtcTime);
 	}
 
 	/// <summary>
@@ -178,7 +178,7 @@ internal class WrapperDll
 	{
 		for (int i=0;i<4;i++)
 		{
-			if (Module1.yv(pMultiPlaybackViewer, i))
+			if (Module1.IsPositionActive(pMultiPlaybackViewer, i))
 				Module1.VPVPlaybackNavigate(*(int*)((byte*)pMultiPlaybackViewer + 2064 + i * 1044 + 4), nButton, nSpeed);
 		}
 	}
@@ -188,7 +188,7 @@ internal class WrapperDll
 	/// </summary>
 	public static unsafe void SendLivePtzMove(CMultiLiveViewer* pMultiLiveViewer, int nPos, int nCode, int n1, int n2, int n3, int n4, int n5, int n6)
 	{
-		if (!Module1.yv((CMultiPlaybackViewer*)pMultiLiveViewer, nPos))
+		if (!Module1.IsPositionActive((CMultiPlaybackViewer*)pMultiLiveViewer, nPos))
 			return;
 
 		Module1.VLVPtzWindowMove(*(int*)((byte*)pMultiLiveViewer + 2064 + nPos * 1044 + 4), nCode, n1, n2, n3, n4, n5, n6);

@@ -169,14 +169,14 @@ namespace VeldeLia
 			for (i=0;i<4;i++)
 			{
 				*pText = 0;
-				if (Module1.yv((CMultiPlaybackViewer*)m_pMultiLiveViewer, i))
+				if (Module1.IsPositionActive((CMultiPlaybackViewer*)m_pMultiLiveViewer, i))
 				{
 					hViewer = *(int*)((byte*)m_pMultiLiveViewer + 2064 + i * 1044 + 4);
 					Module1.VLVGetCameraName(hViewer, pText, DorrezoDllMgdVars.TEXT_MAX);
 					UINotificationDlg1.SetCameraName(i, new string(pText));
 					UINotificationDlg1.SetCameraType(i, Module1.VLVGetCameraType(hViewer));
 				}
-				else if (Module1.yv(m_pMultiPlaybackViewer, i))
+				else if (Module1.IsPositionActive(m_pMultiPlaybackViewer, i))
 				{
 					hViewer = *(int*)((byte*)m_pMultiPlaybackViewer + 2064 + i * 1044 + 4);
 					Module1.VPVGetCameraName(hViewer, pText, DorrezoDllMgdVars.TEXT_MAX);
@@ -198,7 +198,7 @@ namespace VeldeLia
 
 			for (i=0;i<4;i++)
 			{
-				if (!Module1.yv(m_pMultiPlaybackViewer, i))
+				if (!Module1.IsPositionActive(m_pMultiPlaybackViewer, i))
 					continue;
 
 				pTime = m_bSyncMode ? m_pDisplayTime : m_pCurrentFrameTime[i];
