@@ -51,12 +51,12 @@ internal partial class Module1 {
 	/// Queues a connect request on every non-null server slot. The wait is infinite, so this blocks
 	/// until the shared semaphore is free.
 	/// </summary>
-	internal unsafe static void zx(CNotifMultiServerInstance* pThis) {
+	internal unsafe static void RequestConnectAllNotifServers(CNotifMultiServerInstance* pThis) {
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
 			int nServer = 0;
 			while (nServer < *(int*)((nint)pThis + 4)) {
 				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
-					aaj((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+					RequestNotifServerConnect((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
 				}
 				nServer = nServer + 1;
 			}
@@ -68,12 +68,12 @@ internal partial class Module1 {
 	/// Queues a disconnect request on every server slot, holding the lock just as the connect path
 	/// does.
 	/// </summary>
-	internal unsafe static void zy(CNotifMultiServerInstance* pThis) {
+	internal unsafe static void RequestDisconnectAllNotifServers(CNotifMultiServerInstance* pThis) {
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
 			int nServer = 0;
 			while (nServer < *(int*)((nint)pThis + 4)) {
 				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
-					aak((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+					RequestNotifServerDisconnect((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
 				}
 				nServer = nServer + 1;
 			}
@@ -82,14 +82,14 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool zz(CNotifMultiServerInstance* pThis, int* nServerNo, int* nState) {
+	internal unsafe static bool TryGetNotifServerStateChange(CNotifMultiServerInstance* pThis, int* nServerNo, int* nState) {
 		int nServer, nCurrentState;
 		bool bChanged = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
 			nServer = 0;
 			while (nServer < *(int*)((nint)pThis + 4)) {
 				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0) {
-					nCurrentState = aao((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
+					nCurrentState = GetNotifServerState((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8));
 					// The state cached in the slot's second word is updated before returning, so
 					// the same change is not reported twice.
 					if (*(int*)((nint)pThis + 8 + nServer * 8 + 4) != nCurrentState) {
@@ -109,7 +109,7 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aaa(CNotifMultiServerInstance* pThis, int* nConnectedCount, int* nServerCount) {
+	internal unsafe static bool TryGetNotifConnectionCountChange(CNotifMultiServerInstance* pThis, int* nConnectedCount, int* nServerCount) {
 		int nServer, nConnected;
 		bool bChanged = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
@@ -117,7 +117,7 @@ internal partial class Module1 {
 			nServer = 0;
 			while (nServer < *(int*)((nint)pThis + 4)) {
 				// A server counts as connected only when its state is exactly 1.
-				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && aao((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8)) == 1) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && GetNotifServerState((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8)) == 1) {
 					nConnected = nConnected + 1;
 				}
 				nServer = nServer + 1;
@@ -136,13 +136,13 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aab(CNotifMultiServerInstance* pThis, int* nServerNo, stNotificationEvent* pNotificationEvent) {
+	internal unsafe static bool TryGetServerNotification(CNotifMultiServerInstance* pThis, int* nServerNo, stNotificationEvent* pNotificationEvent) {
 		int nServer;
 		bool bFound = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 0u) == 0u) {
 			nServer = 0;
 			while (nServer < *(int*)((nint)pThis + 4)) {
-				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && aap((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8), pNotificationEvent)) {
+				if (*(int*)((nint)pThis + 8 + nServer * 8) != 0 && GetNotificationEvent((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServer * 8), pNotificationEvent)) {
 					*nServerNo = nServer;
 					bFound = true;
 					break;
@@ -155,7 +155,7 @@ internal partial class Module1 {
 		return bResult;
 	}
 
-	internal unsafe static int aac(CNotifMultiServerInstance* pThis) {
+	internal unsafe static int GetNotifServerCount(CNotifMultiServerInstance* pThis) {
 		int nCount = 0;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
 			nCount = *(int*)((nint)pThis + 4);
@@ -166,12 +166,12 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aad(CNotifMultiServerInstance* pThis, int nServerNo, sbyte* pServerName, int nDim) {
+	internal unsafe static bool GetNotifServerName(CNotifMultiServerInstance* pThis, int nServerNo, sbyte* pServerName, int nDim) {
 		bool bOk = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
 			*pServerName = 0;
 			if (nServerNo < *(int*)((nint)pThis + 4) && *(int*)((nint)pThis + 8 + nServerNo * 8) != 0) {
-				bOk = aaq((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pServerName, nDim);
+				bOk = CopyNotifServerName((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pServerName, nDim);
 			}
 			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
 		}
@@ -180,11 +180,11 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aae(CNotifMultiServerInstance* pThis, int nServerNo, stConnectionInfo* pConnInfo) {
+	internal unsafe static bool GetNotifServerConnectionInfo(CNotifMultiServerInstance* pThis, int nServerNo, stConnectionInfo* pConnInfo) {
 		bool bOk = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
 			if (nServerNo < *(int*)((nint)pThis + 4) && *(int*)((nint)pThis + 8 + nServerNo * 8) != 0) {
-				bOk = aar((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pConnInfo);
+				bOk = CopyNotifServerConnectionInfo((CNotifSingleServerInstance*)*(int*)((nint)pThis + 8 + nServerNo * 8), pConnInfo);
 			}
 			ReleaseSemaphore(*(int*)((nint)pThis + 2064), 1, 0);
 		}
@@ -196,7 +196,7 @@ internal partial class Module1 {
 	/// Sets the connect request and clears any pending disconnect, so the worker thread acts on the
 	/// latest request only.
 	/// </summary>
-	internal unsafe static void aaj(CNotifSingleServerInstance* pThis) {
+	internal unsafe static void RequestNotifServerConnect(CNotifSingleServerInstance* pThis) {
 		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
 			*(sbyte*)((nint)pThis + 4) = 1;
 			*(sbyte*)((nint)pThis + 5) = 0;
@@ -204,7 +204,7 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static void aak(CNotifSingleServerInstance* pThis) {
+	internal unsafe static void RequestNotifServerDisconnect(CNotifSingleServerInstance* pThis) {
 		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
 			*(sbyte*)((nint)pThis + 4) = 0;
 			*(sbyte*)((nint)pThis + 5) = 1;
@@ -216,19 +216,19 @@ internal partial class Module1 {
 	/// The state is reset to 0 even when there is no connection handle, so the state never reports
 	/// connected without one.
 	/// </summary>
-	internal unsafe static void aam(CNotifSingleServerInstance* pThis) {
+	internal unsafe static void DisconnectNotifServer(CNotifSingleServerInstance* pThis) {
 		*(int*)((nint)pThis + 1492) = 0;
 		if (*(int*)((nint)pThis + 1488) == 0) {
 			return;
 		}
-		apx(*(int*)((nint)pThis + 1488));
+		SystemClose(*(int*)((nint)pThis + 1488));
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aan(CNotifSingleServerInstance* pThis) {
+	internal unsafe static bool CheckNotifServerConnection(CNotifSingleServerInstance* pThis) {
 		bool bAlive = false;
 		if (*(int*)((nint)pThis + 1488) != 0) {
-			bAlive = apy(*(int*)((nint)pThis + 1488));
+			bAlive = SystemIsConnected(*(int*)((nint)pThis + 1488));
 		}
 		if (!bAlive) {
 			*(int*)((nint)pThis + 1492) = 0;
@@ -237,16 +237,16 @@ internal partial class Module1 {
 		return bResult;
 	}
 
-	internal unsafe static int aao(CNotifSingleServerInstance* pThis) {
+	internal unsafe static int GetNotifServerState(CNotifSingleServerInstance* pThis) {
 		int nState = *(int*)((nint)pThis + 1492);
 		return nState;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aap(CNotifSingleServerInstance* pThis, stNotificationEvent* pNotificationEvent) {
+	internal unsafe static bool GetNotificationEvent(CNotifSingleServerInstance* pThis, stNotificationEvent* pNotificationEvent) {
 		bool bGot = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 0u) == 0u) {
-			if (*(int*)((nint)pThis + 1488) != 0 && *(int*)((nint)pThis + 1492) == 1 && aqr(*(int*)((nint)pThis + 1488), pNotificationEvent)) {
+			if (*(int*)((nint)pThis + 1488) != 0 && *(int*)((nint)pThis + 1492) == 1 && SystemGetLastNotification(*(int*)((nint)pThis + 1488), pNotificationEvent)) {
 				bGot = true;
 			}
 			ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);
@@ -256,7 +256,7 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aaq(CNotifSingleServerInstance* pThis, sbyte* pServerName, int nDim) {
+	internal unsafe static bool CopyNotifServerName(CNotifSingleServerInstance* pThis, sbyte* pServerName, int nDim) {
 		bool bOk = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
 			// strcpy_s bounds the copy by nDim. The name lives inline at offset 6.
@@ -269,7 +269,7 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool aar(CNotifSingleServerInstance* pThis, stConnectionInfo* pConnInfo) {
+	internal unsafe static bool CopyNotifServerConnectionInfo(CNotifSingleServerInstance* pThis, stConnectionInfo* pConnInfo) {
 		bool bOk = false;
 		if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
 			// Copies the connection block at offset 264 as a fixed 776 bytes.
@@ -286,7 +286,7 @@ internal partial class Module1 {
 	/// connection is wanted it checks liveness roughly every 5000 ms, which is 50 sleeps, and
 	/// reconnects when the link is dead.
 	/// </summary>
-	internal unsafe static void aas(void* param) {
+	internal unsafe static void RunNotifServerThread(void* param) {
 		CNotifSingleServerInstance* pThis = (CNotifSingleServerInstance*)param;
 		uint nElapsed = 0u;
 		bool bConnectWanted = false;
@@ -297,7 +297,7 @@ internal partial class Module1 {
 			if (*(byte*)((nint)pThis + 4) != 0 || *(byte*)((nint)pThis + 5) != 0) {
 				if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
 					if (*(byte*)((nint)pThis + 4) != 0) {
-						aal(pThis);
+						ConnectNotifServer(pThis);
 						*(sbyte*)((nint)pThis + 4) = 0;
 						bConnectWanted = true;
 						nElapsed = 0u;
@@ -305,7 +305,7 @@ internal partial class Module1 {
 					// Checked after the connect flag, so if both are set in one pass the
 					// disconnect wins and bConnectWanted ends false.
 					if (*(byte*)((nint)pThis + 5) != 0) {
-						aam(pThis);
+						DisconnectNotifServer(pThis);
 						*(sbyte*)((nint)pThis + 5) = 0;
 						bConnectWanted = false;
 						nElapsed = 0u;
@@ -316,8 +316,8 @@ internal partial class Module1 {
 			} else if (bConnectWanted) {
 				if (nElapsed >= 5000u) {
 					if (WaitForSingleObject(*(int*)((nint)pThis + 1496), 4294967295u) == 0u) {
-						if (!aan(pThis)) {
-							aal(pThis);
+						if (!CheckNotifServerConnection(pThis)) {
+							ConnectNotifServer(pThis);
 						}
 						nElapsed = 0u;
 						ReleaseSemaphore(*(int*)((nint)pThis + 1496), 1, 0);

@@ -51,7 +51,7 @@ internal partial class Module1 {
 	/// +260, user at +264, password at +520). Notifications are requested, no connect event is
 	/// logged. The state at 1492 follows the connection.
 	/// </summary>
-	internal unsafe static void aal(CNotifSingleServerInstance* pThis) {
+	internal unsafe static void ConnectNotifServer(CNotifSingleServerInstance* pThis) {
 		int hVSC = *(int*)((nint)pThis + 1488);
 		*(int*)((nint)pThis + 1492) = 0;
 		if (hVSC == 0) {
@@ -60,22 +60,22 @@ internal partial class Module1 {
 		byte* pConnInfo = (byte*)((nint)pThis + 264);
 		VSCSetConnectionInfo(hVSC, *pConnInfo != 0, (sbyte*)(pConnInfo + 1), *(int*)(pConnInfo + 260), (sbyte*)(pConnInfo + 264), (sbyte*)(pConnInfo + 520), false, true);
 		VSCOpen(hVSC);
-		if (apy(hVSC)) {
+		if (SystemIsConnected(hVSC)) {
 			*(int*)((nint)pThis + 1492) = 1;
 		}
 	}
 
-	internal static void apx(int hVSC) {
+	internal static void SystemClose(int hVSC) {
 		VSCClose(hVSC);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool apy(int hVSC) {
+	internal static bool SystemIsConnected(int hVSC) {
 		return VSCbIsConnected(hVSC);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool aqr(int hVSC, stNotificationEvent* pNotificationEvent) {
+	internal unsafe static bool SystemGetLastNotification(int hVSC, stNotificationEvent* pNotificationEvent) {
 		return VSCGetLastNotification(hVSC, pNotificationEvent);
 	}
 
@@ -149,7 +149,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Allocates and zeroes the multi-server instance and creates its lock (2064). No server is
 	/// held yet, and no base form is set (0). The cached counts start at -1 so the first counts
-	/// are always reported by aaa.
+	/// are always reported by TryGetNotifConnectionCountChange.
 	/// </summary>
 	internal unsafe static CNotifMultiServerInstance* NewNotifMultiServerInstance() {
 		CNotifMultiServerInstance* pThis = (CNotifMultiServerInstance*)@new(2068u);
@@ -162,7 +162,7 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Adds one server of the CMS list in the next free slot and starts its worker thread. The
-	/// slot's cached state starts at -1, so the first state seen by zz is always reported.
+	/// slot's cached state starts at -1, so the first state seen by TryGetNotifServerStateChange is always reported.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool AddNotifServer(CNotifMultiServerInstance* pThis, stCmsCfgFileServer* pCmsCfgSvr) {
@@ -182,7 +182,7 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Disconnects and deletes every server, leaving an empty instance. The cached counts are
-	/// reset to -1 so aaa reports the new totals.
+	/// reset to -1 so TryGetNotifConnectionCountChange reports the new totals.
 	/// </summary>
 	internal unsafe static void RemoveAllNotifServers(CNotifMultiServerInstance* pThis) {
 		if (WaitForSingleObject(*(int*)((nint)pThis + 2064), 4294967295u) == 0u) {
@@ -210,7 +210,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Name at 6, connection block at 264 (local flag, address, port, user, password, as
 	/// ConnectServer reads it), system connection at 1488, lock at 1496, stop event at 1504 and
-	/// exit event at 1508. The worker thread aas starts at once and waits for a request.
+	/// exit event at 1508. The worker thread RunNotifServerThread starts at once and waits for a request.
 	/// </summary>
 	internal unsafe static CNotifSingleServerInstance* NewNotifSingleServerInstance(stCmsCfgFileServer* pCmsCfgSvr) {
 		CNotifSingleServerInstance* pThis = (CNotifSingleServerInstance*)@new(1512u);
@@ -231,7 +231,7 @@ internal partial class Module1 {
 	}
 
 	internal unsafe static void NotifServerThread(object oParam) {
-		aas((void*)(System.IntPtr)oParam);
+		RunNotifServerThread((void*)(System.IntPtr)oParam);
 	}
 
 	/// <summary>
@@ -241,7 +241,7 @@ internal partial class Module1 {
 	internal unsafe static void DeleteNotifSingleServerInstance(CNotifSingleServerInstance* pThis) {
 		SetEvent(*(int*)((nint)pThis + 1504));
 		WaitForSingleObject(*(int*)((nint)pThis + 1508), 4294967295u);
-		aam(pThis);
+		DisconnectNotifServer(pThis);
 		VSCDelete(*(int*)((nint)pThis + 1488));
 		CloseHandle((void*)*(int*)((nint)pThis + 1496));
 		CloseHandle((void*)*(int*)((nint)pThis + 1504));

@@ -16,7 +16,7 @@ internal class WrapperDll
 
 	public static unsafe void StopMultiServerInstance(CNotifMultiServerInstance* pMultiServerInstance)
 	{
-		Module1.zy(pMultiServerInstance);
+		Module1.RequestDisconnectAllNotifServers(pMultiServerInstance);
 		Module1.RemoveAllNotifServers(pMultiServerInstance);
 	}
 

@@ -153,7 +153,7 @@ namespace VeldeLia
 				CLocalUtils.ConvertStruct(ref oElement, &oCmsCfgSvr);
 				UINotificationDlg1.ServerListAdd(ref oElement);
 			}
-			Module1.zx(m_pNotifMultiServerInstance);
+			Module1.RequestConnectAllNotifServers(m_pNotifMultiServerInstance);
 		}
 
 		/// <summary>
@@ -263,7 +263,7 @@ namespace VeldeLia
 			stNotificationEvent oEvent;
 			byte* pEvent = (byte*)&oEvent;
 
-			while (Module1.aab(m_pNotifMultiServerInstance, &nServerNo, &oEvent))
+			while (Module1.TryGetServerNotification(m_pNotifMultiServerInstance, &nServerNo, &oEvent))
 			{
 				// +0 UTC time, +8 event bits, +16 sub event, +20/+24 cameras, +28 duration, +32 prebuffer.
 				UINotificationDlg1.ListAddOrUpdate(*(long*)pEvent, nServerNo, *(long*)(pEvent + 8), *(int*)(pEvent + 16), *(int*)(pEvent + 20), *(int*)(pEvent + 24), *(int*)(pEvent + 28), *(int*)(pEvent + 32));
@@ -280,7 +280,7 @@ namespace VeldeLia
 			int nConnectedCount;
 			int nServerCount;
 
-			while (Module1.zz(m_pNotifMultiServerInstance, &nServerNo, &nState))
+			while (Module1.TryGetNotifServerStateChange(m_pNotifMultiServerInstance, &nServerNo, &nState))
 			{
 				UINotificationDlg1.ServerListSetState(nServerNo, nState);
 				// A server connected again: the videos that lost their connection are reopened.
@@ -288,7 +288,7 @@ namespace VeldeLia
 					ValidateCameraConnections();
 			}
 
-			if (Module1.aaa(m_pNotifMultiServerInstance, &nConnectedCount, &nServerCount))
+			if (Module1.TryGetNotifConnectionCountChange(m_pNotifMultiServerInstance, &nConnectedCount, &nServerCount))
 				UINotificationDlg1.SetConnectionCount(nConnectedCount, nServerCount);
 		}
 
@@ -335,7 +335,7 @@ namespace VeldeLia
 				nLiveCount = (e.nCamNo2 > -1) ? 2 : 1;
 
 			pServerName = DorrezoDllMgdVars.NewVar_TextMax();
-			if (nLiveCount > 0 && Module1.aae(m_pNotifMultiServerInstance, e.nServerNo, &oConnInfo) && Module1.aad(m_pNotifMultiServerInstance, e.nServerNo, pServerName, DorrezoDllMgdVars.TEXT_MAX))
+			if (nLiveCount > 0 && Module1.GetNotifServerConnectionInfo(m_pNotifMultiServerInstance, e.nServerNo, &oConnInfo) && Module1.GetNotifServerName(m_pNotifMultiServerInstance, e.nServerNo, pServerName, DorrezoDllMgdVars.TEXT_MAX))
 			{
 				for (i=0;i<nLiveCount;i++)
 				{
@@ -433,7 +433,7 @@ namespace VeldeLia
 			string oArguments = null;
 
 			pServerName = DorrezoDllMgdVars.NewVar_TextMax();
-			if (Module1.aae(m_pNotifMultiServerInstance, (int)e.nParam1, &oConnInfo) && Module1.aad(m_pNotifMultiServerInstance, (int)e.nParam1, pServerName, DorrezoDllMgdVars.TEXT_MAX))
+			if (Module1.GetNotifServerConnectionInfo(m_pNotifMultiServerInstance, (int)e.nParam1, &oConnInfo) && Module1.GetNotifServerName(m_pNotifMultiServerInstance, (int)e.nParam1, pServerName, DorrezoDllMgdVars.TEXT_MAX))
 			{
 				oArguments = "\"-sn:" + new string(pServerName) + "\" \"-ad:" + new string((sbyte*)(pConnInfo + 1)) + "\" \"-po:" + *(int*)(pConnInfo + 260)
 					+ "\" \"-un:" + new string((sbyte*)(pConnInfo + 264)) + "\" \"-pa:" + new string((sbyte*)(pConnInfo + 520)) + "\"";
