@@ -38,8 +38,8 @@ internal partial class Module1 {
 	/// Destroys the callback object. Bit 0 of nFlags also frees its memory. The pointer is returned
 	/// either way, so it must not be used after a call with bit 0 set.
 	/// </summary>
-	internal unsafe static void* zr(CVideoCallback* pThis, uint nFlags) {
-		aau(pThis);
+	internal unsafe static void* DeleteVideoCallback(CVideoCallback* pThis, uint nFlags) {
+		ReleaseCallbackHandle(pThis);
 		if ((nFlags & 1) != 0u) {
 			delete((void*)pThis);
 		}
@@ -338,18 +338,18 @@ internal partial class Module1 {
 	/// <summary>
 	/// Frees the wrapper that holds the form's GCHandle, if there is one.
 	/// </summary>
-	internal unsafe static void aau(CVideoCallback* pThis) {
+	internal unsafe static void ReleaseCallbackHandle(CVideoCallback* pThis) {
 		dv* pHandle = (dv*)*(int*)pThis;
 		void* pDeleted;
 		if (pHandle != null) {
-			pDeleted = aav(pHandle, 1u);
+			pDeleted = ReleaseHandle(pHandle, 1u);
 		} else {
 			pDeleted = null;
 		}
 	}
 
-	internal unsafe static void* aav(dv* pThis, uint nFlags) {
-		aba(pThis);
+	internal unsafe static void* ReleaseHandle(dv* pThis, uint nFlags) {
+		FreeHandle(pThis);
 		if ((nFlags & 1) != 0u) {
 			delete((void*)pThis);
 		}
@@ -359,34 +359,34 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Native export and playback frame callback. pContext must be the CVideoCallback whose handle
-	/// target was set by abb. A null target makes the call throw NullReferenceException.
+	/// target was set by SetHandleTarget. A null target makes the call throw NullReferenceException.
 	/// </summary>
-	internal unsafe static void aax(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, int nFrameFlags, int nExportStatus, long nExportFileSize, long nUtcTime, stObjectElement* pObjectArray, int nObjectCount) {
+	internal unsafe static void ForwardVideoCallback(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, int nFrameFlags, int nExportStatus, long nExportFileSize, long nUtcTime, stObjectElement* pObjectArray, int nObjectCount) {
 		VeldeLia.NotificationForm pNotificationForm = (VeldeLia.NotificationForm)null;
 		CVideoCallback* pCbClass = (CVideoCallback*)pContext;
-		pNotificationForm = abc((dv*)*(int*)pCbClass);
+		pNotificationForm = GetHandleTarget((dv*)*(int*)pCbClass);
 		pNotificationForm.OnVideoCallback(nPos, pBuffer, nWidth, nHeight, nFrameFlags, nExportStatus, nExportFileSize, nUtcTime, pObjectArray, nObjectCount);
 	}
 
 	/// <summary>
 	/// Native live-frame callback, with the same context rule as the export variant.
 	/// </summary>
-	internal unsafe static void aay(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount) {
+	internal unsafe static void ForwardLiveVideoCallback(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount) {
 		VeldeLia.NotificationForm pNotificationForm = (VeldeLia.NotificationForm)null;
 		CVideoCallback* pCbClass = (CVideoCallback*)pContext;
-		pNotificationForm = abc((dv*)*(int*)pCbClass);
+		pNotificationForm = GetHandleTarget((dv*)*(int*)pCbClass);
 		pNotificationForm.OnVideoCallback(nPos, pBuffer, nWidth, nHeight, bBlackFrame, pObjectArray, nObjectCount);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static dv* aaz(dv* pThis) {
+	internal unsafe static dv* AllocEmptyHandle(dv* pThis) {
 		System.IntPtr pHandle = (nint)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
 		*(int*)pThis = (int)pHandle.ToPointer();
 		return pThis;
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static void aba(dv* pThis) {
+	internal unsafe static void FreeHandle(dv* pThis) {
 		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;
 		handle.Free();
@@ -394,7 +394,7 @@ internal partial class Module1 {
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static dv* abb(dv* pThis, VeldeLia.NotificationForm t) {
+	internal unsafe static dv* SetHandleTarget(dv* pThis, VeldeLia.NotificationForm t) {
 		dv* pResult;
 		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;
@@ -403,7 +403,7 @@ internal partial class Module1 {
 		return pResult;
 	}
 
-	internal unsafe static VeldeLia.NotificationForm abc(dv* pThis) {
+	internal unsafe static VeldeLia.NotificationForm GetHandleTarget(dv* pThis) {
 		VeldeLia.NotificationForm pNotificationForm;
 		System.IntPtr pValue = new System.IntPtr(*(int*)pThis);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pValue;

@@ -401,7 +401,7 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Register the live (aay) and playback (aax) frame callbacks of one viewer handle with its
+	/// Register the live (ForwardLiveVideoCallback) and playback (ForwardVideoCallback) frame callbacks of one viewer handle with its
 	/// context and the position the stand-in hands back. Not part of the vendor SDK's original surface: the stand-in
 	/// provides it because the native code that registered callbacks is not in the suite.
 	/// </summary>
@@ -413,14 +413,14 @@ internal partial class Module1 {
 
 	internal unsafe delegate void LiveVideoCallbackDelegate(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBlackFrame, stObjectElement* pObjectArray, int nObjectCount);
 
-	internal unsafe static LiveVideoCallbackDelegate s_oLiveVideoCallback = new LiveVideoCallbackDelegate(aay);
+	internal unsafe static LiveVideoCallbackDelegate s_oLiveVideoCallback = new LiveVideoCallbackDelegate(ForwardLiveVideoCallback);
 
 	internal unsafe delegate void PlaybackVideoCallbackDelegate(void* pContext, int nPos, byte* pBuffer, int nWidth, int nHeight, int nFrameFlags, int nExportStatus, long nExportFileSize, long nUtcTime, stObjectElement* pObjectArray, int nObjectCount);
 
 	/// <summary>
 	/// Kept for the life of the process, as the native side holds its function pointer.
 	/// </summary>
-	internal unsafe static PlaybackVideoCallbackDelegate s_oPlaybackVideoCallback = new PlaybackVideoCallbackDelegate(aax);
+	internal unsafe static PlaybackVideoCallbackDelegate s_oPlaybackVideoCallback = new PlaybackVideoCallbackDelegate(ForwardVideoCallback);
 
 	/// <summary>
 	/// CVideoCallback: a dv (gcroot) holding the form, at 0.
@@ -428,8 +428,8 @@ internal partial class Module1 {
 	internal unsafe static CVideoCallback* NewVideoCallback(VeldeLia.NotificationForm oForm) {
 		CVideoCallback* pThis = (CVideoCallback*)@new(4u);
 		dv* pHandle = (dv*)@new(4u);
-		aaz(pHandle);
-		abb(pHandle, oForm);
+		AllocEmptyHandle(pHandle);
+		SetHandleTarget(pHandle, oForm);
 		*(int*)pThis = (int)pHandle;
 		return pThis;
 	}

@@ -66,12 +66,12 @@ namespace VeldeLia
 			DeleteVideoWindows();
 			if (m_pPlaybackVideoCallback != null)
 			{
-				Module1.zr(m_pPlaybackVideoCallback, 1u);
+				Module1.DeleteVideoCallback(m_pPlaybackVideoCallback, 1u);
 				m_pPlaybackVideoCallback = null;
 			}
 			if (m_pLiveVideoCallback != null)
 			{
-				Module1.zr(m_pLiveVideoCallback, 1u);
+				Module1.DeleteVideoCallback(m_pLiveVideoCallback, 1u);
 				m_pLiveVideoCallback = null;
 			}
 			if (m_pConfigCmsSystem != null)
