@@ -434,34 +434,34 @@ internal partial class Module1 {
 	internal unsafe static void delete(void* pMemory, void* pPlace) {
 	}
 
-	internal unsafe static std._Aux_cont* abd(std._Aux_cont* pThis, std._Container_base_aux* _Pcont) {
+	internal unsafe static std._Aux_cont* SetContainerPointer(std._Aux_cont* pThis, std._Container_base_aux* _Pcont) {
 		*(int*)pThis = (int)_Pcont;
 		return pThis;
 	}
 
-	internal unsafe static std._Container_base_aux* abe(std._Aux_cont* pThis) {
+	internal unsafe static std._Container_base_aux* GetContainerPointer(std._Aux_cont* pThis) {
 		std._Container_base_aux* pCont = (std._Container_base_aux*)*(int*)pThis;
 		return pCont;
 	}
 
-	internal unsafe static std._Container_base_aux* vj(std._Container_base_aux* pThis) {
+	internal unsafe static std._Container_base_aux* GetContainerBase(std._Container_base_aux* pThis) {
 		return pThis;
 	}
 
-	internal unsafe static void abf(std._Container_base_aux* pThis) {
+	internal unsafe static void DestroyContainer(std._Container_base_aux* pThis) {
 	}
 
-	internal unsafe static std._Iterator_base_aux* abg(std._Iterator_base_aux* pThis) {
+	internal unsafe static std._Iterator_base_aux* ResetIterator(std._Iterator_base_aux* pThis) {
 		*(int*)pThis = 0;
 		return pThis;
 	}
 
-	internal unsafe static void abh(std._Iterator_base_aux* pThis, std._Container_base_aux* _Pcont) {
+	internal unsafe static void BindIterator(std._Iterator_base_aux* pThis, std._Container_base_aux* _Pcont) {
 		*(int*)pThis = *(int*)_Pcont;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool abj(std._Iterator_base_aux* pThis, std._Iterator_base_aux* _Other) {
+	internal unsafe static bool IteratorsEqual(std._Iterator_base_aux* pThis, std._Iterator_base_aux* _Other) {
 		int nSame = 0;
 		if (*(int*)pThis == *(int*)_Other) {
 			nSame = 1;
@@ -472,7 +472,7 @@ internal partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool abk(std._Iterator_base_aux* pThis) {
+	internal unsafe static bool IteratorIsValid(std._Iterator_base_aux* pThis) {
 		int nValid = 0;
 		if (*(int*)pThis != 0) {
 			nValid = 1;
@@ -482,28 +482,28 @@ internal partial class Module1 {
 		return nValid != 0;
 	}
 
-	internal unsafe static void abr(CLinkedList* pThis, int nNodeSize) {
+	internal unsafe static void SetLinkedListNodeSize(CLinkedList* pThis, int nNodeSize) {
 		*(int*)((nint)pThis + 4) = nNodeSize;
 	}
 
-	internal unsafe static int abt(CLinkedList* pThis) {
-		int nCount = (int)acd((std.dw*)((nint)pThis + 12));
+	internal unsafe static int GetLinkedListSize(CLinkedList* pThis) {
+		int nCount = (int)GetListSize((std.dw*)((nint)pThis + 12));
 		return nCount;
 	}
 
-	internal unsafe static std.dw.dy* acb(std.dw* pThis, std.dw.dy* pIterator) {
-		ach(pIterator, (std.eh._Node*)*(int*)aco((std.eh._Node*)*(int*)((nint)pThis + 20)), pThis);
+	internal unsafe static std.dw.dy* InitListHandle(std.dw* pThis, std.dw.dy* pIterator) {
+		InitListValueAt(pIterator, (std.eh._Node*)*(int*)GetNodeLink((std.eh._Node*)*(int*)((nint)pThis + 20)), pThis);
 		std.dw.dy* pResult = pIterator;
 		return pResult;
 	}
 
-	internal unsafe static std.dw.dy* acc(std.dw* pThis, std.dw.dy* pIterator) {
-		ach(pIterator, (std.eh._Node*)*(int*)((nint)pThis + 20), pThis);
+	internal unsafe static std.dw.dy* InitListHead(std.dw* pThis, std.dw.dy* pIterator) {
+		InitListValueAt(pIterator, (std.eh._Node*)*(int*)((nint)pThis + 20), pThis);
 		std.dw.dy* pResult = pIterator;
 		return pResult;
 	}
 
-	internal unsafe static uint acd(std.dw* pThis) {
+	internal unsafe static uint GetListSize(std.dw* pThis) {
 		uint nSize = (uint)(*(int*)((nint)pThis + 24));
 		return nSize;
 	}
@@ -513,40 +513,40 @@ internal partial class Module1 {
 	/// therefore already valid and empty while the loop walks the detached chain. The next pointer
 	/// is saved before each node is freed.
 	/// </summary>
-	internal unsafe static void acg(std.dw* pThis) {
+	internal unsafe static void ClearList(std.dw* pThis) {
 		std.eh._Node* pHead = (std.eh._Node*)*(int*)((nint)pThis + 20);
-		std.eh._Node* pNode = (std.eh._Node*)*(int*)aco(pHead);
-		*(int*)aco(pHead) = *(int*)((nint)pThis + 20);
-		*(int*)acp(pHead) = *(int*)((nint)pThis + 20);
+		std.eh._Node* pNode = (std.eh._Node*)*(int*)GetNodeLink(pHead);
+		*(int*)GetNodeLink(pHead) = *(int*)((nint)pThis + 20);
+		*(int*)GetNodePrevLink(pHead) = *(int*)((nint)pThis + 20);
 		*(int*)((nint)pThis + 24) = 0;
 		while (!((nint)pNode == *(int*)((nint)pThis + 20))) {
-			std.eh._Node* pNext = (std.eh._Node*)*(int*)aco(pNode);
-			acy((std.ej*)((nint)pThis + 8), pNode);
-			acx((std.ej*)((nint)pThis + 8), pNode, 1u);
+			std.eh._Node* pNext = (std.eh._Node*)*(int*)GetNodeLink(pNode);
+			DestroyNodeValue((std.ej*)((nint)pThis + 8), pNode);
+			DeallocateNode((std.ej*)((nint)pThis + 8), pNode, 1u);
 			pNode = pNext;
 		}
 	}
 
-	internal unsafe static std.dw.dy* ach(std.dw.dy* pThis) {
-		acz((std.dw.dx*)pThis);
+	internal unsafe static std.dw.dy* InitListValue(std.dw.dy* pThis) {
+		InitListIterator((std.dw.dx*)pThis);
 		return pThis;
 	}
 
-	internal unsafe static void** aci(std.dw.dy* pThis) {
-		void** pValue = ada((std.dw.dx*)pThis);
+	internal unsafe static void** GetListElementRef(std.dw.dy* pThis) {
+		void** pValue = GetIteratorValueRef((std.dw.dx*)pThis);
 		return pValue;
 	}
 
-	internal unsafe static std.dw.dy* acj(std.dw.dy* pThis) {
-		adb((std.dw.dx*)pThis);
+	internal unsafe static std.dw.dy* AdvanceListValue(std.dw.dy* pThis) {
+		AdvanceIterator((std.dw.dx*)pThis);
 		std.dw.dy* pResult = pThis;
 		return pResult;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool ack(std.dw.dx* pThis, std.dw.dx* _Right) {
+	internal unsafe static bool IsListNotEqual(std.dw.dx* pThis, std.dw.dx* _Right) {
 		int nDifferent = 0;
-		if (!adc(pThis, _Right)) {
+		if (!IteratorEquals(pThis, _Right)) {
 			nDifferent = 1;
 		} else {
 			nDifferent = 0;
@@ -554,24 +554,24 @@ internal partial class Module1 {
 		return nDifferent != 0;
 	}
 
-	internal unsafe static void acl(std.ef* pThis) {
-		acm((std.eg*)pThis);
+	internal unsafe static void DestroyListStorage(std.ef* pThis) {
+		DestroyListBase((std.eg*)pThis);
 	}
 
-	internal unsafe static void acm(std.eg* pThis) {
-		acn((std.eh*)pThis);
+	internal unsafe static void DestroyListBase(std.eg* pThis) {
+		DestroyListCore((std.eh*)pThis);
 	}
 
-	internal unsafe static void acn(std.eh* pThis) {
-		acv((std.ei*)pThis);
+	internal unsafe static void DestroyListCore(std.eh* pThis) {
+		DestroyListAux((std.ei*)pThis);
 	}
 
-	internal unsafe static std.eh._Node** aco(std.eh._Node* _Pnode) {
+	internal unsafe static std.eh._Node** GetNodeLink(std.eh._Node* _Pnode) {
 		std.eh._Node** pNext = (std.eh._Node**)_Pnode;
 		return pNext;
 	}
 
-	internal unsafe static std.eh._Node** acp(std.eh._Node* _Pnode) {
+	internal unsafe static std.eh._Node** GetNodePrevLink(std.eh._Node* _Pnode) {
 		std.eh._Node** pPrev = (std.eh._Node**)((nint)_Pnode + 4);
 		return pPrev;
 	}
@@ -580,38 +580,38 @@ internal partial class Module1 {
 	/// Clears the list, then frees the head sentinel and nulls its pointer. The list is unusable
 	/// after this.
 	/// </summary>
-	internal unsafe static void act(std.dw* pThis) {
-		acg(pThis);
-		adn((std.en*)((nint)pThis + 12), aco((std.eh._Node*)*(int*)((nint)pThis + 20)));
-		adn((std.en*)((nint)pThis + 12), acp((std.eh._Node*)*(int*)((nint)pThis + 20)));
-		acx((std.ej*)((nint)pThis + 8), (std.eh._Node*)*(int*)((nint)pThis + 20), 1u);
+	internal unsafe static void DestroyList(std.dw* pThis) {
+		ClearList(pThis);
+		DestroyNodeLink((std.en*)((nint)pThis + 12), GetNodeLink((std.eh._Node*)*(int*)((nint)pThis + 20)));
+		DestroyNodeLink((std.en*)((nint)pThis + 12), GetNodePrevLink((std.eh._Node*)*(int*)((nint)pThis + 20)));
+		DeallocateNode((std.ej*)((nint)pThis + 8), (std.eh._Node*)*(int*)((nint)pThis + 20), 1u);
 		*(int*)((nint)pThis + 20) = 0;
 	}
 
-	internal unsafe static std.ea* acw(std.ea* pThis) {
+	internal unsafe static std.ea* InitValueAllocator(std.ea* pThis) {
 		return pThis;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	internal unsafe static std.ea* acw(std.ea* pThis, std.ea* pOther) {
+	internal unsafe static std.ea* CopyValueAllocator(std.ea* pThis, std.ea* pOther) {
 		return pThis;
 	}
 
-	internal unsafe static void acx(std.ej* pThis, std.eh._Node* _Ptr, uint nCount) {
+	internal unsafe static void DeallocateNode(std.ej* pThis, std.eh._Node* _Ptr, uint nCount) {
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static void acy(std.ej* pThis, std.eh._Node* _Ptr) {
-		adv(_Ptr);
+	internal unsafe static void DestroyNodeValue(std.ej* pThis, std.eh._Node* _Ptr) {
+		DestroyNode(_Ptr);
 	}
 
-	internal unsafe static std.dw.dy* ach(std.dw.dy* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
-		acz((std.dw.dx*)pThis, _Pnode, _Plist);
+	internal unsafe static std.dw.dy* InitListValueAt(std.dw.dy* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
+		InitListIterator((std.dw.dx*)pThis, _Pnode, _Plist);
 		return pThis;
 	}
 
-	internal unsafe static std.dw.dx* acz(std.dw.dx* pThis) {
-		adf((std.ek*)pThis);
+	internal unsafe static std.dw.dx* InitListIterator(std.dw.dx* pThis) {
+		InitIteratorWrapper((std.ek*)pThis);
 		*(int*)((nint)pThis + 4) = 0;
 		return pThis;
 	}
@@ -620,36 +620,36 @@ internal partial class Module1 {
 	/// Dereferencing fails through _invalid_parameter_noinfo for an iterator with no container, or
 	/// one positioned on the head sentinel, which is end().
 	/// </summary>
-	internal unsafe static void** ada(std.dw.dx* pThis) {
-		if (!abk((std._Iterator_base_aux*)pThis)) {
+	internal unsafe static void** GetIteratorValueRef(std.dw.dx* pThis) {
+		if (!IteratorIsValid((std._Iterator_base_aux*)pThis)) {
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)pThis) + 20)) {
 			_invalid_parameter_noinfo();
 		}
-		void** pValue = adh((std.eh._Node*)*(int*)((nint)pThis + 4));
+		void** pValue = GetNodeValueAddress((std.eh._Node*)*(int*)((nint)pThis + 4));
 		return pValue;
 	}
 
 	/// <summary>
 	/// Incrementing past end() is rejected in the same way.
 	/// </summary>
-	internal unsafe static std.dw.dx* adb(std.dw.dx* pThis) {
-		if (!abk((std._Iterator_base_aux*)pThis)) {
+	internal unsafe static std.dw.dx* AdvanceIterator(std.dw.dx* pThis) {
+		if (!IteratorIsValid((std._Iterator_base_aux*)pThis)) {
 			_invalid_parameter_noinfo();
 		}
-		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)pThis) + 20)) {
 			_invalid_parameter_noinfo();
 		}
-		*(int*)((nint)pThis + 4) = *(int*)aco((std.eh._Node*)*(int*)((nint)pThis + 4));
+		*(int*)((nint)pThis + 4) = *(int*)GetNodeLink((std.eh._Node*)*(int*)((nint)pThis + 4));
 		std.dw.dx* pResult = pThis;
 		return pResult;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]	
-	internal unsafe static bool adc(std.dw.dx* pThis, std.dw.dx* _Right) {
+	internal unsafe static bool IteratorEquals(std.dw.dx* pThis, std.dw.dx* _Right) {
 		// Comparing iterators from different containers is rejected.
-		if (!abk((std._Iterator_base_aux*)pThis) || !abj((std._Iterator_base_aux*)pThis, (std._Iterator_base_aux*)_Right)) {
+		if (!IteratorIsValid((std._Iterator_base_aux*)pThis) || !IteratorsEqual((std._Iterator_base_aux*)pThis, (std._Iterator_base_aux*)_Right)) {
 			_invalid_parameter_noinfo();
 		}
 		int nSame = 0;
@@ -661,69 +661,69 @@ internal partial class Module1 {
 		return nSame != 0;
 	}
 
-	internal unsafe static std.eh._Node* ade(std.dw.dx* pThis) {
+	internal unsafe static std.eh._Node* GetIteratorNode(std.dw.dx* pThis) {
 		std.eh._Node* pNode = (std.eh._Node*)*(int*)((nint)pThis + 4);
 		return pNode;
 	}
 
-	internal unsafe static std.ek* adf(std.ek* pThis) {
-		adg((std.el*)pThis);
+	internal unsafe static std.ek* InitIteratorWrapper(std.ek* pThis) {
+		InitIteratorCore((std.el*)pThis);
 		return pThis;
 	}
 
-	internal unsafe static std.el* adg(std.el* pThis) {
-		abg((std._Iterator_base_aux*)pThis);
+	internal unsafe static std.el* InitIteratorCore(std.el* pThis) {
+		ResetIterator((std._Iterator_base_aux*)pThis);
 		return pThis;
 	}
 
 	/// <summary>
 	/// The node value sits after the next and prev pointers, at offset 8.
 	/// </summary>
-	internal unsafe static void** adh(std.eh._Node* _Pnode) {
+	internal unsafe static void** GetNodeValueAddress(std.eh._Node* _Pnode) {
 		void** pValue = (void**)((nint)_Pnode + 8);
 		return pValue;
 	}
 
-	internal unsafe static void adk(std.em* pThis, std._Aux_cont* _Ptr, uint nCount) {
+	internal unsafe static void DeallocateAux(std.em* pThis, std._Aux_cont* _Ptr, uint nCount) {
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static std.eh._Node* adl(std.ej* pThis, uint _Count) {
-		std.eh._Node* pNode = adx(_Count, 0);
+	internal unsafe static std.eh._Node* AllocateNodes(std.ej* pThis, uint _Count) {
+		std.eh._Node* pNode = AllocateNodeMemory(_Count, 0);
 		return pNode;
 	}
 
-	internal unsafe static void adm(std.en* pThis, std.eh._Node** _Ptr, std.eh._Node** _Val) {
-		ady(_Ptr, _Val);
+	internal unsafe static void ConstructNodeLinks(std.en* pThis, std.eh._Node** _Ptr, std.eh._Node** _Val) {
+		AllocateNodeCopy(_Ptr, _Val);
 	}
 
-	internal unsafe static void adn(std.en* pThis, std.eh._Node** _Ptr) {
-		adz(_Ptr);
+	internal unsafe static void DestroyNodeLink(std.en* pThis, std.eh._Node** _Ptr) {
+		ReleaseNode(_Ptr);
 	}
 
-	internal unsafe static std.dw.dx* acz(std.dw.dx* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
-		adf((std.ek*)pThis);
+	internal unsafe static std.dw.dx* InitListIterator(std.dw.dx* pThis, std.eh._Node* _Pnode, std.dw* _Plist) {
+		InitIteratorWrapper((std.ek*)pThis);
 		*(int*)((nint)pThis + 4) = (int)_Pnode;
 		if (_Plist == null) {
 			_invalid_parameter_noinfo();
 		}
-		abh((std._Iterator_base_aux*)pThis, (std._Container_base_aux*)_Plist);
+		BindIterator((std._Iterator_base_aux*)pThis, (std._Container_base_aux*)_Plist);
 		return pThis;
 	}
 
-	internal unsafe static uint ado(std.dw* pThis) {
-		uint nMax = ads((std.ea*)((nint)pThis + 16));
+	internal unsafe static uint GetMaxSize(std.dw* pThis) {
+		uint nMax = GetMaxElementCount((std.ea*)((nint)pThis + 16));
 		return nMax;
 	}
 
-	internal unsafe static void adq(std.ea* pThis, void** _Ptr, void** _Val) {
-		aeb(_Ptr, _Val);
+	internal unsafe static void ConstructValue(std.ea* pThis, void** _Ptr, void** _Val) {
+		AllocateVoidCopy(_Ptr, _Val);
 	}
 
 	/// <summary>
 	/// The maximum element count is fixed at 1073741823.
 	/// </summary>
-	internal unsafe static uint ads(std.ea* pThis) {
+	internal unsafe static uint GetMaxElementCount(std.ea* pThis) {
 		uint nCount = 1073741823u;
 		uint nResult = 0;
 		if (0u < nCount) {
@@ -734,19 +734,19 @@ internal partial class Module1 {
 		return nResult;
 	}
 
-	internal unsafe static std._Aux_cont* adt(std.em* pThis, uint _Count) {
-		std._Aux_cont* pResult = aed(_Count, 0);
+	internal unsafe static std._Aux_cont* AllocateAux(std.em* pThis, uint _Count) {
+		std._Aux_cont* pResult = AllocateAuxMemory(_Count, 0);
 		return pResult;
 	}
 
-	internal unsafe static void adv(std.eh._Node* _Ptr) {
+	internal unsafe static void DestroyNode(std.eh._Node* _Ptr) {
 	}
 
-	internal unsafe static std.en* adw(std.en* pThis, std.ea* pOther) {
+	internal unsafe static std.en* InitNodeLinkAllocator(std.en* pThis, std.ea* pOther) {
 		return pThis;
 	}
 
-	internal unsafe static void ady(std.eh._Node** _Ptr, std.eh._Node** _Val) {
+	internal unsafe static void AllocateNodeCopy(std.eh._Node** _Ptr, std.eh._Node** _Val) {
 		std.eh._Node** pNew, pResult;
 		void* pWhere = (void*)_Ptr;
 		pNew = (std.eh._Node**)@new(4u, pWhere);
@@ -758,14 +758,14 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static void adz(std.eh._Node** _Ptr) {
+	internal unsafe static void ReleaseNode(std.eh._Node** _Ptr) {
 	}
 
-	internal unsafe static std.ej* aea(std.ej* pThis, std.ea* pOther) {
+	internal unsafe static std.ej* InitNodeAllocator(std.ej* pThis, std.ea* pOther) {
 		return pThis;
 	}
 
-	internal unsafe static void aeb(void** _Ptr, void** _Val) {
+	internal unsafe static void AllocateVoidCopy(void** _Ptr, void** _Val) {
 		void** pNew, pResult;
 		void* pWhere = (void*)_Ptr;
 		pNew = (void**)@new(4u, pWhere);
@@ -777,11 +777,11 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static std.em* aec(std.em* pThis, std.ea* pOther) {
+	internal unsafe static std.em* InitAuxAllocator(std.em* pThis, std.ea* pOther) {
 		return pThis;
 	}
 
-	internal unsafe static std.bidirectional_iterator_tag* aee(std.bidirectional_iterator_tag* pThis, std.dw.dy* pIterator) {
+	internal unsafe static std.bidirectional_iterator_tag* ReturnBidirectionalTag(std.bidirectional_iterator_tag* pThis, std.dw.dy* pIterator) {
 		std.bidirectional_iterator_tag* pResult = pThis;
 		return pResult;
 	}
@@ -789,19 +789,19 @@ internal partial class Module1 {
 	/// <summary>
 	/// Steps one node at a time, so the cost is proportional to |_Off|.
 	/// </summary>
-	internal unsafe static void aef(std.dw.dy* _Where, int _Off, std.bidirectional_iterator_tag tag) {
+	internal unsafe static void AdvanceListValueBy(std.dw.dy* _Where, int _Off, std.bidirectional_iterator_tag tag) {
 		while (0 < _Off) {
-			acj(_Where);
+			AdvanceListValue(_Where);
 			_Off = _Off - 1;
 		}
 		while (_Off < 0) {
-			aeg(_Where);
+			DecrementListValue(_Where);
 			_Off = _Off + 1;
 		}
 	}
 
-	internal unsafe static std.dw.dy* aeg(std.dw.dy* pThis) {
-		aeh((std.dw.dx*)pThis);
+	internal unsafe static std.dw.dy* DecrementListValue(std.dw.dy* pThis) {
+		DecrementIterator((std.dw.dx*)pThis);
 		std.dw.dy* pResult = pThis;
 		return pResult;
 	}
@@ -809,12 +809,12 @@ internal partial class Module1 {
 	/// <summary>
 	/// Decrementing onto the head sentinel, which would move before begin(), is rejected.
 	/// </summary>
-	internal unsafe static std.dw.dx* aeh(std.dw.dx* pThis) {
-		if (!abk((std._Iterator_base_aux*)pThis)) {
+	internal unsafe static std.dw.dx* DecrementIterator(std.dw.dx* pThis) {
+		if (!IteratorIsValid((std._Iterator_base_aux*)pThis)) {
 			_invalid_parameter_noinfo();
 		}
-		*(int*)((nint)pThis + 4) = *(int*)acp((std.eh._Node*)*(int*)((nint)pThis + 4));
-		if (*(int*)((nint)pThis + 4) == *(int*)((nint)abi((std._Iterator_base_aux*)pThis) + 20)) {
+		*(int*)((nint)pThis + 4) = *(int*)GetNodePrevLink((std.eh._Node*)*(int*)((nint)pThis + 4));
+		if (*(int*)((nint)pThis + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)pThis) + 20)) {
 			_invalid_parameter_noinfo();
 		}
 		std.dw.dx* pResult = pThis;

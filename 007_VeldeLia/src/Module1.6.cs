@@ -82,20 +82,20 @@ internal partial class Module1 {
 	/// <summary>
 	/// The iterator holds the container's aux object, which points back to the container.
 	/// </summary>
-	internal unsafe static std._Container_base_aux* abi(std._Iterator_base_aux* pThis) {
-		return abe((std._Aux_cont*)*(int*)pThis);
+	internal unsafe static std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* pThis) {
+		return GetContainerPointer((std._Aux_cont*)*(int*)pThis);
 	}
 
-	internal unsafe static void acv(std.ei* pThis) {
-		adk((std.em*)((nint)pThis + 4), (std._Aux_cont*)*(int*)pThis, 1u);
-		abf((std._Container_base_aux*)pThis);
+	internal unsafe static void DestroyListAux(std.ei* pThis) {
+		DeallocateAux((std.em*)((nint)pThis + 4), (std._Aux_cont*)*(int*)pThis, 1u);
+		DestroyContainer((std._Container_base_aux*)pThis);
 	}
 
-	internal unsafe static std.eh._Node* adx(uint _Count, int _Hint) {
+	internal unsafe static std.eh._Node* AllocateNodeMemory(uint _Count, int _Hint) {
 		return (std.eh._Node*)@new(_Count * 12u);
 	}
 
-	internal unsafe static std._Aux_cont* aed(uint _Count, int _Hint) {
+	internal unsafe static std._Aux_cont* AllocateAuxMemory(uint _Count, int _Hint) {
 		return (std._Aux_cont*)@new(_Count * 4u);
 	}
 
