@@ -1001,7 +1001,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Clamps to the range min to max. It assumes min is not greater than max, otherwise min wins.
 	/// </summary>
-	internal unsafe static void aei(int* nValue, int* nMin, int* nMax) {
+	internal unsafe static void ClampToMinMax(int* nValue, int* nMin, int* nMax) {
 		if (*nValue < *nMin) {
 			*nValue = *nMin;
 		} else if (*nValue > *nMax) {
@@ -1012,7 +1012,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Clamps to the range 0 to max.
 	/// </summary>
-	internal unsafe static void aej(int* nValue, int* nMax) {
+	internal unsafe static void ClampToRange(int* nValue, int* nMax) {
 		if (*nValue < 0) {
 			*nValue = 0;
 		} else if (*nValue > *nMax) {
@@ -1020,7 +1020,7 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static void aen(CUserPermissionManager* pThis) {
+	internal unsafe static void ClearPermissions(CUserPermissionManager* pThis) {
 		*(int*)((nint)pThis + 4) = 0;
 		memset((void*)((nint)pThis + 8), 0, 128u);
 		memset((void*)((nint)pThis + 136), 0, 32u);
