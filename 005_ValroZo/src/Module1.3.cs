@@ -215,7 +215,7 @@ internal partial class Module1
         // and the mask loop below is skipped.
         if (*(byte*)((nint)b + 29) != 0)
         {
-            bkw(b);
+            HaveZonesChanged(b);
             ResetGraphics(*(CGraphicsGDI**)((nint)b + 24), pBuffer);
             IsGraphicsReady(*(CGraphicsGDI**)((nint)b + 24), pBuffer);
             *(sbyte*)((nint)b + 28) = 0;
@@ -224,7 +224,7 @@ internal partial class Module1
         {
             // When no redraw is needed and no flag is set, the cached mask at offset 40 is reused
             // as it stands.
-            if (bkw(b) || *(byte*)((nint)b + 28) != 0)
+            if (HaveZonesChanged(b) || *(byte*)((nint)b + 28) != 0)
             {
                 ResetGraphics(*(CGraphicsGDI**)((nint)b + 24), null);
                 IsGraphicsDrawn(*(CGraphicsGDI**)((nint)b + 24), *(void**)((nint)b + 40));
@@ -400,12 +400,12 @@ internal partial class Module1
 
     internal unsafe static void SetMaskPosition(CZonePtzMask* b, int nX, int nY)
     {
-        bjo((MaskOptions*)((nint)b + 36), nX, nY);
+        SetMaskOptionsPosition((MaskOptions*)((nint)b + 36), nX, nY);
     }
 
     internal unsafe static void SetMaskNode(CZonePtzMask* b, int nNodeIndex)
     {
-        bjp((MaskOptions*)((nint)b + 36), nNodeIndex);
+        SetMaskOptionsNodeIndex((MaskOptions*)((nint)b + 36), nNodeIndex);
     }
 
     internal unsafe static void MarkMaskDirty(CZonePtzMask* b)
@@ -551,7 +551,7 @@ internal partial class Module1
             // value at offset 72 is 0. The lookup is then repeated so the new object is found.
             if (*(int*)((nint)b + 32) == 1 && pCGO == null && *(int*)((nint)b + 72) == 0)
             {
-                bkn(b, *(int*)((nint)b + 36), 0);
+                AddNewZone(b, *(int*)((nint)b + 36), 0);
                 GetObjectAt(*(CGraphicsGDI**)((nint)b + 24), nX, nY);
             }
         }

@@ -188,7 +188,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Hands the full frame to the recorder at +92; the configuration forms keep no recorder.
     /// </summary>
-    internal static void axz(CDisplayWindowList* _this, sbyte* pFrame, uint width, uint height, uint x, uint y, uint w, uint h, uint recorder)
+    internal static void SendFrameToRecorder(CDisplayWindowList* _this, sbyte* pFrame, uint width, uint height, uint x, uint y, uint w, uint h, uint recorder)
     {
     }
 

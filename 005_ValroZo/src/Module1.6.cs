@@ -150,12 +150,12 @@ internal unsafe partial class Module1
         *(float*)((byte*)pLine + 40) = *(float*)(pDir + 8);
     }
 
-    internal static ObjectPoint* ark(std.ElementSlice* _this)
+    internal static ObjectPoint* GetIteratorNode(std.ElementSlice* _this)
     {
         return (ObjectPoint*)*(int*)((byte*)_this + 4);
     }
 
-    internal static std.NodePair* avv(std.RawNode* _this)
+    internal static std.NodePair* GetIteratorNode(std.RawNode* _this)
     {
         return (std.NodePair*)*(int*)((byte*)_this + 4);
     }
@@ -178,14 +178,14 @@ internal unsafe partial class Module1
         *(int*)((byte*)_this + 24) = 0;
     }
 
-    internal static void bjo(MaskOptions* pMask, int nX, int nY)
+    internal static void SetMaskOptionsPosition(MaskOptions* pMask, int nX, int nY)
     {
         *(int*)((byte*)pMask + 4) = nX;
         *(int*)((byte*)pMask + 8) = nY;
         *((byte*)pMask + 41) = 1;
     }
 
-    internal static void bjp(MaskOptions* pMask, int nNodeIndex)
+    internal static void SetMaskOptionsNodeIndex(MaskOptions* pMask, int nNodeIndex)
     {
         *(int*)((byte*)pMask + 12) = nNodeIndex;
         *((byte*)pMask + 41) = 1;
@@ -293,7 +293,7 @@ internal unsafe partial class Module1
     /// Starts a new zone of the given type at the end of the list; it is being drawn until the
     /// zone is closed.
     /// </summary>
-    internal static void bkn(CZones* pZones, int nType, int nReserved)
+    internal static void AddNewZone(CZones* pZones, int nType, int nReserved)
     {
         byte* pZone = stackalloc byte[sizeof(stCfgFileZone)];
         for (int i = 0; i < sizeof(stCfgFileZone); i++)
@@ -307,7 +307,7 @@ internal unsafe partial class Module1
     /// Tells whether the zones changed since the mask at +40 was drawn.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bkw(CZones* pZones)
+    internal static bool HaveZonesChanged(CZones* pZones)
     {
         return false;
     }

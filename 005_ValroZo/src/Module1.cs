@@ -189,7 +189,7 @@ internal partial class Module1
     }
     internal static unsafe ObjectPoint* UnwrapIterator(std.ElementSlice* _this)
     {
-        return ark(_this);
+        return GetIteratorNode(_this);
     }
     internal static unsafe void ReleaseHandle(std.HandleOwner* _this)
     {
@@ -504,7 +504,7 @@ internal partial class Module1
     }
     internal static unsafe std.NodePair* ConvertToRawNode(std.WindowView* _this)
     {
-        return avv((std.RawNode*)_this);
+        return GetIteratorNode((std.RawNode*)_this);
     }
     /// <summary>
     /// Same container check and result as AreEntriesEqual.
@@ -819,7 +819,7 @@ internal partial class Module1
                 if (!isVisible)
                 {
                     // A hidden window is skipped unless at least 1500 ms have passed since the
-                    // time at +84. In that case the time is stamped, ayi is called and the window
+                    // time at +84. In that case the time is stamped, UpdateEntryAt is called and the window
                     // is drawn this round. Unsigned subtraction handles tick wraparound.
                     if ((uint)((int)now - *(int*)((nint)_this + 84)) < 1500u)
                     {
@@ -879,7 +879,7 @@ internal partial class Module1
             uint recorder = (uint)(*(int*)((nint)_this + 92));
             if (recorder != 0u)
             {
-                axz(_this, (sbyte*)pFrame, (uint)width, (uint)height, 0u, 0u, 640u, 480u, recorder);
+                SendFrameToRecorder(_this, (sbyte*)pFrame, (uint)width, (uint)height, 0u, 0u, 640u, 480u, recorder);
             }
             ReleaseSemaphore(*(int*)((nint)_this + 108), 1, 0);
         }

@@ -401,7 +401,7 @@ namespace ValroZo
 			{
 				if (m_pZones != null)
 				{
-					Module1.bkn(m_pZones, m_nZoneType, 0);
+					Module1.AddNewZone(m_pZones, m_nZoneType, 0);
 					CLinkedList* pZoneList = Module1.GetZoneList(m_pZones);
 					byte* pZone = stackalloc byte[sizeof(stCfgFileZone)];
 					if (ConfigCore.bGetEntryAt(pZoneList, pZoneList->Count - 1, pZone))
