@@ -655,22 +655,22 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ScaleYqByTwo()
+	internal static void InitZoneBaseDoubled()
 	{
 		ZoneBaseDoubled = ZoneBaseUnitA * 2f;
 	}
 
-	internal static void ScaleYoByThree()
+	internal static void InitZoneBaseTripledA()
 	{
 		ZoneBaseTripledA = ZoneBaseUnitB * 3f;
 	}
 
-	internal static void ScaleYmByFive()
+	internal static void InitZoneBaseQuintupled()
 	{
 		ZoneBaseQuintupled = ZoneBaseUnitC * 5f;
 	}
 
-	internal static void ScaleYjByThree()
+	internal static void InitZoneBaseTripledB()
 	{
 		ZoneBaseTripledB = ZoneBaseUnitD * 3f;
 	}
@@ -678,17 +678,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Atan(1) is pi/4; the next two store cot(1) and tan(1) for one radian, not for pi/4.
 	/// </summary>
-	internal static void InitYgArcTangent()
+	internal static void InitZoneBaseQuarterPi()
 	{
 		ZoneBaseQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitYeCotangent()
+	internal static void InitZoneBaseCotOne()
 	{
 		ZoneBaseCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitYcTangent()
+	internal static void InitZoneBaseTanOne()
 	{
 		ZoneBaseTanOne = (float)Math.Tan(1.0);
 	}
@@ -878,37 +878,37 @@ internal unsafe partial class Module1
 		return (int**)end;
 	}
 
-	internal static void ScaleZyByTwo()
+	internal static void InitDetectionDoubled()
 	{
 		DetectionDoubled = DetectionUnitA * 2f;
 	}
 
-	internal static void ScaleZwByThree()
+	internal static void InitDetectionTripledA()
 	{
 		DetectionTripledA = DetectionUnitB * 3f;
 	}
 
-	internal static void ScaleZuByFive()
+	internal static void InitDetectionQuintupled()
 	{
 		DetectionQuintupled = DetectionUnitC * 5f;
 	}
 
-	internal static void ScaleZrByThree()
+	internal static void InitDetectionTripledB()
 	{
 		DetectionTripledB = DetectionUnitD * 3f;
 	}
 
-	internal static void InitZoArcTangent()
+	internal static void InitDetectionQuarterPi()
 	{
 		DetectionQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitZmCotangent()
+	internal static void InitDetectionCotOne()
 	{
 		DetectionCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitZkTangent()
+	internal static void InitDetectionTanOne()
 	{
 		DetectionTanOne = (float)Math.Tan(1.0);
 	}
@@ -929,37 +929,37 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ScaleAbfByTwo()
+	internal static void InitDimensionDoubled()
 	{
 		DimensionDoubled = DimensionUnitA * 2f;
 	}
 
-	internal static void ScaleAbdByThree()
+	internal static void InitDimensionTripledA()
 	{
 		DimensionTripledA = DimensionUnitB * 3f;
 	}
 
-	internal static void ScaleAbbByFive()
+	internal static void InitDimensionQuintupled()
 	{
 		DimensionQuintupled = DimensionUnitC * 5f;
 	}
 
-	internal static void ScaleAayByThree()
+	internal static void InitDimensionTripledB()
 	{
 		DimensionTripledB = DimensionUnitD * 3f;
 	}
 
-	internal static void InitAavArcTangent()
+	internal static void InitDimensionQuarterPi()
 	{
 		DimensionQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitAatCotangent()
+	internal static void InitDimensionCotOne()
 	{
 		DimensionCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitAarTangent()
+	internal static void InitDimensionTanOne()
 	{
 		DimensionTanOne = (float)Math.Tan(1.0);
 	}
@@ -980,37 +980,37 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ScaleAcmByTwo()
+	internal static void InitDimensionFaceDoubled()
 	{
 		DimensionFaceDoubled = DimensionFaceUnitA * 2f;
 	}
 
-	internal static void ScaleAckByThree()
+	internal static void InitDimensionFaceTripledA()
 	{
 		DimensionFaceTripledA = DimensionFaceUnitB * 3f;
 	}
 
-	internal static void ScaleAciByFive()
+	internal static void InitDimensionFaceQuintupled()
 	{
 		DimensionFaceQuintupled = DimensionFaceUnitC * 5f;
 	}
 
-	internal static void ScaleAcfByThree()
+	internal static void InitDimensionFaceTripledB()
 	{
 		DimensionFaceTripledB = DimensionFaceUnitD * 3f;
 	}
 
-	internal static void InitAccArcTangent()
+	internal static void InitDimensionFaceQuarterPi()
 	{
 		DimensionFaceQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitAcaCotangent()
+	internal static void InitDimensionFaceCotOne()
 	{
 		DimensionFaceCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitAbyTangent()
+	internal static void InitDimensionFaceTanOne()
 	{
 		DimensionFaceTanOne = (float)Math.Tan(1.0);
 	}
@@ -1031,37 +1031,37 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ScaleAdtByTwo()
+	internal static void InitDimensionLicenseDoubled()
 	{
 		DimensionLicenseDoubled = DimensionLicenseUnitA * 2f;
 	}
 
-	internal static void ScaleAdrByThree()
+	internal static void InitDimensionLicenseTripledA()
 	{
 		DimensionLicenseTripledA = DimensionLicenseUnitB * 3f;
 	}
 
-	internal static void ScaleAdpByFive()
+	internal static void InitDimensionLicenseQuintupled()
 	{
 		DimensionLicenseQuintupled = DimensionLicenseUnitC * 5f;
 	}
 
-	internal static void ScaleAdmByThree()
+	internal static void InitDimensionLicenseTripledB()
 	{
 		DimensionLicenseTripledB = DimensionLicenseUnitD * 3f;
 	}
 
-	internal static void InitAdjArcTangent()
+	internal static void InitDimensionLicenseQuarterPi()
 	{
 		DimensionLicenseQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitAdhCotangent()
+	internal static void InitDimensionLicenseCotOne()
 	{
 		DimensionLicenseCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitAdfTangent()
+	internal static void InitDimensionLicenseTanOne()
 	{
 		DimensionLicenseTanOne = (float)Math.Tan(1.0);
 	}
@@ -1088,37 +1088,37 @@ internal unsafe partial class Module1
 		ClearDirections((std.DirectionVector*)((byte*)pState + 68));
 	}
 
-	internal static void ScaleAflByTwo()
+	internal static void InitMaskDoubled()
 	{
 		MaskDoubled = MaskUnitA * 2f;
 	}
 
-	internal static void ScaleAfjByThree()
+	internal static void InitMaskTripledA()
 	{
 		MaskTripledA = MaskUnitB * 3f;
 	}
 
-	internal static void ScaleAfhByFive()
+	internal static void InitMaskQuintupled()
 	{
 		MaskQuintupled = MaskUnitC * 5f;
 	}
 
-	internal static void ScaleAfeByThree()
+	internal static void InitMaskTripledB()
 	{
 		MaskTripledB = MaskUnitD * 3f;
 	}
 
-	internal static void InitAfbArcTangent()
+	internal static void InitMaskQuarterPi()
 	{
 		MaskQuarterPi = (float)Math.Atan(1.0);
 	}
 
-	internal static void InitAezCotangent()
+	internal static void InitMaskCotOne()
 	{
 		MaskCotOne = (float)(1.0 / Math.Tan(1.0));
 	}
 
-	internal static void InitAexTangent()
+	internal static void InitMaskTanOne()
 	{
 		MaskTanOne = (float)Math.Tan(1.0);
 	}
