@@ -49,19 +49,19 @@ internal unsafe partial class Module1
     }
 
     // reference count helpers of the OpenCV headers compiled in
-    internal static int ces(int pRefCount, int nDelta)
+    internal static int ExchangeAdd(int pRefCount, int nDelta)
     {
         int nOld = *(int*)pRefCount;
         *(int*)pRefCount = nOld + nDelta;
         return nOld;
     }
 
-    internal static void cfj(int pData)
+    internal static void FreeMatData(int pData)
     {
         delete((void*)pData);
     }
 
-    internal static void big(CvMatrix* b)
+    internal static void AddRefCvMatrix(CvMatrix* b)
     {
     }
 
@@ -135,21 +135,21 @@ internal unsafe partial class Module1
         return *(void**)b;
     }
 
-    internal static IntPtr bkn(std._Iterator_base_aux* b)
+    internal static IntPtr GetIteratorContainerAddress(std._Iterator_base_aux* b)
     {
         return (IntPtr)(*(void**)b);
     }
 
-    internal static void blx(std.ListStorageRoot* b)
+    internal static void DestroyListRoot(std.ListStorageRoot* b)
     {
     }
 
-    internal static std.ListStorageCore._Node* bmy(uint nCount, int nHint)
+    internal static std.ListStorageCore._Node* AllocateNodeMemory(uint nCount, int nHint)
     {
         return (std.ListStorageCore._Node*)@new(nCount * 12u);
     }
 
-    internal static std._Aux_cont* bne(uint nCount, int nHint)
+    internal static std._Aux_cont* AllocateAuxMemory(uint nCount, int nHint)
     {
         return (std._Aux_cont*)@new(nCount * 4u);
     }
@@ -177,7 +177,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Reports one string to the event source at +0; returns 1 when it was written.
     /// </summary>
-    internal static int bhr(CVstEventLogger2* logger, int nType, sbyte* pStr)
+    internal static int ReportEventString(CVstEventLogger2* logger, int nType, sbyte* pStr)
     {
         if (*(int*)logger == 0)
             return 0;

@@ -221,7 +221,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// This passes level code 4 under the lock and returns true only when bhr returns 1. It returns
+	/// This passes level code 4 under the lock and returns true only when ReportEventString returns 1. It returns
 	/// false if the wait fails.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -234,7 +234,7 @@ internal partial class Module1
 				uint.MaxValue)
 			== 0u)
 		{
-			var status = bhr(
+			var status = ReportEventString(
 				logger,
 				4,
 				pStr);
@@ -264,7 +264,7 @@ internal partial class Module1
 				uint.MaxValue)
 			== 0u)
 		{
-			var status = bhr(
+			var status = ReportEventString(
 				logger,
 				2,
 				pStr);
@@ -294,7 +294,7 @@ internal partial class Module1
 				uint.MaxValue)
 			== 0u)
 		{
-			var status = bhr(
+			var status = ReportEventString(
 				logger,
 				1,
 				pStr);
@@ -500,13 +500,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copies the header pointer and then calls big on the copy.
+	/// Copies the header pointer and then calls AddRefCvMatrix on the copy.
 	/// </summary>
 	internal static unsafe CvMatrix* CopyCvMatrix(
 		CvMatrix* self, CvMatrix* m)
 	{
 		((int*)self)[0] = ((int*)m)[0];
-		big(self);
+		AddRefCvMatrix(self);
 		return self;
 	}
 
@@ -534,7 +534,7 @@ internal partial class Module1
 		((int*)((IntPtr)self + 28))[0] = ((int*)((IntPtr)m + 28))[0];
 		if (((int*)((IntPtr)self + 20))[0] != 0)
 		{
-			ces(
+			ExchangeAdd(
 				((int*)((IntPtr)self + 20))[0],
 				1);
 		}
@@ -551,12 +551,12 @@ internal partial class Module1
 		// The data at +24 is freed only when the decrement returns 1. Every field is then zeroed,
 		// so a second release does nothing.
 		if (((int*)((IntPtr)self + 20))[0] != 0
-			&& ces(
+			&& ExchangeAdd(
 				((int*)((IntPtr)self + 20))[0],
 				-1)
 			== 1)
 		{
-			cfj(
+			FreeMatData(
 				((int*)((IntPtr)self + 24))[0]);
 		}
 		((int*)((IntPtr)self + 28))[0] = 0;
@@ -590,7 +590,7 @@ internal partial class Module1
 		}
 		if (((int*)((IntPtr)self + 8))[0] != 0)
 		{
-			ces(
+			ExchangeAdd(
 				((int*)((IntPtr)self + 8))[0],
 				1);
 		}
@@ -608,12 +608,12 @@ internal partial class Module1
 	internal static unsafe void ReleaseMatNDData(cv.MatND* self)
 	{
 		if (((int*)((IntPtr)self + 8))[0] != 0
-			&& ces(
+			&& ExchangeAdd(
 				((int*)((IntPtr)self + 8))[0],
 				-1)
 			== 1)
 		{
-			cfj(
+			FreeMatData(
 				((int*)((IntPtr)self + 16))[0]);
 		}
 		((int*)((IntPtr)self + 4))[0] = 0;
@@ -636,7 +636,7 @@ internal partial class Module1
 	{
 		if (((int*)((IntPtr)self + 4))[0] != 0)
 		{
-			ces(
+			ExchangeAdd(
 				((int*)((IntPtr)self + 4))[0],
 				1);
 		}
@@ -1132,7 +1132,7 @@ internal partial class Module1
 	internal static unsafe void DestroyListCore(
 		std.ListStorageCore* storage)
 	{
-		blx((std.ListStorageRoot*)storage);
+		DestroyListRoot((std.ListStorageRoot*)storage);
 	}
 
 	/// <summary>
@@ -1223,7 +1223,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		if (((int*)((IntPtr)cursor + 4))[0]
-			== ((int*)((IntPtr)bkn((std._Iterator_base_aux*)cursor) + 20))[0])
+			== ((int*)((IntPtr)GetIteratorContainerAddress((std._Iterator_base_aux*)cursor) + 20))[0])
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1242,7 +1242,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		if (((int*)((IntPtr)cursor + 4))[0]
-			== ((int*)((IntPtr)bkn((std._Iterator_base_aux*)cursor) + 20))[0])
+			== ((int*)((IntPtr)GetIteratorContainerAddress((std._Iterator_base_aux*)cursor) + 20))[0])
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1319,7 +1319,7 @@ internal partial class Module1
 		std.NodeAllocator* allocator,
 		uint _Count)
 	{
-		var result = bmy(_Count, 0);
+		var result = AllocateNodeMemory(_Count, 0);
 		return result;
 	}
 
@@ -1392,7 +1392,7 @@ internal partial class Module1
 
 	internal static unsafe std._Aux_cont* AllocateAux(std.AllocatorRef* allocator, uint _Count)
 	{
-		var aux = bne(_Count, 0);
+		var aux = AllocateAuxMemory(_Count, 0);
 		return aux;
 	}
 
