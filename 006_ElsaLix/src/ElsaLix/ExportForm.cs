@@ -23,7 +23,7 @@ namespace ElsaLix
         {
             InitializeComponent();
 
-            // 260-byte native buffer owned by this form and freed in cfp(); the zero first byte
+            // 260-byte native buffer owned by this form and freed in ReleaseResources(); the zero first byte
             // keeps it a terminated string until SetInstalledPath fills it.
             m_pInstalledPath = (sbyte*)Module1.@new(260u);
             *m_pInstalledPath = 0x00;
@@ -32,7 +32,7 @@ namespace ElsaLix
         /// Runs only from Dispose(true); the pointer is nulled after delete so nothing later reads
         /// a freed buffer.
         /// </summary>
-        private unsafe void cfp()
+        private unsafe void ReleaseResources()
         {
             Module1.delete(m_pInstalledPath);
 
@@ -213,7 +213,7 @@ namespace ElsaLix
             {
                 try
                 {
-                    cfp();
+                    ReleaseResources();
                 }
                 finally
                 {

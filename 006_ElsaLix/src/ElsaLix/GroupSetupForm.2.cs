@@ -98,7 +98,7 @@ namespace ElsaLix
 			pDest[n] = 0;
 		}
 
-		private void cfq()
+		private void ReleaseResources()
 		{
 			if (components != null)
 				components.Dispose();

@@ -152,7 +152,7 @@ namespace ElsaLix
             {
                 try
                 {
-                    cfq();
+                    ReleaseResources();
                 }
                 finally
                 {
