@@ -525,7 +525,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void SetAllPlaybackStopTime(CMultiPlaybackViewer* b, long nUtcTime) {
+    internal static unsafe void SetAllPlaybackSyncTime(CMultiPlaybackViewer* b, long nUtcTime) {
         for (int d = 0; d < 4; d++) {
             if (IsPositionActive(b, d)) {
                 PlaybackSetSyncTime((CVstPlaybackViewer*)*(int*)((nint)b + 2064 + d * 1044 + 4), nUtcTime);
@@ -537,7 +537,7 @@ internal partial class Module1 {
             PlaybackExportStart((CVstPlaybackViewer*)*(int*)((nint)b + 2064 + nPos * 1044 + 4), nUtcStartTime, nUtcStopTime, pFileName, bExportDetectionBoxes, bExportTimestamp, nQuality, nResolution);
         }
     }
-    internal static unsafe void ClosePlaybackViewer(CMultiPlaybackViewer* b, int nPos) {
+    internal static unsafe void StopPlaybackClipExport(CMultiPlaybackViewer* b, int nPos) {
         if (IsPositionActive(b, nPos)) {
             PlaybackExportStop((CVstPlaybackViewer*)*(int*)((nint)b + 2064 + nPos * 1044 + 4));
         }

@@ -341,7 +341,7 @@ namespace ElsaLix
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(pName);
 			m_pExportForm.ShowDialog(this);
 			if (m_bExporting)
-				Module1.ClosePlaybackViewer(m_pMultiPlaybackViewer, m_nWndPos);
+				Module1.StopPlaybackClipExport(m_pMultiPlaybackViewer, m_nWndPos);
 			m_bExporting = false;
 			m_pExportForm.Dispose();
 			m_pExportForm = null;

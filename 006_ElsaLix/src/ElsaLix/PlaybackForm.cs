@@ -914,7 +914,7 @@ namespace ElsaLix
                 // The frame time refreshes on every 300 ms tick, but the stop time is pushed to
                 // all positions only when at least CLOCK_TIME (1000 ms) has been committed.
                 if (UpdateSyncTimeVar(CLOCK_TIME, true))
-                    Module1.SetAllPlaybackStopTime(m_pMultiPlaybackViewer, Module1.GetUtcFileTime(m_pSyncTime));
+                    Module1.SetAllPlaybackSyncTime(m_pMultiPlaybackViewer, Module1.GetUtcFileTime(m_pSyncTime));
             }
         }
 
