@@ -43,8 +43,8 @@ internal unsafe partial class Module1
     [DllImport("user32", CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity]
     internal static extern int SetForegroundWindow(int hWnd);
 
-    // The dialog module is loaded by LoadLibrary/GetProcAddress of 006's Module1.50.cs (linked
-    // here); the launcher holds its handle as HINSTANCE__*.
+    // The dialog module is loaded by LoadLibrary/GetProcAddress of 006's
+    // Module1.DialogModuleLoader.cs (linked here); the launcher holds its handle as HINSTANCE__*.
     internal static int GetProcAddress(HINSTANCE__* hModule, string sProcName)
     {
         return GetProcAddress((IntPtr)hModule, sProcName);

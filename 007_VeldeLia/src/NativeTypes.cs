@@ -2,7 +2,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 // Native C++ classes of the notification client, reached through pointers at 32-bit byte offsets
-// (see Module1.2.cs). Only the sizes are declared; the fields are read and written by offset.
+// (see Module1.NotifServersAndLists.cs). Only the sizes are declared; the fields are read and written
+// by offset.
 
 /// <summary>
 /// +4 server count, +8 + n*8 slot {CNotifSingleServerInstance* as int, cached state} x 256,

@@ -2,7 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 
 // CVstTime construction and the dorrezo_time_* calls of the playback window; the own IPP wrapper layer
-// and the colour conversions the pixel helpers of Module1.9-14 call, done in managed code.
+// and the colour conversions the pixel helpers (Module1.PixelFormats.cs to Module1.ResizeCropDraw.cs)
+// call, done in managed code.
 internal unsafe partial class Module1
 {
     #region CVstTime (+8 local / +24 UTC SYSTEMTIME, +40 local / +48 UTC FILETIME, +56 time zone, +228..240 pointers to them)

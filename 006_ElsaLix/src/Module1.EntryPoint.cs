@@ -1,4 +1,4 @@
-// Entry point: the program's main is lowercase (Module1.7.cs); C# needs Main.
+// Entry point: the program's main is lowercase (Module1.MainAndLists.cs); C# needs Main.
 internal partial class Module1
 {
     [System.STAThread]
