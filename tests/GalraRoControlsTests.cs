@@ -9,7 +9,8 @@ using Xunit;
 
 namespace Tests
 {
-    // The GalraRo controls 001/002/005 build their screens from (issue 3), driven as a user would.
+    // The GalraRo controls ClientInterface, DialogInterface and ValroZo build their screens from, driven as a
+    // user would.
     public class GalraRoControlsTests
     {
         // Calls a protected On* method of a control, as its window would on input.

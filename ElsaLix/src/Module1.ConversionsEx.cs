@@ -514,9 +514,9 @@ internal unsafe static void YUVRGBConversion(byte* y, byte* u, byte* v, int widt
 			// Each chroma sample covers a 2x2 luma block. For width 8, the pixel at row 3, col 5
 			// reads chroma index 1*4+2 = 6.
 			int chromaIndex = row / 2 * (width / 2) + col / 2;
-			// Casting through sbyte and adding 128 maps each byte back to itself: 200 becomes -56,
-			// then 72 with the +128, then wraps to 200 when stored. So luma always stays in
-			// 0..255.
+			// Each byte is read as signed and shifted by 128, as the other decoders of this family
+			// do: a sample stored with its 128 bias removed (72 for 200) comes back as 200. So luma
+			// always stays in 0..255.
 			int luma = (sbyte)y[pixelIndex] + 128;
 			int cb = (sbyte)u[chromaIndex] + 128;
 			int cr = (sbyte)v[chromaIndex] + 128;

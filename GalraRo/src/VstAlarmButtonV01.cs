@@ -52,10 +52,10 @@ namespace GalraRo
 			// A non-clickable button raises no ButtonClick and does not redraw.
 			if (!m_bClickable) return;
 
-			bool bPrevStatus = !m_bState;
+			bool bRequestedState = !m_bState;
 			UpdateImage();
 
-			GarneNix.SimpleEventArgs ev_args = new GarneNix.SimpleEventArgs(bPrevStatus, false);
+			GarneNix.SimpleEventArgs ev_args = new GarneNix.SimpleEventArgs(bRequestedState, false);
 			OnButtonClick(ev_args);
 		}
 		#endregion
