@@ -247,20 +247,22 @@ namespace Tests
         [Fact]
         public void LogOnToAGroupOfTheClientConfigurationShowsItsCamerasOnly()
         {
-            // A group "Outside" in a client configuration of its own: the server with the group's own log-on, cameras 1 and 3.
+            // A group "Outside" in a client configuration of its own: its one server is the configuration's second one
+            // (group position 0, server 1), with the group's own log-on; cameras 1 and 3.
             string dir = Ui.OwnClientConfiguration();
             Func<string, int, string> hex = (t, n) => BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes(t.PadRight(n, '\0'))).Replace("-", "");
             System.IO.File.AppendAllLines(System.IO.Path.Combine(dir, "client.txt"), new[] {
-                "group=" + hex("Outside", 8), "groupserver=" + hex("\0\0\0\0admin", 260) + hex("admin", 6), "groupcamera=0000000001000000", "groupcamera=0000000003000000" });
+                "server=Second Server|0|127.0.0.1|5000|admin|admin",
+                "group=" + hex("Outside", 8), "groupserver=" + hex("\u0001\0\0\0admin", 260) + hex("admin", 6), "groupcamera=0000000001000000", "groupcamera=0000000003000000" });
             MainForm f = null;
             try
             {
                 f = Start();
-                Assert.Equal(new[] { "Stub Server", "Outside" }, Ui.Run(() => ServerList(f)));
+                Assert.Equal(new[] { "Stub Server", "Second Server", "Outside" }, Ui.Run(() => ServerList(f)));
                 Ui.Run(() =>
                 {
                     ClientInterface.MainDlg2 dlg = (ClientInterface.MainDlg2)Dlg(f);
-                    dlg.SelectServer(1);
+                    dlg.SelectServer(2);
                     dlg.Username = "guard";
                     dlg.Password = "";
                     Press(Find<GalraRo.VstButtonV02>((Control)PanelConnect(f), "BtnLogin"));

@@ -289,12 +289,9 @@ namespace ElsaLix
 					for (int i = 0; i < Module1.ConfigClientGetGroupCameraCount(m_pConfigClientSystem, nGroup); i++)
 					{
 						Module1.ConfigClientGetGroupCameraAt(m_pConfigClientSystem, nGroup, i, &groupCamera);
-						for (int s = 0; s < Module1.ConfigClientGetGroupServerCount(m_pConfigClientSystem, nGroup); s++)
-						{
-							Module1.ConfigClientGetGroupServerAt(m_pConfigClientSystem, nGroup, s, &groupServer);
-							if (*(int*)&groupServer == *(int*)&groupCamera)
-								Module1.QueueCamera(m_pMultiServerInstance, s, *((int*)&groupCamera + 1));
-						}
+						// A group camera names its server by its position in the group.
+						if (*(int*)&groupCamera < Module1.ConfigClientGetGroupServerCount(m_pConfigClientSystem, nGroup))
+							Module1.QueueCamera(m_pMultiServerInstance, *(int*)&groupCamera, *((int*)&groupCamera + 1));
 					}
 				}
 				Module1.ConfigClientSetCurrentUser(m_pConfigClientSystem, pUsername);
