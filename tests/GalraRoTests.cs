@@ -160,6 +160,9 @@ namespace Tests
                 Assert.True(oBig.Visible);
                 Assert.All(Cells(w), o => Assert.True(o.Width * 2 <= oBig.Width));
                 Assert.All(Cells(w), o => Assert.False(o.Bounds.IntersectsWith(oBig.Bounds)));
+                w.SetCameraCount(1);                                                     // one strip kind only
+                Ui.Pump();
+                Assert.True(Cells(w)[0].Width > 0 && !Cells(w)[0].Bounds.IntersectsWith(oBig.Bounds));
                 Close(w);
             });
         }

@@ -117,15 +117,15 @@ namespace GalraRo
       m_nValidRows = nRows;           // ditto
       m_nLShapedRows = 0;
       m_nLShapedCols = 0;
-      // Only horizontal strips: the grid becomes 3 times as many columns as there are vertical
-      // strips. Only the first nVerticalCols of them hold cameras.
-      if (bRowsOnly)
+      // Only vertical strips: the grid becomes 3 times as many columns as there are vertical
+      // strips. Only the first nVerticalCols of them hold cameras; rows work the same way.
+      if (bColsOnly)
       {
         nCols = n_nVerticalCols * 3;
         m_nValidCols = n_nVerticalCols;
       }
 
-      if (bColsOnly)
+      if (bRowsOnly)
       {
         nRows = n_nHorizontalRows * 3;
         m_nValidRows = n_nHorizontalRows;
