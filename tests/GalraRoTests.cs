@@ -331,6 +331,10 @@ namespace Tests
                 g.SetSelectedIndex(0, 2, 1);
                 Assert.Equal(1, g.GetSelectedIndex(0, 2));
                 Assert.Equal(new[] { "0/3/3" }, oLog);
+                g.AddHeaderCell(80, 0, "Name");
+                var oCells = All<VstGridCellV01>(g).ToList();
+                g.ClearHeaderLine(); g.Clear();
+                Assert.All(oCells, o => Assert.True(o.IsDisposed));                 // cleared cells free their windows
                 Close(g);
             });
         }

@@ -118,7 +118,10 @@ namespace GalraRo
         public void Clear()
         {
             foreach (VstGridCellV01 oGridCell in m_oList)
+            {
                 this.Controls.Remove(oGridCell);
+                oGridCell.Dispose();
+            }
             m_oList.Clear();
             // With no cells left, the row loses its tab stop.
             RefreshTabStop();

@@ -219,12 +219,12 @@ namespace GalraRo
             return m_nColSpacing;
         }
         /// <summary>
-        /// Lines are detached from the panel and the selection is reset. The header and scroll
-        /// position are kept, and no relayout is done.
+        /// Lines are detached from the panel and disposed, and the selection is reset. The header and
+        /// scroll position are kept, and no relayout is done.
         /// </summary>
         public void Clear()
         {
-            foreach (VstGridLineV01 oGridLine in m_oList) { panel1.Controls.Remove(oGridLine); }
+            foreach (VstGridLineV01 oGridLine in m_oList) { panel1.Controls.Remove(oGridLine); oGridLine.Dispose(); }
             m_oList.Clear();
             m_nSelectedLine = -1;
         }
