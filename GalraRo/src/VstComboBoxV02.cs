@@ -416,15 +416,16 @@ namespace GalraRo
 					return false;
 
 				// A press within 100 ms of the popup closing is ignored, so the click that
-				// dismissed the popup over this control does not reopen it at once.
+				// dismissed the popup over this control does not reopen it at once. The elapsed
+				// time is taken modulo 2^32, so it stays right once the tick count has wrapped.
 				long lTickCount = Environment.TickCount;
 				long lLastCloseTime = 0;
 				
 				if( m_poperContainer != null )
 					lLastCloseTime = m_poperContainer.GetLastCloseTime();
 
-				long lEllapsed = lTickCount - lLastCloseTime;
-				return ( lTickCount - lLastCloseTime >= 100 );
+				long lEllapsed = (uint)( lTickCount - lLastCloseTime );
+				return ( lEllapsed >= 100 );
 			}
 
 			private void OpenDropDown()

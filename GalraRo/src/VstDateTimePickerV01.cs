@@ -283,7 +283,8 @@ namespace GalraRo
             m_bMouseDown = false; 
         }
         /// <summary>
-        /// In date mode the popup cannot reopen within 100 ms of its reported last close. A click
+        /// In date mode the popup cannot reopen within 100 ms of its reported last close (elapsed
+        /// time taken modulo 2^32, so it stays right once the tick count has wrapped). A click
         /// on the button that closes the popup therefore does not reopen it at once. Time mode has
         /// no popup, so it always allows the press.
         /// </summary>
@@ -293,8 +294,8 @@ namespace GalraRo
             else {
                 long lNow = Environment.TickCount;
                 long lTimeClose = m_poperContainer.GetLastCloseTime();
-                long lDiff = lNow - lTimeClose;
-                return ((lNow - lTimeClose) >= 100);
+                long lDiff = (uint)(lNow - lTimeClose);
+                return (lDiff >= 100);
             }
         }
         private void pictureButton_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
